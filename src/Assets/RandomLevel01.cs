@@ -1,0 +1,9 @@
+using UnityEngine;
+
+[System.Serializable]
+public class RandomLevel01 : MonoBehaviour
+{
+	public virtual void Main()
+	{
+	}
+}

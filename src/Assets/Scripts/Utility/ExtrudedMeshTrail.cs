@@ -1,0 +1,12 @@
+using UnityEngine;
+[System.Serializable]
+public class ExtrudedMeshTrail : MonoBehaviour
+{
+	public ExtrudedMeshTrail ()
+	{
+	}
+	
+	public virtual void Main ()
+	{
+	}
+}

@@ -1,0 +1,8 @@
+using System;
+
+[Serializable]
+public class unlimitedButton : UnityEngine.MonoBehaviour
+{
+	public virtual void  Main()
+	{ }
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+[System.Serializable]
+public class DisableMaterials : MonoBehaviour {
+	
+	
+	public DisableMaterials (){
+	}
+	public virtual void Awake (){
+		
+	}
+}

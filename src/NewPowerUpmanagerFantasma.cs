@@ -1,0 +1,28 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityScript.Lang;
+
+[Serializable]
+public class NewPowerUpmanagerFantasma : MonoBehaviour
+{
+	private ScoreManagerGlobal scoreGlobal;
+
+	public NewPowerUpmanagerFantasma() {}
+	public virtual IEnumerator Start()
+	{
+		float relation = 1.5f;
+		var width = Screen.width;
+		var height = Screen.height;
+		relation = (float) height / (float) width;
+		if (!(relation <= 1.501f)) Camera.main.orthographicSize = (float) 19;
+		scoreGlobal = (ScoreManagerGlobal) GameObject.FindWithTag("ScoreManager").transform.GetComponent(typeof(ScoreManagerGlobal));
+		scoreGlobal.numFantasma = true;
+		yield return new WaitForSeconds((float) 5);
+		scoreGlobal.sceneToLoad = 11;
+		Application.LoadLevel("ScoresFinalStage");
+		yield break;
+	}
+	public virtual void Main() {}
+}

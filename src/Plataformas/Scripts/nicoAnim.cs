@@ -1,0 +1,69 @@
+using UnityEngine;
+using System.Collections;
+using System.Collections.Generic;
+
+[System.Serializable]
+public class nicoAnim : MonoBehaviour {
+	
+	public Animation mAnim;
+	
+	bool isStarted = false;
+	
+	public virtual IEnumerator Start() 
+	{
+		mAnim.wrapMode = WrapMode.Loop;
+		mAnim["galeria1"].wrapMode = WrapMode.Loop;
+		mAnim["galeria3"].wrapMode = WrapMode.ClampForever;
+		mAnim["galeria2"].wrapMode = WrapMode.ClampForever;
+		
+		mAnim.Play("galeria2");
+		
+		isStarted = true;
+		
+		while(mAnim["galeria2"].normalizedTime < 0.9f)
+			yield return null;
+	
+		mAnim.CrossFade("galeria1",0.1f);
+		
+	}
+	
+	public virtual void OnEnable()
+	{
+		if(!isStarted)
+			return;
+		
+		//Play 1 opcion
+		if(Random.value <= 0.5f)
+			StartCoroutine(  play2() );
+		else
+			StartCoroutine(  play1() );
+		
+	}
+	
+	public virtual IEnumerator play1()
+	{
+		mAnim.Play("galeria2");
+		
+		while(mAnim["galeria2"].normalizedTime < 0.8f)
+			yield return null;
+	
+		mAnim.CrossFade("galeria1",0.2f);
+	
+	
+	
+	}
+	
+	public virtual IEnumerator play2()
+	{
+		mAnim.Play("galeria3");
+		
+		while(mAnim["galeria3"].normalizedTime < 0.8f)
+			yield return null;
+	
+		mAnim.CrossFade("galeria1",0.2f);
+	
+	
+	
+	}
+	
+}

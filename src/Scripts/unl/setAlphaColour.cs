@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class setAlphaColor : MonoBehaviour
+{
+	void  Update () {}
+  
+	void  Main () {}
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+ 
+public class slot : MonoBehaviour
+{
+	public bool busy;
+
+	void  Main () {}
+}

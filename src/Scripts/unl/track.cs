@@ -1,0 +1,8 @@
+using UnityEngine;
+ 
+public class track : MonoBehaviour
+{
+	void  Start () {}
+  
+	void  Main () {}
+}

@@ -1,0 +1,50 @@
+using UnityEngine;
+using System.Collections;
+
+public class EntraDeslizMode : MonoBehaviour {
+    
+    
+    private FoxfRunner foxRunner;
+    
+    private GameObject particulaPolvo;
+	public GameObject particulaAgua1;
+	public GameObject particulaAgua2;
+	
+
+	// Use this for initialization
+    public IEnumerator Start () {
+        
+    
+		yield return null;
+		yield return null;
+		
+		GameObject temp = GameObject.FindWithTag("polvo1");
+		if (temp==null){
+			temp = GameObject.FindWithTag("polvo2");
+		}
+		particulaPolvo = temp;
+	
+	}
+    
+    public void OnTriggerEnter  (Collider other) {
+         foxRunner       = GameObject.FindWithTag("FoxTag").GetComponent(typeof(FoxfRunner)) as FoxfRunner;
+        
+        if (other.gameObject.layer == 8  ){
+
+            if (particulaPolvo){
+            	particulaPolvo.active = false;
+            }
+            
+			if (particulaAgua1){
+            	particulaAgua1.active = true;
+            }
+            
+			if (particulaAgua2){
+            	particulaAgua2.active = true;
+            }
+            
+             foxRunner.setDeslizando();
+        }
+        
+    }
+}

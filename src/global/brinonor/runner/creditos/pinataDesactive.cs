@@ -1,0 +1,10 @@
+using UnityEngine;
+
+[System.Serializable]
+public class pinataDesactive : MonoBehaviour
+{    
+    public void Update()
+    {
+        
+    }
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+[System.Serializable]
+public class printPosition : MonoBehaviour
+{	
+	public void Start()
+	{
+		
+	}
+}
