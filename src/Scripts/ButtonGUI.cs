@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections;
 
 [System.Serializable]
 public class ButtonGUI : MonoBehaviour
@@ -27,6 +28,10 @@ public class ButtonGUI : MonoBehaviour
 	public virtual void clickReset()
 	{
 	}
+	
+	protected virtual void OnEnable() { }
+	public virtual IEnumerator setInitPos() { yield break; }
+	public virtual void desactivateChilds(Transform parent) { }
 	
 	public virtual void Main ()
 	{

@@ -1,5 +1,6 @@
 using UnityEngine;
 using System;
+using System.Collections;
 
 [System.Serializable]
 public class ButtonPU : MonoBehaviour
@@ -18,6 +19,11 @@ public class ButtonPU : MonoBehaviour
 	{
 	
 	}
+	
+	public virtual void OnEnable() { }
+	public virtual void Update() { }
+	public virtual IEnumerator updateState() { yield break; }
+	public virtual void purchase() { }
 	
 	public virtual void Main ()
 	{

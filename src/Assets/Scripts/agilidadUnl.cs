@@ -49,7 +49,7 @@ public class agilidadUnl : MonoBehaviour
         scoreLU = (ScoreLocalUnl)GameObject.FindGameObjectWithTag("generator").GetComponent(typeof(ScoreLocalUnl));
         level = scoreLU.numAgilityPU;
         colocaPU = (ColocaPowerUP)GameObject.FindGameObjectWithTag("generator").GetComponent(typeof(ColocaPowerUP));
-        if (level == 0) ((Component)((Component)transform).parent).gameObject.SetActiveRecursively(false);
+        if (level == 0) ((Component)transform.parent).gameObject.SetActiveRecursively(false);
         recogeSound = (AudioSource)((Component)transform).GetComponent(typeof(AudioSource));
         foxRunner = (FoxfRunnerUnl)GameObject.Find("FoxNode").GetComponent(typeof(FoxfRunnerUnl));
         fondoSound =

@@ -45,7 +45,7 @@ public class bebidaUnl : MonoBehaviour
         scoreLU = (ScoreLocalUnl)GameObject.FindGameObjectWithTag("generator").GetComponent(typeof(ScoreLocalUnl));
         level = scoreLU.numBebidaPU;
         colocaPU = (ColocaPowerUP)GameObject.FindGameObjectWithTag("generator").GetComponent(typeof(ColocaPowerUP));
-        if (level == 0) ((Component)((Component)transform).parent).gameObject.SetActiveRecursively(false);
+        if (level == 0) ((Component)transform.parent).gameObject.SetActiveRecursively(false);
         energyBarra = (EnergyUnl)GameObject.FindGameObjectWithTag("Energy").GetComponent(typeof(EnergyUnl));
         recogeSound = (AudioSource)((Component)transform).GetComponent(typeof(AudioSource));
     }

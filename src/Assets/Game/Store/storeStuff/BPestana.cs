@@ -12,7 +12,7 @@ public class BPestana : ButtonGUI {
 	
 	private Vector3 oldPos ;
 	
-	public override void  Start ()
+	protected override void  Start ()
 	{
 		mActive = (activeP)GameObject.Find("activeP").GetComponent(typeof(activeP));
 		scrollTouch = (guiScrollList)GameObject.Find("scrollTouch").GetComponent(typeof(guiScrollList));

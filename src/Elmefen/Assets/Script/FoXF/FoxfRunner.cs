@@ -133,20 +133,20 @@ public class FoxfRunner : MonoBehaviour {
  protected bool isAndroid = false;
 
 
- public void enterCorriente (float corriente) {
+ public virtual void enterCorriente (float corriente) {
   corrienteAire = corriente;
  }
 
- public void enterCorrienteOFF () {
+ public virtual void enterCorrienteOFF () {
   corrienteAire = 0;
  }
 
 
- public Vector3 getDirection_(){
+ public virtual Vector3 getDirection_(){
   return direction_;
  }
 
- public void setDeslizando(){
+ public virtual void setDeslizando(){
   Vector3 vdesliz = new Vector3(0,0,0);
   if(!isMobile)
    vdesliz.x = (Input.GetAxis("Horizontal")*velocidad_giro);
@@ -182,7 +182,7 @@ protected PauseButton pause;
  public bool inHueco = false;
 
      // Use this for initialization
-	public void Start ()
+	public virtual void Start ()
      {
 
 		isBoost = false;
@@ -333,35 +333,35 @@ protected PauseButton pause;
 	 animScript = (AnimationFox) GameObject.FindWithTag("FoxCollider").gameObject.transform.GetComponent(typeof(AnimationFox));
      }
      
-     public void ActiveGraphicEscudo () {
+     public virtual void ActiveGraphicEscudo () {
       escudo = true;
       escudoGO.gameObject.SetActiveRecursively(true);
      }
-     public void DesActiveGraphicEscudo () {
+     public virtual void DesActiveGraphicEscudo () {
       escudo = false;
       escudoGO.gameObject.SetActiveRecursively(false);
      }
 
-     public void ActivateIman () {
+     public virtual void ActivateIman () {
       imanGO.gameObject.SetActiveRecursively(true);
       isIman = true;
      }
-     public void DesActivateIman () {
+     public virtual void DesActivateIman () {
       imanGO.gameObject.SetActiveRecursively(false);
       isIman = false;
      }
 
 
-     public void ActivateChangeControls () {
+     public virtual void ActivateChangeControls () {
       controlsGO.gameObject.SetActiveRecursively(true);
      }
-     public void DesActivateChangeControls () {
+     public virtual void DesActivateChangeControls () {
       controlsGO.gameObject.SetActiveRecursively(false);
      }
 
 
      	public
-    IEnumerator writeScores() {
+    virtual IEnumerator writeScores() {
               if ( success == true && onceScore == false) {
                onceScore = true;
                finishSound.Play();
@@ -384,7 +384,7 @@ protected PauseButton pause;
 
 
 
-     public void Update () {
+     public virtual void Update () {
 
 	      bool oke = true;  
 
@@ -449,7 +449,7 @@ protected PauseButton pause;
      }
      
 
-    public void move () {
+    public virtual void move () {
      bool cmv = true;
      
      if(waitInit < 1.2f) //tiempo de animacion
@@ -785,7 +785,7 @@ if(placaje == cmv){
       previousXdir = forward.x;
 	} // YA NO MUEVE EL RAIL CAMERA
 
-       public IEnumerator waitToPlayLoop () {
+       public virtual IEnumerator waitToPlayLoop () {
        
 
         
@@ -798,11 +798,11 @@ if(placaje == cmv){
         
        }
 
-    public void move_railCamera () {
+    public virtual void move_railCamera () {
     
     }
     
-    public string number_zeros (object number, int length) {
+    public virtual string number_zeros (object number, int length) {
     string numberAsString = string.Empty + number;
         
     while (numberAsString.Length < length) {
@@ -811,22 +811,22 @@ if(placaje == cmv){
     return numberAsString;
      }
 
-    public float getDistance () {
+    public virtual float getDistance () {
         Vector3 p_i = points.transform.Find("point"+number_zeros(currentNumPoint,3)).position;
         Vector3 p_i1 = points.transform.Find("point"+number_zeros(currentNumPoint+1,3)).position;
     
         return (p_i1 - p_i).magnitude;
     }
      
-  public void changeDeslizUP() {
+  public virtual void changeDeslizUP() {
       Physics.IgnoreLayerCollision(8,21, false);
   } 
-  public void changeDeslizDOWN() {
+  public virtual void changeDeslizDOWN() {
    if(placaje)return;
       Physics.IgnoreLayerCollision(8,21, true);
   }   
      
-  public IEnumerator acelerateField () {
+  public virtual IEnumerator acelerateField () {
    if(placaje){
    while(cam.fieldOfView > 60){
      cam.fieldOfView = cam.fieldOfView - Time.deltaTime*3;
@@ -863,7 +863,7 @@ if(placaje == cmv){
     isDeAcelerateField = false; 
      
   } 
-  public IEnumerator decelerateField () {
+  public virtual IEnumerator decelerateField () {
    if(placaje){
    while(cam.fieldOfView > 60){
      cam.fieldOfView = cam.fieldOfView - Time.deltaTime*3;
@@ -911,10 +911,25 @@ if(placaje == cmv){
   }
   
 
-  public IEnumerator retrasoSalto () {
+  public virtual IEnumerator retrasoSalto () {
     yield return new WaitForSeconds(0.1f);
     saltarB = true;
     yield return null;
     saltarB = false;   
   }   
+
+  // Members the endless runner (FoxfRunnerUnl) overrides; the story runner has no such behaviour.
+  public virtual void resetScene () { }
+  public virtual void _Start () { }
+  public virtual void setUpAgility () { }
+  public virtual void setUpFantasma () { }
+  public virtual IEnumerator setDownFantasma () { yield break; }
+  public virtual void setUpBoost () { }
+  public virtual IEnumerator setDownBoost () { yield break; }
+  public virtual IEnumerator plusFiveSpeed () { yield break; }
+  public virtual IEnumerator aumentarVelocidad () { yield break; }
+  public virtual IEnumerator CheckMissions () { yield break; }
+  public virtual void seeCompletedlogo () { }
+  public virtual void activateAgility () { }
+  public virtual void DesactivateAgility () { }
 }
