@@ -63,7 +63,7 @@ public class menuDownHistText : MonoBehaviour
 		if(Application.systemLanguage == SystemLanguage.English)
 			text1.text = "To play the full Story Mode\nyou need to download a package.\nDownload free of charge? (62.6 MB)";
 		if(Application.systemLanguage == SystemLanguage.French)
-			text1.text = "EsPour profiter du mode Histoire en entier,\ntu dois télécharger un pack.\nTélécharger gratuitement ? (62.6 MB)";
+			text1.text = "Pour profiter du mode Histoire en entier,\ntu dois télécharger un pack.\nTélécharger gratuitement ? (62.6 MB)";
 		if(Application.systemLanguage == SystemLanguage.Spanish)
 			text1.text = "Para disfrutar del Modo Historia completo\ntienes que descargar un pack.\n¿Descargar sin coste alguno? (62.6 MB)";
 		if(Application.systemLanguage == SystemLanguage.German)
