@@ -53,7 +53,10 @@ namespace UnityEngine
 				foreach (Component c in go.components)
 					if (type.IsInstanceOfType(c)) found.Add(c);
 			}
-			return found.ToArray();
+			// As in Unity, the array is of the type asked for, so that a script may cast it (as Camera[]).
+			Object[] result = (Object[])Array.CreateInstance(typeof(Object).IsAssignableFrom(type) ? type : typeof(Object), found.Count);
+			found.CopyTo(result);
+			return result;
 		}
 
 		public static Object FindObjectOfType(Type type)

@@ -245,7 +245,7 @@ public class CreditsWin : Window
 		mScroll.addChild(tier21);
 		((GenericTier)tier21.GetComponent(typeof(GenericTier))).customInit();
 		mScroll.addChild(tier22);
-		((GenericTier)tier08.GetComponent(typeof(GenericTier))).customInit();
+		((GenericTier)tier22.GetComponent(typeof(GenericTier))).customInit();
 	}
 
 	public override void Update()
