@@ -187,7 +187,6 @@ public class Principalmanager : MonoBehaviour {
 								yield return null;
 								yield return null;
 								cam2d.enabled=false;
-								storeCam = null;
 								zapa.SetActiveRecursively(false);
 							}
 							else {
@@ -241,7 +240,6 @@ public class Principalmanager : MonoBehaviour {
 							storeCam.enabled = true;
 							cam2d.enabled = false;
 							clickSound.Play();
-							storeCam = null;
 						}
 						else {
 							zapa.SetActiveRecursively(true);
@@ -352,7 +350,6 @@ public class Principalmanager : MonoBehaviour {
 								yield return null;
 								yield return null;
 								cam2d.enabled=false;
-								storeCam = null;
 							}
 							else {
 								zapa.SetActiveRecursively(true);
@@ -405,7 +402,6 @@ public class Principalmanager : MonoBehaviour {
 							storeCam.enabled = true;
 							cam2d.enabled = false;
 							clickSound.Play();
-							storeCam = null;
 						}
 						else {
 							zapa.SetActiveRecursively(true);

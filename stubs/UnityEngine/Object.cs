@@ -53,7 +53,11 @@ namespace UnityEngine
 				foreach (Component c in go.components)
 					if (type.IsInstanceOfType(c)) found.Add(c);
 			}
-			return found.ToArray();
+			// An array of the type asked for, as Unity returns (so that "as Camera[]" holds).
+			if (!typeof(Object).IsAssignableFrom(type)) return found.ToArray();
+			Array typed = Array.CreateInstance(type, found.Count);
+			found.ToArray().CopyTo(typed, 0);
+			return (Object[])typed;
 		}
 
 		public static Object FindObjectOfType(Type type)

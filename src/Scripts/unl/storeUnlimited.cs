@@ -115,6 +115,7 @@ public class storeUnlimited : MonoBehaviour
     }
 
     public virtual void goToHistory() {
+        win01Change();
     }
 
     void  Main () {}
