@@ -202,4 +202,312 @@ public class MenuTests : Stage
 		Assert.True(Device.quitAsked);
 		Assert.Empty(Device.errors);
 	}
+
+	// ---- the endless menu ----
+
+	MenuGUI gui;
+
+	static Camera Cam(string name, string tag = null, bool enabled = false)
+	{
+		Camera c = Add<Camera>(Place(name, tag));
+		c.enabled = enabled;
+		return c;
+	}
+
+	static GameObject ButtonBox(string name, Vector3 at)
+	{
+		Collider c = Box(name, at);
+		c.transform.localScale = new Vector3(3, 1, 1);
+		return c.gameObject;
+	}
+
+	MenuGUI EndlessMenu()
+	{
+		Sound("clickSound", "clickSound");
+		gui = Add<MenuGUI>(Place("GUI_menu", "GUI_menu"));
+		gui.targetCam = Place("target").transform;
+		gui.targetCam.position = new Vector3(0, 0, 10);
+		gui.guiMenuCamera = Cam("guiMenuCamera", null, true);
+		gui.gameCamera = Cam("gameCamera");
+		gui.gui_ingameCamera = Cam("guiInGame");
+		gui.mMissionScreen = Cam("missions");
+		Cam("gallery", "galeriCam");
+		Cam("store", "storeCam");
+		Cam("credits", "creditsWin");
+		gui.missionsButton = ButtonBox("missionsButton", new Vector3(-4, -3, 10));
+		gui.galeryButton = ButtonBox("galeryButton", new Vector3(0, -3, 10));
+		gui.storeButton = ButtonBox("storeButton", new Vector3(4, -3, 10));
+		gui.tapToPlayCollider = Box("tapToPlay", new Vector3(0, 1, 10));
+		gui.faceButton = Btn("face", 0.1f, 0.9f);
+		gui.creditsButton = Btn("credits", 0.5f, 0.9f);
+		gui.gameButton = Btn("game", 0.9f, 0.9f);
+		gui.diaAbout = Place("diaAbout");
+		gui.diaAbout.SetActiveRecursively(false);
+		gui.plano1_1MainMenu = Place("plano1_1");
+		Add<Animation>(gui.plano1_1MainMenu).Play();
+		Add<MeshRenderer>(gui.plano1_1MainMenu).enabled = false;
+		gui.baseTracks = Place("baseTracks");
+		GameObject fox = Place("foxAnim");
+		gui.animR = Add<AnimationFoxUnl>(fox);
+		gui.animR.nicoAnim = Add<Animation>(Place("nico", null, fox));
+		gui.animR.biciAnim = Add<Animation>(Place("bici", null, fox));
+		Host.Frames(2);
+		return gui;
+	}
+
+	Vector2 On(GameObject go) { return Host.ScreenPoint(gui.guiMenuCamera, go.transform.position); }
+
+	static Camera Tagged(string tag) { return GameObject.FindWithTag(tag).camera; }
+
+	[Fact]
+	public void TapToPlayHidesTheMenuAndStartsTheRunnersTapAnimation()
+	{
+		EndlessMenu();
+		Host.Tap(On(gui.tapToPlayCollider.gameObject));
+		Host.Frames(2);
+		Assert.True(GameObject.FindWithTag("clickSound").GetComponent<AudioSource>().isPlaying);
+		Assert.True(gui.animR.nicoAnim.IsPlaying("MainTap") && gui.animR.biciAnim.IsPlaying("MainTap"));
+		Assert.False(gui.missionsButton.activeSelf || gui.galeryButton.activeSelf || gui.storeButton.activeSelf || gui.baseTracks.activeSelf);
+		Assert.True(gui.inPlayModeExit);
+		Host.Tap(On(gui.storeButton));
+		Assert.False(Tagged("storeCam").enabled);
+		Assert.Empty(Device.errors);
+	}
+
+	[Fact]
+	public void EndlessMenuButtonsOpenMissionsGalleryAndStore()
+	{
+		EndlessMenu();
+		Host.Tap(On(gui.missionsButton));
+		Assert.True(gui.mMissionScreen.enabled);
+		Assert.True(gui.plano1_1MainMenu.renderer.enabled);
+		Assert.False(gui.plano1_1MainMenu.animation.isPlaying);
+		gui.mMissionScreen.enabled = false;
+		Host.Tap(On(gui.galeryButton));
+		Assert.True(Tagged("galeriCam").enabled);
+		Tagged("galeriCam").enabled = false;
+		Host.Tap(On(gui.storeButton));
+		Assert.True(Tagged("storeCam").enabled);
+		Assert.Empty(Device.errors);
+	}
+
+	[Fact]
+	public void EndlessMenuIgnoresTapsWhileAWindowOrTheAboutBoxIsUp()
+	{
+		EndlessMenu();
+		Tagged("creditsWin").enabled = true;
+		Host.Tap(On(gui.missionsButton));
+		Tagged("creditsWin").enabled = false;
+		gui.diaAbout.SetActiveRecursively(true);
+		Host.Tap(On(gui.tapToPlayCollider.gameObject));
+		Assert.False(gui.mMissionScreen.enabled);
+		Assert.False(gui.inPlayModeExit);
+		Assert.True(gui.missionsButton.activeSelf);
+		Assert.Empty(Device.errors);
+	}
+
+	// ---- the exit popup ----
+
+	ExitCam exit;
+	menuExit popup;
+
+	void ExitPopup()
+	{
+		EndlessMenu();
+		GameObject go = Place("exitCam");
+		go.transform.position = new Vector3(0, 100, 0);
+		Camera cam = Add<Camera>(go);
+		cam.orthographic = true;
+		exit = Add<ExitCam>(go);
+		gui.exitCam = cam;
+		GameObject pop = Place("menuExit");
+		Add<Animation>(pop);
+		popup = Add<menuExit>(pop);
+		popup.cam2d = cam;
+		popup.yesCollider = Box("yes", new Vector3(-2, 100, 5), pop);
+		popup.noCollider = Box("no", new Vector3(2, 100, 5), pop);
+		exit.menuSure = popup;
+		pop.SetActiveRecursively(false);
+		Host.Frames(2);
+	}
+
+	void Back()
+	{
+		Device.KeyUp(KeyCode.Escape);
+		Host.Frames(3);
+	}
+
+	[Fact]
+	public void BackOpensTheExitPopupAndYesQuits()
+	{
+		ExitPopup();
+		Back();
+		Assert.True(popup.gameObject.activeSelf && exit.camera.enabled);
+		Assert.True(popup.animation.IsPlaying("menuPopUp"));
+		Host.Tap(Host.ScreenPoint(exit.camera, popup.yesCollider.transform.position));
+		Host.Frames(5);
+		Assert.True(Device.quitAsked);
+		Assert.False(popup.gameObject.activeSelf || exit.camera.enabled);
+		Assert.Empty(Device.errors);
+	}
+
+	[Fact]
+	public void ExitPopupNoClosesItAndBackOpensItAgain()
+	{
+		ExitPopup();
+		Back();
+		Host.Tap(ScreenAt(0.1f, 0.1f));
+		Assert.True(popup.gameObject.activeSelf);
+		Host.Tap(Host.ScreenPoint(exit.camera, popup.noCollider.transform.position));
+		Host.Frames(5);
+		Assert.False(popup.gameObject.activeSelf || exit.camera.enabled);
+		Assert.False(Device.quitAsked);
+		Back();
+		Assert.True(popup.gameObject.activeSelf && exit.camera.enabled);
+		Assert.Empty(Device.errors);
+	}
+
+	[Fact]
+	public void BackDoesNotOpenTheExitPopupDuringARunOrOverTheStore()
+	{
+		ExitPopup();
+		Tagged("storeCam").enabled = true;
+		Back();
+		Assert.False(exit.camera.enabled);
+		Tagged("storeCam").enabled = false;
+		gui.inPlayModeExit = true;
+		Back();
+		Assert.False(exit.camera.enabled || popup.gameObject.activeSelf);
+		Assert.Empty(Device.errors);
+	}
+
+	// ---- music and sounds ----
+
+	[Fact]
+	public void EndlessMusicSwitchesFromMenuToRunAndBack()
+	{
+		musicUnl music = Add<musicUnl>(Place("music"));
+		music.music1 = Sound("menuMusic"); music.music2 = Sound("runMusic");
+		music.music1.loop = music.music2.loop = true;
+		Host.Frame();
+		Assert.True(music.music1.isPlaying && !music.music2.isPlaying);
+		music._Start();
+		Host.Frame();
+		Assert.True(music.music2.isPlaying && !music.music1.isPlaying);
+		Assert.Same(music.music2, music.actualMusic);
+		music.resetScene();
+		Assert.True(music.music1.isPlaying && !music.music2.isPlaying);
+		Assert.Empty(Device.errors);
+	}
+
+	[Fact]
+	public void StoryMenuMusicOutlivesALevelAndStopsWhenAStageStarts()
+	{
+		ScoreManagerGlobal sm = ScoreManager();
+		AudioSource music = sm.GetComponent<AudioSource>();
+		Host.Frame();
+		Assert.False(sm.isSoundMusic || music.isPlaying);
+		sm.playMusic();
+		sm.playMusic();
+		Application.LoadLevel("SelectFaseBosque");
+		Host.Run(2);
+		Assert.True(sm != null && sm.isSoundMusic && music.isPlaying);
+		sm.stopMusic();
+		Host.Frame();
+		Assert.False(sm.isSoundMusic || music.isPlaying);
+		Assert.Empty(Device.errors);
+	}
+
+	FoxfRunner Runner(string name, string tag)
+	{
+		GameObject go = Place(name, tag);
+		go.layer = 8;
+		Add<CharacterController>(go);
+		FoxfRunner fox = Add<FoxfRunner>(go);
+		fox.enabled = false;
+		return fox;
+	}
+
+	[Fact]
+	public void CrowdMurmurSwellsAndFadesEveryThreeSecondsAndDropsWhileTurbing()
+	{
+		FoxfRunner fox = Runner("FoxNode", null);
+		GameObject go = Place("murmullo");
+		AudioSource crowd = Add<AudioSource>(go);
+		crowd.loop = true;
+		Add<murmulloSound>(go);
+		Host.Frame();
+		Assert.True(crowd.isPlaying);
+		Host.Run(3.1f);
+		Assert.Equal(1f, crowd.volume);
+		Host.Run(3f);
+		Assert.Equal(0.4f, crowd.volume);
+		fox.turbing = true;
+		Host.Run(3f);
+		Assert.Equal(0.6f, crowd.volume, 3);
+		Assert.Empty(Device.errors);
+	}
+
+	static GameObject Trigger(string name, float z)
+	{
+		Collider c = Box(name, new Vector3(0, 0, z));
+		c.isTrigger = true;
+		return c.gameObject;
+	}
+
+	[Fact]
+	public void RugbyZoneFadesTheCrowdInWithTrumpetsThenOut()
+	{
+		FoxfRunner fox = Runner("Fox", "FoxTag");
+		CharacterController cc = fox.GetComponent<CharacterController>();
+		AudioSource ambient = Sound("ambientRugby"), trumpets = Sound("trompetas");
+		ambient.loop = true;
+		RugbySoundTrigger on = Add<RugbySoundTrigger>(Trigger("rugbyIn", 5));
+		on.ambientRugby = ambient; on.trompetas = trumpets;
+		Add<EntradaRugbyTrigger>(on.gameObject);
+		GameObject offGO = Trigger("rugbyOut", 30);
+		Add<RugbySoundTriggerOFF>(offGO).ambientRugby = ambient;
+		Add<EntradaRugbyTriggerOFF>(offGO);
+		Host.Frame();
+		cc.Move(new Vector3(0, 0, 5));
+		Assert.True(fox.rugby);
+		Assert.True(ambient.isPlaying);
+		Assert.True(ambient.volume < 0.01f);
+		Host.Run(1);
+		Assert.InRange(ambient.volume, 0.25f, 0.35f);
+		Host.Run(2.2f);
+		Assert.True(trumpets.isPlaying);
+		Host.Run(1);
+		cc.Move(new Vector3(0, 0, 25));
+		Assert.False(fox.rugby);
+		Assert.InRange(ambient.volume, 0.99f, 1f);
+		Host.Run(3.5f);
+		Assert.False(ambient.isPlaying);
+		Assert.Empty(Device.errors);
+	}
+
+	[Fact]
+	public void AmbientSoundTriggersPlayOnlyForTheRunner()
+	{
+		FoxfRunner fox = Runner("Fox", "FoxTag");
+		CharacterController cc = fox.GetComponent<CharacterController>();
+		GameObject bush = Trigger("bush", 5);
+		AudioSource rustle = Add<AudioSource>(bush);
+		Add<bushTriggerSound>(bush);
+		chorroAguaSoundTrigger water = Add<chorroAguaSoundTrigger>(Trigger("water", 10));
+		water.audio1 = Sound("water");
+		water.audio1.loop = true;
+		GameObject car = Place("car");
+		Collider carBox = Add<CharacterController>(car);
+		Host.Frame();
+		((CharacterController)carBox).Move(new Vector3(0, 0, 10));
+		Assert.False(rustle.isPlaying || water.audio1.isPlaying);
+		cc.Move(new Vector3(0, 0, 5));
+		Assert.True(rustle.isPlaying);
+		cc.Move(new Vector3(0, 0, 5));
+		Assert.True(water.audio1.isPlaying);
+		Host.Run(5.1f);
+		Assert.False(water.audio1.isPlaying);
+		Assert.Empty(Device.errors);
+	}
 }
