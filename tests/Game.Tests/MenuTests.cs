@@ -162,15 +162,19 @@ public class MenuTests : Stage
 	{
 		MainMenu();
 		Camera storeCam = GameObject.FindWithTag("storeCam").camera;
+		Place("scrollTouch");
+		GameObject backGO = Place("BBack", null, storeCam.gameObject);
+		Add<AudioSource>(backGO);
+		BBack back = Add<BBack>(backGO);
 		for (int time = 0; time < 2; time++)
 		{
 			Host.Tap(ScreenAt(0.8f, 0.2f));
 			Host.Frames(8);
 			Assert.True(storeCam.enabled);
 			Assert.False(cam2d.enabled);
-			storeCam.enabled = false;
-			cam2d.enabled = true;
+			back.clickMeEnd();
 			Host.Frames(3);
+			Assert.True(cam2d.enabled);
 		}
 		Assert.Empty(Device.errors);
 	}
