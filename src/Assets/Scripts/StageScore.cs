@@ -208,8 +208,13 @@ public class StageScore : MonoBehaviour {
 	public void FinishStage(){
 		GameObject localScore = GameObject.FindWithTag("ScoreLocal");
 		Destroy (localScore);
-		if(isScoreGlobalAvalible)
+		if(isScoreGlobalAvalible){
+				scoreGlobal.scenePuntuacion = puntuacion;
+				scoreGlobal.sceneZapasScore = zapatillas;
+				scoreGlobal.newRecord = puntuacion >= scoreGlobal.getScore(scoreGlobal.sceneToLoad);
+				scoreGlobal.sceneToLoad++;
 				Application.LoadLevel(4);
+		}
 		else
 				Application.LoadLevel(4);	
 		}

@@ -244,11 +244,11 @@ public class muestraScores : MonoBehaviour
         {
             puntacionText.text = "000" + scoreGlobal.scenePuntuacion;
         }
-        else if (scoreEstrellas < 100)
+        else if (scoreGlobal.scenePuntuacion < 100)
         {
             puntacionText.text = "00" + scoreGlobal.scenePuntuacion;
         }
-        else if (scoreEstrellas < 1000)
+        else if (scoreGlobal.scenePuntuacion < 1000)
         {
             puntacionText.text = "0" + scoreGlobal.scenePuntuacion;
         }
