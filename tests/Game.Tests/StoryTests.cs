@@ -22,9 +22,9 @@ public class StoryTests : Stage
 	}
 
 	// A box seen by the camera at (x, y), ten units ahead.
-	Transform Box(string name, float x, float y, GameObject parent = null)
+	Transform Box(string name, float x, float y)
 	{
-		GameObject go = Place(name, null, parent);
+		GameObject go = Place(name);
 		go.transform.position = new Vector3(x, y, 10);
 		go.transform.localScale = new Vector3(2, 2, 2);
 		Add<BoxCollider>(go);
@@ -47,26 +47,21 @@ public class StoryTests : Stage
 
 	// ---- world select ----
 
-	SelectMundo Globe(bool withGestures = true)
+	// The globe scene, its parts set on the select script's fields of the same names.
+	T Globe<T>() where T : MonoBehaviour
 	{
 		Global();
 		Cam();
 		GameObject root = Place("SelectMundo");
-		if (withGestures) Add<TouchesGestures2>(root);
-		SelectMundo s = Add<SelectMundo>(root);
-		s.giraMundo = Box("Mundo", 0, 0);
-		s.direction = Place("Direction").transform;
-		s.anim = Place("Anim").transform;
-		Add<Animation>(s.anim.gameObject);
-		s.flechaIzq = Box("FlechaIzq", -6, 0);
-		s.flechaDer = Box("FlechaDer", 6, 0);
-		s.bosqueButton = Box("Bosque", 0, 2.5f, s.giraMundo.gameObject);
-		s.ciudadButton = Box("Ciudad", 0, -2.5f, s.giraMundo.gameObject);
-		s.rutaButton = Box("Ruta", 3, -5, s.giraMundo.gameObject);
-		s.backButton = Box("Back", -6, 4.5f);
-		s.clickSound = Sound("click");
-		s.backSound = Sound("back");
-		s.backAnimation = Add<Animation>(Place("BackAnim"));
+		Add<TouchesGestures2>(root);
+		T s = Add<T>(root);
+		Transform mundo = Box("giraMundo", 0, 0);
+		Transform anim = Place("anim").transform;
+		Add<Animation>(anim.gameObject);
+		object[] parts = { mundo, Place("direction").transform, anim, Box("flechaIzq", -6, 0), Box("flechaDer", 6, 0),
+			Box("bosqueButton", 0, 2.5f), Box("ciudadButton", 0, -2.5f), Box("rutaButton", 3, -5),
+			Box("backButton", -6, 4.5f), Sound("clickSound"), Sound("backSound"), Add<Animation>(Place("backAnimation")) };
+		foreach (object o in parts) typeof(T).GetField(((Component)o).name).SetValue(s, o);
 		Host.Frames(2);
 		return s;
 	}
@@ -74,7 +69,7 @@ public class StoryTests : Stage
 	[Fact]
 	public void TappingTheForestOnTheGlobeOpensItsStages()
 	{
-		SelectMundo s = Globe();
+		SelectMundo s = Globe<SelectMundo>();
 		Host.Tap(At(s.bosqueButton));
 		Host.Run(1.2f);
 		Assert.Equal(new[] { "SelectFaseBosque" }, Device.levelsAsked);
@@ -85,7 +80,7 @@ public class StoryTests : Stage
 	[Fact]
 	public void SwipesTurnTheGlobeAndATapWhileItTurnsOpensNothing()
 	{
-		SelectMundo s = Globe();
+		SelectMundo s = Globe<SelectMundo>();
 		Host.Swipe(ScreenAt(0.3f, 0.5f), ScreenAt(0.7f, 0.5f));
 		Host.Tap(At(s.ciudadButton));
 		Host.Run(1.5f);
@@ -104,7 +99,7 @@ public class StoryTests : Stage
 	[Fact]
 	public void TheArrowsTurnTheGlobeAndBackGoesToTheMainMenu()
 	{
-		SelectMundo s = Globe();
+		SelectMundo s = Globe<SelectMundo>();
 		Host.Tap(At(s.flechaIzq));
 		Host.Run(1.5f);
 		Host.Tap(At(s.flechaIzq));
@@ -120,7 +115,7 @@ public class StoryTests : Stage
 	public void WithAMouseTheRouteOpensOnRelease()
 	{
 		Device.platform = RuntimePlatform.WindowsEditor;
-		SelectMundo s = Globe();
+		SelectMundo s = Globe<SelectMundo>();
 		Device.MouseDown(0, At(s.rutaButton));
 		Host.Frame();
 		Device.MouseUp(0, At(s.bosqueButton));
@@ -134,27 +129,9 @@ public class StoryTests : Stage
 	}
 
 	[Fact]
-	public void TheSecondGlobeOpensTheRouteAndGoesBack()
+	public void TheSecondGlobeOpensTheRouteOnceItStopsTurning()
 	{
-		Global();
-		Cam();
-		GameObject root = Place("SelectMundo2");
-		Add<TouchesGestures2>(root);
-		SelectMundo2 s = Add<SelectMundo2>(root);
-		s.giraMundo = Box("Mundo", 0, 0);
-		s.direction = Place("Direction").transform;
-		s.anim = Place("Anim").transform;
-		Add<Animation>(s.anim.gameObject);
-		s.flechaIzq = Box("FlechaIzq", -6, 0);
-		s.flechaDer = Box("FlechaDer", 6, 0);
-		s.bosqueButton = Box("Bosque", 0, 2.5f);
-		s.ciudadButton = Box("Ciudad", 0, -2.5f);
-		s.rutaButton = Box("Ruta", 3, -5);
-		s.backButton = Box("Back", -6, 4.5f);
-		s.clickSound = Sound("click");
-		s.backSound = Sound("back");
-		s.backAnimation = Add<Animation>(Place("BackAnim"));
-		Host.Frames(2);
+		SelectMundo2 s = Globe<SelectMundo2>();
 		Host.Tap(At(s.flechaDer));
 		Host.Tap(At(s.rutaButton));
 		Host.Run(1.5f);
