@@ -120,7 +120,7 @@ public class EnergyUnl : MonoBehaviour
 		energy = 100f;
 		if (gastarEnergia)
 		{
-			StartCoroutine(restarEnergy());
+			StartCoroutine("restarEnergy");
 		}
 		dontUpdate = false;
 		if (isGlobalMode)
