@@ -226,9 +226,9 @@ public class EndlessRunTests : RunStage
 		Host.Run(3f);
 		Assert.InRange(energy.energy, 35, 45);
 		Assert.InRange(GameObject.FindWithTag("BarraEnergy").transform.localScale.x, 0.3f, 0.45f);
-		Host.Run(1f);
-		Assert.True(GameObject.FindWithTag("lowEnergy1").audio.isPlaying || GameObject.FindWithTag("energyFox1").audio.isPlaying);
-		Host.Run(1.5f);
+		Host.Run(0.5f);
+		Assert.True(GameObject.FindWithTag("lowEnergy1").audio.isPlaying);
+		Host.Run(2f);
 		Assert.Equal(0, energy.energy);
 		Assert.True(fox.placaje);
 		Assert.True(global.exahustion);
