@@ -73,16 +73,16 @@ public class Principalmanager : MonoBehaviour {
 				 || Caching.IsVersionCached("http://cdn.melvifen.com/abyescape/HistoriaV03-android.unity3d", 1))
 				Caching.CleanCache();
 				
-				 if (Caching.IsVersionCached("http://cdn.melvifen.com/abyescape/StreamedUnlimitedV03b-android.unity3d", 2)) {
+				 if (Caching.IsVersionCached("https://cdn.downloads.example/abyescape/StreamedUnlimitedV03b-android.unity3d", 2)) {
 		            print("loading Unlimited package....");
-		            WWW wwwUnl = WWW.LoadFromCacheOrDownload("http://cdn.melvifen.com/abyescape/StreamedUnlimitedV03b-android.unity3d", 2);
+		            WWW wwwUnl = WWW.LoadFromCacheOrDownload("https://cdn.downloads.example/abyescape/StreamedUnlimitedV03b-android.unity3d", 2);
 				 	yield return wwwUnl;
 					AssetBundle myLoadedAssetBundle = wwwUnl.assetBundle;
 		        }
 
-				if (Caching.IsVersionCached("http://cdn.melvifen.com/abyescape/HistoriaV03b-android.unity3d", 1)) {
+				if (Caching.IsVersionCached("https://cdn.downloads.example/abyescape/HistoriaV03b-android.unity3d", 1)) {
 		            print("loading History package....");
-		            WWW wwwHist = WWW.LoadFromCacheOrDownload("http://cdn.melvifen.com/abyescape/HistoriaV03b-android.unity3d", 1);
+		            WWW wwwHist = WWW.LoadFromCacheOrDownload("https://cdn.downloads.example/abyescape/HistoriaV03b-android.unity3d", 1);
 				 	yield return wwwHist;
 					AssetBundle myLoadedAssetBundleHist = wwwHist.assetBundle;
 		        }
@@ -144,7 +144,7 @@ public class Principalmanager : MonoBehaviour {
 	                    while(clickSound.isPlaying)
 	                        yield return null;
 						if (globalScoreUNL.history != 0) {
-							if (Caching.IsVersionCached("http://cdn.melvifen.com/abyescape/HistoriaV03b-android.unity3d", 1)) {
+							if (Caching.IsVersionCached("https://cdn.downloads.example/abyescape/HistoriaV03b-android.unity3d", 1)) {
 								Application.LoadLevel("Sel_FaseMundo_zenbetra");
 								yield break;
 							}
@@ -308,7 +308,7 @@ public class Principalmanager : MonoBehaviour {
 	                    while(clickSound.isPlaying)
 	                        yield return null;
 						if (globalScoreUNL.history != 0) {
-							if (Caching.IsVersionCached("http://cdn.melvifen.com/abyescape/HistoriaV03b-android.unity3d", 1)) {
+							if (Caching.IsVersionCached("https://cdn.downloads.example/abyescape/HistoriaV03b-android.unity3d", 1)) {
 								Application.LoadLevel("Sel_FaseMundo_zenbetra");
 								yield break;
 							}

@@ -12,9 +12,7 @@ public class PurchaseTests : Stage
 	// purchase window whose ScrollView lists the rows (tier01-04 coins, 05 golden bike, 06-08 packs, 09 restore).
 	void StoreScene()
 	{
-		GameGlobal.Instance = null;
-		Add<Translate>(Place("00_GameGlobal", "GameGlobal"));
-		global = Add<scoreGlobalUNL>(Place("global", "ScoreGlobalUNL"));
+		Global();
 		Add<AudioSource>(Place("click", "clickSound"));
 		Add<ShopRecv>(Place("shopRecv"));
 		store = Add<StoreManager>(Place("store"));
@@ -42,6 +40,14 @@ public class PurchaseTests : Stage
 		}
 		win.SetActive(true);
 		Host.Run(2);
+	}
+
+	// The saved scores, and the game's translator they start.
+	void Global()
+	{
+		GameGlobal.Instance = null;
+		Add<Translate>(Place("00_GameGlobal", "GameGlobal"));
+		global = Add<scoreGlobalUNL>(Place("global", "ScoreGlobalUNL"));
 	}
 
 	// The row's public fields, as the scene links them.
@@ -172,7 +178,7 @@ public class PurchaseTests : Stage
 	[Fact]
 	public void FreeCoinsTextIsInThePlayersLanguage()
 	{
-		Add<scoreGlobalUNL>(Place("global", "ScoreGlobalUNL"));
+		Global();
 		freeCText t = Add<freeCText>(Place("freeC"));
 		t.text1 = Add<TextMesh>(Place("t1"));
 		t.text2 = Add<TextMesh>(Place("t2"));
@@ -200,7 +206,7 @@ public class PurchaseTests : Stage
 	[Fact]
 	public void PurchaseButtonWaitsForTheProductsThenShowsTheFailMenuWithoutNativeBilling()
 	{
-		global = Add<scoreGlobalUNL>(Place("global", "ScoreGlobalUNL"));
+		Global();
 		guiScrollList list = ScrollList();
 		GetProduct products = Add<GetProduct>(Place("getProduct"));
 		BPurchase03 b = Add<BPurchase03>(Place("BPurchase03"));
@@ -224,7 +230,7 @@ public class PurchaseTests : Stage
 	[Fact]
 	public void GoldenBikeButtonShowsItIsOwned()
 	{
-		global = Add<scoreGlobalUNL>(Place("global", "ScoreGlobalUNL"));
+		Global();
 		ScrollList();
 		BPurchase02 b = Add<BPurchase02>(Place("BPurchase02"));
 		b.storeListener = Add<GetProduct>(Place("getProduct"));

@@ -509,7 +509,7 @@ public class selectMundoUNL : MonoBehaviour
 							{
 								yield return null;
 							}
-							if (Caching.IsVersionCached("http://cdn.example/streamed/StreamedUnlimitedV03b-android.unity3d", 2))
+							if (Caching.IsVersionCached("https://cdn.downloads.example/abyescape/StreamedUnlimitedV03b-android.unity3d", 2))
 							{
 								if ((bool)scoreGO)
 								{
@@ -575,7 +575,7 @@ public class selectMundoUNL : MonoBehaviour
 							{
 								yield return null;
 							}
-							if (Caching.IsVersionCached("http://cdn.example/streamed/StreamedUnlimitedV03b-android.unity3d", 2))
+							if (Caching.IsVersionCached("https://cdn.downloads.example/abyescape/StreamedUnlimitedV03b-android.unity3d", 2))
 							{
 								if ((bool)scoreGO)
 								{
@@ -810,7 +810,7 @@ public class selectMundoUNL : MonoBehaviour
 						{
 							yield return null;
 						}
-						if (Caching.IsVersionCached("http://cdn.example/streamed/StreamedUnlimitedV03b-android.unity3d", 2))
+						if (Caching.IsVersionCached("https://cdn.downloads.example/abyescape/StreamedUnlimitedV03b-android.unity3d", 2))
 						{
 							if ((bool)scoreGO)
 							{
@@ -876,7 +876,7 @@ public class selectMundoUNL : MonoBehaviour
 						{
 							yield return null;
 						}
-						if (Caching.IsVersionCached("http://cdn.example/streamed/StreamedUnlimitedV03b-android.unity3d", 2))
+						if (Caching.IsVersionCached("https://cdn.downloads.example/abyescape/StreamedUnlimitedV03b-android.unity3d", 2))
 						{
 							if ((bool)scoreGO)
 							{
