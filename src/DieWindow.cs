@@ -578,6 +578,9 @@ public class DieWindow : MonoBehaviour
 	
 	public virtual void showGameCenter()
 	{
+		this.focus = 10;
+		this.leaderGO.SetActiveRecursively(true);
+		this.leader.selectCenter();
 	}
 	
 	public virtual void shareFacebook()

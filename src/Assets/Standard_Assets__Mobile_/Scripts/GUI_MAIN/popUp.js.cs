@@ -22,6 +22,7 @@ public class popUp : UnityEngine.MonoBehaviour
 	{
 		cam2d = (UnityEngine.Camera) UnityEngine.GameObject.FindWithTag("GUICam").GetComponent(typeof(UnityEngine.Camera));
 		started = true;
+		OnEnable();
 	}
 
 	public virtual void  OnEnable()
