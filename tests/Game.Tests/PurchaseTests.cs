@@ -102,6 +102,7 @@ public class PurchaseTests : Stage
 		BillingService.SetPaying(true);
 		foreach (int i in new[] { 1, 3, 4 }) TapRow(i);
 		Assert.Equal(5000 + 60000 + 100000, global.totalCoins);
+		Assert.True(rows[5].transform.Find("buyObject").gameObject.activeSelf);
 		TapRow(5);
 		Assert.Equal(2, global.doubleCoin);
 		Assert.Equal(1, global.bike05);
