@@ -50,7 +50,7 @@ public class PurchaseTests : Stage
 		global = Add<scoreGlobalUNL>(Place("global", "ScoreGlobalUNL"));
 	}
 
-	// The row's public fields, as the scene links them.
+	// The row's public fields, as the scene links them (its buy and owned marks hidden).
 	void Fill(GenericTier t, Window w)
 	{
 		foreach (System.Reflection.FieldInfo f in t.GetType().GetFields())
@@ -58,7 +58,7 @@ public class PurchaseTests : Stage
 			if (f.FieldType == typeof(Window)) f.SetValue(t, w);
 			if (f.FieldType == typeof(StoreManager)) f.SetValue(t, store);
 			if (f.FieldType == typeof(TextMesh)) f.SetValue(t, Add<TextMesh>(Place(f.Name, null, t.gameObject)));
-			if (f.FieldType == typeof(GameObject)) f.SetValue(t, Place(f.Name, null, t.gameObject));
+			if (f.FieldType == typeof(GameObject)) { f.SetValue(t, Place(f.Name, null, t.gameObject)); ((GameObject)f.GetValue(t)).SetActive(false); }
 		}
 	}
 
