@@ -53,7 +53,10 @@ namespace UnityEngine
 				foreach (Component c in go.components)
 					if (type.IsInstanceOfType(c)) found.Add(c);
 			}
-			return found.ToArray();
+			// as in Unity, the array is of the type asked for (a script may cast it to Camera[]...)
+			Object[] typed = typeof(Object).IsAssignableFrom(type) ? (Object[])Array.CreateInstance(type, found.Count) : new Object[found.Count];
+			found.CopyTo(typed);
+			return typed;
 		}
 
 		public static Object FindObjectOfType(Type type)
