@@ -112,6 +112,7 @@ public class storeUnlimited : MonoBehaviour
     }
 
     public virtual void goToCoins() {
+        win02Change();
     }
 
     public virtual void goToHistory() {
