@@ -289,4 +289,223 @@ public class StoreTests : Stage
 		Assert.Equal(0, m.mFocus.focus);
 		Assert.False(popup.activeSelf);
 	}
+
+	// ---- the store as a list of rows (guiScrollList) under tabs (BPestana) ----
+
+	protected guiScrollList list;
+	protected BPestana tab1, tab2;
+	protected GameObject lista1, lista2;
+
+	// A row of a tab's list: its collider, texts and level marks, and the popups it opens.
+	protected T ListRow<T>(GameObject lista, float y) where T : ButtonPU
+	{
+		GameObject go = Place(typeof(T).Name + "Row", null, lista);
+		go.transform.localPosition = new Vector3(0, y, 0);
+		Add<BoxCollider>(go).size = new Vector3(4, 0.9f, 1);
+		T t = Add<T>(go);
+		foreach (string f in new[] { "mText", "mTextMoney", "haveText" })
+			if (typeof(T).GetField(f) != null) typeof(T).GetField(f).SetValue(t, Add<TextMesh>(Place(f, null, go)));
+		for (int i = 1; i <= 5; i++)
+			if (typeof(T).GetField("level" + i) != null) typeof(T).GetField("level" + i).SetValue(t, Place("level" + i, null, go));
+		typeof(T).GetField("sureMenu").SetValue(t, sure);
+		typeof(T).GetField("coinsMenu").SetValue(t, coins);
+		return t;
+	}
+
+	protected BPestana Tab(GameObject root, float x, GameObject lista)
+	{
+		GameObject go = Box("tab" + x, root, x, 4.5f);
+		Add<MeshRenderer>(go);
+		BPestana p = Add<BPestana>(go);
+		p.mLista = lista.transform;
+		return p;
+	}
+
+	// The list store, closed (its root inactive); rows are added to lista1/lista2 before Open.
+	protected GameObject ListScene(int coinsHeld)
+	{
+		Global(coinsHeld);
+		GameObject root = Place("storeCam", "storeCam");
+		root.SetActive(false);
+		cam = Add<Camera>(root);
+		cam.orthographic = true;
+		Camera cam2d = Add<Camera>(Place("cam2d", null, root));
+		cam2d.orthographic = true;
+		Window listWin = Add<Window>(root);
+		sure = Place("menuSure", null, root);
+		Add<Animation>(sure);
+		menuSure ms = Add<menuSure>(sure);
+		ms.cam2d = cam2d;
+		ms.guiScroll = listWin;
+		ms.sound = Add<AudioSource>(sure);
+		ms.yesCollider = (yes = Box("yes", sure, -3, 0, 5)).collider;
+		ms.noCollider = (no = Box("no", sure, 3, 0, 5)).collider;
+		coins = Place("menuCoins", null, root);
+		Add<Animation>(coins);
+		menuCoins mc = Add<menuCoins>(coins);
+		mc.cam2d = cam2d;
+		mc.guiScroll = listWin;
+		mc.moreCollider = (more = Box("more", coins, -3, 0, 5)).collider;
+		mc.noCollider = Box("no", coins, 3, 0, 5).collider;
+		sure.SetActive(false);
+		coins.SetActive(false);
+
+		GameObject holder = Place("listas", null, root);
+		holder.transform.position = new Vector3(0, 53.13224f, 0);
+		Box("scrollBack", holder, 0, 0, 12).GetComponent<BoxCollider>().size = new Vector3(20, 20, 1);
+		lista1 = Place("lista1", null, holder);
+		lista2 = Place("lista2", null, holder);
+		lista1.transform.localPosition = lista2.transform.localPosition = new Vector3(200, -50.13224f, 0);
+		Add<resetListaPos>(lista1);
+		tab1 = Tab(root, -5, lista1);
+		tab2 = Tab(root, -2, lista2);
+		Add<activeP>(Place("activeP", null, root)).activePest = tab1.transform;
+		GameObject st = Place("scrollTouch", "scrollT", root);
+		list = Add<guiScrollList>(st);
+		list.storeCam = cam;
+		list.barra = Place("barra", null, st);
+		list.barraMat = Add<MeshRenderer>(list.barra);
+		return root;
+	}
+
+	protected void OpenList(GameObject root) { root.SetActive(true); Host.Frames(10); }
+
+	[Fact]
+	public void TheListStoreOpensOnItsFirstTabAndATabTapShowsItsOwnList()
+	{
+		GameObject root = ListScene(0);
+		lista2.transform.localPosition = new Vector3(200, -47, 0);
+		OpenList(root);
+		Assert.Equal(0, lista1.transform.position.x, 3);
+		Assert.Equal(200, lista2.transform.position.x, 3);
+		TapAt(tab2.gameObject);
+		Assert.Equal(200, lista1.transform.position.x, 3);
+		Assert.Equal(0, lista2.transform.position.x, 3);
+		Assert.Equal(tab2.transform, ((activeP)Object.FindObjectOfType(typeof(activeP))).activePest);
+		Assert.Equal(-50.13224f, lista2.transform.localPosition.y, 3);
+		Assert.Empty(Device.errors);
+	}
+
+	[Fact]
+	public void BackGivesTheOtherCamerasBackClosesTheStoreAndTheListReturnsToItsPlace()
+	{
+		GameObject root = ListScene(0);
+		GameObject back = Box("back", root, 5, 4.5f);
+		Add<AudioSource>(back);
+		Add<BBack>(back);
+		Camera game = Add<Camera>(Place("game"));
+		game.enabled = false;
+		Vector3 first = lista1.transform.position;
+		OpenList(root);
+		Assert.NotEqual(first, lista1.transform.position);
+		TapAt(back);
+		Assert.True(game.enabled);
+		Assert.False(cam.enabled);
+		Assert.False(lista1.activeInHierarchy);
+		Assert.Equal(first, lista1.transform.position);
+		Assert.Empty(Device.errors);
+	}
+
+	[Fact]
+	public void TappingAnUpgradeRowBuysItThroughTheSureMenuAndTheListTakesTapsAgain()
+	{
+		GameObject root = ListScene(2000);
+		BMagnet magnet = ListRow<BMagnet>(lista1, 0);
+		BEscudo shield = ListRow<BEscudo>(lista1, -1.5f);
+		OpenList(root);
+		Assert.Equal("00200", magnet.mTextMoney.text);
+		TapAt(magnet.gameObject);
+		Assert.True(sure.activeSelf);
+		TapAt(yes);
+		Assert.Equal(1800, PlayerPrefs.GetInt("totalCoinsUNL"));
+		Assert.Equal(1, PlayerPrefs.GetInt("numImanPU"));
+		Assert.Equal(0, list.focus);
+		Assert.Equal("00300", magnet.mTextMoney.text);
+		Assert.True(magnet.level1.activeSelf);
+		sure.transform.localScale = Vector3.one; // as the popup's animation does
+		TapAt(shield.gameObject);
+		Assert.True(sure.activeSelf);
+		Assert.Empty(Device.errors);
+	}
+
+	[Fact]
+	public void AnItemRowRaisesItsCountAtItsOwnPrice()
+	{
+		GameObject root = ListScene(1500);
+		score.single02Cost = 900;
+		BRocket01 rocket = ListRow<BRocket01>(lista1, 0);
+		OpenList(root);
+		Assert.Equal("00900", rocket.mTextMoney.text);
+		TapAt(rocket.gameObject);
+		TapAt(yes);
+		Assert.Equal(600, score.totalCoins);
+		Assert.Equal(1, PlayerPrefs.GetInt("numBoost01PU"));
+		Assert.Equal("01", rocket.haveText.text);
+	}
+
+	[Fact]
+	public void AMaxedRowOpensNothingAndNoOrTooFewCoinsChangeNothing()
+	{
+		GameObject root = ListScene(100);
+		score.numTurboPU = 5;
+		BBoost boost = ListRow<BBoost>(lista1, 0);
+		BAgility agility = ListRow<BAgility>(lista1, -1.5f);
+		OpenList(root);
+		Assert.Equal("00000", boost.mTextMoney.text);
+		TapAt(boost.gameObject);
+		Assert.False(sure.activeSelf);
+		Assert.Equal(0, list.focus);
+		TapAt(agility.gameObject);
+		Assert.True(coins.activeSelf);
+		Host.Frames(10);
+		TapAt(coins.transform.Find("no").gameObject);
+		Assert.False(coins.activeSelf);
+		Assert.Equal(0, list.focus);
+		Assert.Equal(100, score.totalCoins);
+		Assert.Equal(0, score.numAgility);
+		Assert.Empty(Device.errors);
+	}
+
+	[Fact]
+	public void ADragOverTheListBuysNothing()
+	{
+		GameObject root = ListScene(1000);
+		BBebida drink = ListRow<BBebida>(lista1, 0);
+		OpenList(root);
+		Vector2 at = Host.ScreenPoint(cam, drink.transform.position);
+		Device.MouseDown(0, at);
+		Host.Frame();
+		Device.mousePosition = at + new Vector2(0, 60);
+		Host.Frame();
+		Device.MouseUp(0, at + new Vector2(0, 60));
+		Host.Frames(3);
+		Assert.False(sure.activeSelf);
+		Assert.Equal(0, list.focus);
+	}
+
+	[Fact]
+	public void UnlockingTheStoryCosts4000AndHidesTheButton()
+	{
+		GameObject root = ListScene(4500);
+		BUnlockHistory unlock = ListRow<BUnlockHistory>(lista1, 0);
+		OpenList(root);
+		TapAt(unlock.gameObject);
+		TapAt(yes);
+		Assert.Equal(500, PlayerPrefs.GetInt("totalCoinsUNL"));
+		Assert.Equal(1, PlayerPrefs.GetInt("history"));
+		Assert.False(unlock.gameObject.activeSelf);
+		Assert.Empty(Device.errors);
+	}
+
+	[Fact]
+	public void UnlockingTheStoryWithTooFewCoinsOpensTheCoinsPopup()
+	{
+		GameObject root = ListScene(3999);
+		BUnlockHistory unlock = ListRow<BUnlockHistory>(lista1, 0);
+		OpenList(root);
+		TapAt(unlock.gameObject);
+		Assert.False(sure.activeSelf);
+		Assert.True(coins.activeSelf);
+		Assert.Equal(0, score.history);
+	}
 }

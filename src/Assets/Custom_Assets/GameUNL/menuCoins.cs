@@ -56,6 +56,7 @@ public class menuCoins : MonoBehaviour
 					
 					yield return null;					yield return null;				
 					guiScroll.shouldActive = 1 ;
+					if(GameObject.FindWithTag("scrollT")) ((guiScrollList)GameObject.FindWithTag("scrollT").GetComponent(typeof(guiScrollList))).focus = 0;
 					isTransction = false ;
 					
 					storeUnlimited store = null;
@@ -78,6 +79,7 @@ public class menuCoins : MonoBehaviour
 					
 					yield return null;					yield return null;
 					guiScroll.shouldActive = 1 ;
+					if(GameObject.FindWithTag("scrollT")) ((guiScrollList)GameObject.FindWithTag("scrollT").GetComponent(typeof(guiScrollList))).focus = 0;
 					isTransction = false ;
 					gameObject.SetActiveRecursively(false);
 				}

@@ -66,6 +66,7 @@ public class guiScrollList : MonoBehaviour
         if(Screen.height == 2048)
             aspect = 1f;
 
+        StartCoroutine(setUpLista());
         StartCoroutine(mUpdate());
     }
 

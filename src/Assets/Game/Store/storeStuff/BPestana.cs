@@ -70,6 +70,7 @@ public class BPestana : ButtonGUI {
 		Vector3 oldPos3 = mLista.position;
 		oldPos3.x = buttonOff4 ;
 		mLista.position = oldPos3;
+		StartCoroutine(scrollTouch.setUpLista());
 		
 	}
 	
