@@ -3,7 +3,7 @@ using Xunit;
 
 // The store overlay of the unlimited mode: its two windows (power-ups, coins) listing tiers in a ScrollView,
 // and the confirm (menuSure) and no-coins (menuCoins) popups over them.
-public class StoreTests : Stage
+public abstract class StoreStage : Stage
 {
 	protected scoreGlobalUNL score;
 	protected Camera cam;
@@ -121,6 +121,89 @@ public class StoreTests : Stage
 	protected T Row<T>() where T : GenericTier { return Object.FindObjectOfType(typeof(T)) as T; }
 	protected static string Text(GenericTier t, string field) { return ((TextMesh)t.GetType().GetField(field).GetValue(t)).text; }
 
+	// ---- the store as a list of rows (guiScrollList) under tabs (BPestana) ----
+
+	protected guiScrollList list;
+	protected BPestana tab1, tab2;
+	protected GameObject lista1, lista2;
+
+	// A row of a tab's list: its collider, texts and level marks, and the popups it opens.
+	protected T ListRow<T>(GameObject lista, float y) where T : ButtonPU
+	{
+		GameObject go = Place(typeof(T).Name + "Row", null, lista);
+		go.transform.localPosition = new Vector3(0, y, 0);
+		Add<BoxCollider>(go).size = new Vector3(4, 0.9f, 1);
+		T t = Add<T>(go);
+		foreach (string f in new[] { "mText", "mTextMoney", "haveText" })
+			if (typeof(T).GetField(f) != null) typeof(T).GetField(f).SetValue(t, Add<TextMesh>(Place(f, null, go)));
+		for (int i = 1; i <= 5; i++)
+			if (typeof(T).GetField("level" + i) != null) typeof(T).GetField("level" + i).SetValue(t, Place("level" + i, null, go));
+		typeof(T).GetField("sureMenu").SetValue(t, sure);
+		typeof(T).GetField("coinsMenu").SetValue(t, coins);
+		return t;
+	}
+
+	protected BPestana Tab(GameObject root, float x, GameObject lista)
+	{
+		GameObject go = Box("tab" + x, root, x, 4.5f);
+		Add<MeshRenderer>(go);
+		BPestana p = Add<BPestana>(go);
+		p.mLista = lista.transform;
+		return p;
+	}
+
+	// The list store, closed (its root inactive); rows are added to lista1/lista2 before Open.
+	protected GameObject ListScene(int coinsHeld)
+	{
+		Global(coinsHeld);
+		GameObject root = Place("storeCam", "storeCam");
+		root.SetActive(false);
+		cam = Add<Camera>(root);
+		cam.orthographic = true;
+		Camera cam2d = Add<Camera>(Place("cam2d", null, root));
+		cam2d.orthographic = true;
+		Window listWin = Add<Window>(root);
+		sure = Place("menuSure", null, root);
+		Add<Animation>(sure);
+		menuSure ms = Add<menuSure>(sure);
+		ms.cam2d = cam2d;
+		ms.guiScroll = listWin;
+		ms.sound = Add<AudioSource>(sure);
+		ms.yesCollider = (yes = Box("yes", sure, -3, 0, 5)).collider;
+		ms.noCollider = (no = Box("no", sure, 3, 0, 5)).collider;
+		coins = Place("menuCoins", null, root);
+		Add<Animation>(coins);
+		menuCoins mc = Add<menuCoins>(coins);
+		mc.cam2d = cam2d;
+		mc.guiScroll = listWin;
+		mc.moreCollider = (more = Box("more", coins, -3, 0, 5)).collider;
+		mc.noCollider = Box("no", coins, 3, 0, 5).collider;
+		sure.SetActive(false);
+		coins.SetActive(false);
+
+		GameObject holder = Place("listas", null, root);
+		holder.transform.position = new Vector3(0, 53.13224f, 0);
+		Box("scrollBack", holder, 0, 0, 12).GetComponent<BoxCollider>().size = new Vector3(20, 20, 1);
+		lista1 = Place("lista1", null, holder);
+		lista2 = Place("lista2", null, holder);
+		lista1.transform.localPosition = lista2.transform.localPosition = new Vector3(200, -50.13224f, 0);
+		Add<resetListaPos>(lista1);
+		tab1 = Tab(root, -5, lista1);
+		tab2 = Tab(root, -2, lista2);
+		Add<activeP>(Place("activeP", null, root)).activePest = tab1.transform;
+		GameObject st = Place("scrollTouch", "scrollT", root);
+		list = Add<guiScrollList>(st);
+		list.storeCam = cam;
+		list.barra = Place("barra", null, st);
+		list.barraMat = Add<MeshRenderer>(list.barra);
+		return root;
+	}
+
+	protected void OpenList(GameObject root) { root.SetActive(true); Host.Frames(10); }
+}
+
+public class StoreTests : StoreStage
+{
 	[Fact]
 	public void BuyingAnUpgradeInTheStoreSpendsCoinsRaisesItsLevelAndSaves()
 	{
@@ -289,86 +372,6 @@ public class StoreTests : Stage
 		Assert.Equal(0, m.mFocus.focus);
 		Assert.False(popup.activeSelf);
 	}
-
-	// ---- the store as a list of rows (guiScrollList) under tabs (BPestana) ----
-
-	protected guiScrollList list;
-	protected BPestana tab1, tab2;
-	protected GameObject lista1, lista2;
-
-	// A row of a tab's list: its collider, texts and level marks, and the popups it opens.
-	protected T ListRow<T>(GameObject lista, float y) where T : ButtonPU
-	{
-		GameObject go = Place(typeof(T).Name + "Row", null, lista);
-		go.transform.localPosition = new Vector3(0, y, 0);
-		Add<BoxCollider>(go).size = new Vector3(4, 0.9f, 1);
-		T t = Add<T>(go);
-		foreach (string f in new[] { "mText", "mTextMoney", "haveText" })
-			if (typeof(T).GetField(f) != null) typeof(T).GetField(f).SetValue(t, Add<TextMesh>(Place(f, null, go)));
-		for (int i = 1; i <= 5; i++)
-			if (typeof(T).GetField("level" + i) != null) typeof(T).GetField("level" + i).SetValue(t, Place("level" + i, null, go));
-		typeof(T).GetField("sureMenu").SetValue(t, sure);
-		typeof(T).GetField("coinsMenu").SetValue(t, coins);
-		return t;
-	}
-
-	protected BPestana Tab(GameObject root, float x, GameObject lista)
-	{
-		GameObject go = Box("tab" + x, root, x, 4.5f);
-		Add<MeshRenderer>(go);
-		BPestana p = Add<BPestana>(go);
-		p.mLista = lista.transform;
-		return p;
-	}
-
-	// The list store, closed (its root inactive); rows are added to lista1/lista2 before Open.
-	protected GameObject ListScene(int coinsHeld)
-	{
-		Global(coinsHeld);
-		GameObject root = Place("storeCam", "storeCam");
-		root.SetActive(false);
-		cam = Add<Camera>(root);
-		cam.orthographic = true;
-		Camera cam2d = Add<Camera>(Place("cam2d", null, root));
-		cam2d.orthographic = true;
-		Window listWin = Add<Window>(root);
-		sure = Place("menuSure", null, root);
-		Add<Animation>(sure);
-		menuSure ms = Add<menuSure>(sure);
-		ms.cam2d = cam2d;
-		ms.guiScroll = listWin;
-		ms.sound = Add<AudioSource>(sure);
-		ms.yesCollider = (yes = Box("yes", sure, -3, 0, 5)).collider;
-		ms.noCollider = (no = Box("no", sure, 3, 0, 5)).collider;
-		coins = Place("menuCoins", null, root);
-		Add<Animation>(coins);
-		menuCoins mc = Add<menuCoins>(coins);
-		mc.cam2d = cam2d;
-		mc.guiScroll = listWin;
-		mc.moreCollider = (more = Box("more", coins, -3, 0, 5)).collider;
-		mc.noCollider = Box("no", coins, 3, 0, 5).collider;
-		sure.SetActive(false);
-		coins.SetActive(false);
-
-		GameObject holder = Place("listas", null, root);
-		holder.transform.position = new Vector3(0, 53.13224f, 0);
-		Box("scrollBack", holder, 0, 0, 12).GetComponent<BoxCollider>().size = new Vector3(20, 20, 1);
-		lista1 = Place("lista1", null, holder);
-		lista2 = Place("lista2", null, holder);
-		lista1.transform.localPosition = lista2.transform.localPosition = new Vector3(200, -50.13224f, 0);
-		Add<resetListaPos>(lista1);
-		tab1 = Tab(root, -5, lista1);
-		tab2 = Tab(root, -2, lista2);
-		Add<activeP>(Place("activeP", null, root)).activePest = tab1.transform;
-		GameObject st = Place("scrollTouch", "scrollT", root);
-		list = Add<guiScrollList>(st);
-		list.storeCam = cam;
-		list.barra = Place("barra", null, st);
-		list.barraMat = Add<MeshRenderer>(list.barra);
-		return root;
-	}
-
-	protected void OpenList(GameObject root) { root.SetActive(true); Host.Frames(10); }
 
 	[Fact]
 	public void TheListStoreOpensOnItsFirstTabAndATabTapShowsItsOwnList()

@@ -163,7 +163,7 @@ using UnityEngine;
       		customCam.SetActiveRecursively(false);
       		(charCam.GetComponent(typeof(Camera)) as Camera).enabled = true;
       		
-      		globalScoreUNL.want_selectedCustom = globalScoreUNL.selectedCustom;
+      		globalScoreUNL.want_selectedCharacter = globalScoreUNL.selectedCharacter;
 	     	
 	     	}
 	     

@@ -100,7 +100,7 @@ public class BChar06 : ButtonPU
         if (Application.systemLanguage == SystemLanguage.Portuguese) mText.text = "Sheepard\nFaz o papel de herói em \nSaving Private Sheep!";
         if (Application.systemLanguage == SystemLanguage.Japanese) mText.text = "Sheepard\nSaving Private Sheep \nのヒーローをプレイ！";
 
-		comprado = globalScoreUNL.character05;
+		comprado = globalScoreUNL.character06;
 		if(comprado != 0)
 		{
 			buyButton.SetActiveRecursively(false);
