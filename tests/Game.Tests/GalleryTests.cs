@@ -14,7 +14,6 @@ public class GalleryTests : StoreStage
 
 	void TapG(GameObject go) { Host.Tap(Host.ScreenPoint(gcam, go.transform.position)); Host.Frames(3); }
 	static GameObject Col(Collider c) { return c.gameObject; }
-	static TextMesh Text(GameObject parent, string name) { return Add<TextMesh>(Place(name, null, parent)); }
 	static GameObject[] Children(GameObject parent, int n)
 	{
 		GameObject[] list = new GameObject[n];
@@ -22,24 +21,16 @@ public class GalleryTests : StoreStage
 		return list;
 	}
 
-	// A gallery's confirm and no-coins popups, the gallery handed the taps back when they close.
-	void Popups(GameObject win, Window owner, Camera cam2d, out menuSure ms, out GameObject coinsGo)
+	// A gallery with its browse and buy colliders, parts and popups.
+	T Gallery<T>(GameObject child, Camera cam2d) where T : Window
 	{
-		GameObject s = Place("menuSure", null, win);
-		Add<Animation>(s);
-		ms = Add<menuSure>(s);
-		ms.cam2d = cam2d;
-		ms.guiScroll = owner;
-		ms.sound = Add<AudioSource>(s);
-		ms.yesCollider = Box("yes", s, -2, -4.5f, 5).collider;
-		ms.noCollider = Box("no", s, 0, -4.5f, 5).collider;
-		coinsGo = Place("menuCoins", null, win);
-		Add<Animation>(coinsGo);
-		menuCoins mc = Add<menuCoins>(coinsGo);
-		mc.cam2d = cam2d;
-		mc.guiScroll = owner;
-		mc.moreCollider = Box("more", coinsGo, 2, -4.5f, 5).collider;
-		mc.noCollider = Box("no", coinsGo, -4, -4.5f, 5).collider;
+		GameObject w = Place(typeof(T).Name, null, child);
+		T g = Add<T>(w);
+		Popups(w, g, cam2d);
+		foreach (string f in new[] { "leftCollider", "rightCollider" })
+			if (typeof(T).GetField(f) != null) typeof(T).GetField(f).SetValue(g, Box(f, w, f == "leftCollider" ? -5 : -3, 0).collider);
+		typeof(T).GetField("guiCam").SetValue(g, gcam);
+		return Wire(g);
 	}
 
 	// The galleries as their scene holds them, closed; the store's camera (if placed) is the real store.
@@ -47,8 +38,7 @@ public class GalleryTests : StoreStage
 	{
 		GameObject root = Place("galery");
 		root.SetActive(false);
-		gcam = Add<Camera>(root);
-		gcam.orthographic = true;
+		gcam = Cam(root);
 		gal = Add<galeryUnlimited>(root);
 		gal.storeCam = gcam;
 		gal.realStoreCam = cam != null ? cam : Add<Camera>(Place("noStore"));
@@ -60,15 +50,12 @@ public class GalleryTests : StoreStage
 		gal.customCollider = (customTab = Box("customTab", root, -2, 4.5f)).collider;
 		gal.moreCoinsCollider = Box("moreTab", root, 3, 4.5f).collider;
 		gal.backCollider = Box("backTab", root, 6, 4.5f).collider;
-		gal.charCam = Place("charCam", null, root); Add<Camera>(gal.charCam);
-		gal.bikeCam = Place("bikeCam", null, root); Add<Camera>(gal.bikeCam);
-		gal.customCam = Place("customCam", null, root); Add<Camera>(gal.customCam);
-		Camera cam2d = Add<Camera>(Place("cam2d", null, root));
-		cam2d.orthographic = true;
+		foreach (string f in new[] { "charCam", "bikeCam", "customCam" })
+			typeof(galeryUnlimited).GetField(f).SetValue(gal, Add<Camera>(Place(f, null, root)).gameObject);
+		Camera cam2d = Cam(Place("cam2d", null, root));
 
-		GameObject w = gal.charGallery = Place("chars", null, child);
-		chars = Add<pjChar_gallery>(w);
-		chars.guiCam = gcam;
+		chars = Gallery<pjChar_gallery>(child, cam2d);
+		GameObject w = gal.charGallery = chars.gameObject;
 		chars.nicoCollider01 = Box("nico", w, -6, 2).collider;
 		chars.rufusCollider02 = Box("rufus", w, -4.5f, 2).collider;
 		chars.eudesCollider03 = Box("eudes", w, -3, 2).collider;
@@ -78,38 +65,23 @@ public class GalleryTests : StoreStage
 		chars.select01 = chars.nicoCollider01.transform; chars.select02 = chars.rufusCollider02.transform;
 		chars.select03 = chars.eudesCollider03.transform; chars.select04 = chars.alcesteCollider04.transform;
 		chars.select05 = chars.luiseteCollider05.transform;
-		chars.pjNameText = Text(w, "name"); chars.pjPriceText = Text(w, "price");
-		chars.toBuy = Place("toBuy", null, w); chars.toSelect = Place("toSelect", null, w); chars.toSelected = Place("toSelected", null, w);
 		GameObject show = Place("show", null, w);
 		GameObject[] c = Children(show, 5);
 		chars.pjShow = Add<pjSelection_gallery>(show);
 		chars.pjShow.char01_nico = c[0]; chars.pjShow.char02_rufus = c[1]; chars.pjShow.char03_eudes = c[2];
 		chars.pjShow.char04_alceste = c[3]; chars.pjShow.char05_luisete = c[4];
-		Popups(w, chars, cam2d, out chars.sureMenu, out chars.coinsMenu);
 
-		w = gal.bikeGallery = Place("bikes", null, child);
-		bikes = Add<bike_gallery>(w);
-		bikes.guiCam = gcam;
-		bikes.leftCollider = Box("left", w, -5, 0).collider;
-		bikes.rightCollider = Box("right", w, -3, 0).collider;
+		bikes = Gallery<bike_gallery>(child, cam2d);
+		w = gal.bikeGallery = bikes.gameObject;
 		bikes.buyCollider = Box("buy", w, 4, -2).collider;
-		bikes.pjNameText = Text(w, "name"); bikes.pjPriceText = Text(w, "price");
-		bikes.toBuy = Place("toBuy", null, w); bikes.toSelect = Place("toSelect", null, w); bikes.toSelected = Place("toSelected", null, w);
-		bikes.doubleCoinGraphic = Place("double", null, w);
 		show = Place("show", null, w);
 		c = Children(show, 6);
 		bikeSelection_gallery bs = bikes.pjShow = Add<bikeSelection_gallery>(show);
 		bs.char01_nico = c[0]; bs.char02_rufus = c[1]; bs.char03_eudes = c[2]; bs.char04_alceste = c[3]; bs.char05_luisete = c[4]; bs.char06_luisete = c[5];
-		Popups(w, bikes, cam2d, out bikes.sureMenu, out bikes.coinsMenu);
 
-		w = gal.capGallery = Place("outfits", null, child);
-		outfits = Add<custom_gallery>(w);
-		outfits.guiCam = gcam;
-		outfits.leftCollider = Box("left", w, -5, 0).collider;
-		outfits.rightCollider = Box("right", w, -3, 0).collider;
+		outfits = Gallery<custom_gallery>(child, cam2d);
+		w = gal.capGallery = outfits.gameObject;
 		outfits.buyCollider = Box("buy", w, 4, -2).collider;
-		outfits.pjNameText = Text(w, "name"); outfits.pjPriceText = Text(w, "price");
-		outfits.toBuy = Place("toBuy", null, w); outfits.toSelect = Place("toSelect", null, w); outfits.toSelected = Place("toSelected", null, w);
 		selectCustom[] looks = new selectCustom[5];
 		for (int i = 0; i < 5; i++)
 		{
@@ -122,7 +94,6 @@ public class GalleryTests : StoreStage
 		}
 		outfits.updateCustom01 = looks[0]; outfits.updateCustom02 = looks[1]; outfits.updateCustom03 = looks[2];
 		outfits.updateCustom04 = looks[3]; outfits.updateCustom05 = looks[4];
-		Popups(w, outfits, cam2d, out outfits.sureMenu, out outfits.coinsMenu);
 		root.SetActive(true);
 		Host.Frames(2);
 	}
@@ -274,21 +245,13 @@ public class GalleryTests : StoreStage
 
 	// ---- the character rows of the list store ----
 
-	T CharRow<T>(float y) where T : ButtonPU
-	{
-		T t = ListRow<T>(lista1, y);
-		foreach (string f in new[] { "buyButton", "cText", "activeGO", "inactiveGO" })
-			typeof(T).GetField(f).SetValue(t, Place(f, null, t.gameObject));
-		return t;
-	}
-
 	[Fact]
 	public void ACharacterRowIsBoughtAndSelectedThenAnOwnedRowIsSelectedFree()
 	{
 		GameObject root = ListScene(2000);
 		score.character05 = 1;
-		BChar01 nico = CharRow<BChar01>(0);
-		BChar06 six = CharRow<BChar06>(-1.5f);
+		BChar01 nico = ListRow<BChar01>(lista1, 0);
+		BChar06 six = ListRow<BChar06>(lista1, -1.5f);
 		OpenList(root);
 		Assert.Equal("01300", six.mTextMoney.text);
 		TapAt(six.gameObject);

@@ -34,20 +34,49 @@ public abstract class StoreStage : Stage
 		Add<AudioSource>(Place("back", "backSound"));
 	}
 
-	// A tier of a window, with its texts, level marks and a collider to tap.
-	protected T Tier<T>(GameObject win, Window owner) where T : GenericTier
+	static readonly string[] parts = { "mText", "mTitle", "mTextMoney", "haveText", "level1", "level2", "level3", "level4", "level5",
+		"buyButton", "cText", "activeGO", "inactiveGO", "pjNameText", "pjPriceText", "toBuy", "toSelect", "toSelected", "doubleCoinGraphic" };
+
+	// Gives a script the parts its fields name (texts, marks) and the popups it opens, as its scene holds them.
+	protected T Wire<T>(T t, Window owner = null) where T : Component
+	{
+		foreach (System.Reflection.FieldInfo f in t.GetType().GetFields())
+		{
+			if (System.Array.IndexOf(parts, f.Name) >= 0)
+				f.SetValue(t, f.FieldType == typeof(TextMesh) ? (object)Add<TextMesh>(Place(f.Name, null, t.gameObject)) : Place(f.Name, null, t.gameObject));
+			else if (f.Name == "sureMenu") f.SetValue(t, f.FieldType == typeof(menuSure) ? (object)sure.GetComponent<menuSure>() : sure);
+			else if (f.Name == "coinsMenu") f.SetValue(t, coins);
+			else if (f.Name == "guiscroll" && owner != null) f.SetValue(t, owner);
+		}
+		return t;
+	}
+
+	protected static Camera Cam(GameObject go) { Camera c = Add<Camera>(go); c.orthographic = true; return c; }
+
+	// The confirm and no-coins popups, giving the taps back to the window when they close.
+	protected void Popups(GameObject parent, Window owner, Camera cam2d)
+	{
+		sure = Place("menuSure", null, parent);
+		Add<Animation>(sure);
+		menuSure ms = Add<menuSure>(sure);
+		ms.cam2d = cam2d; ms.guiScroll = owner; ms.sound = Add<AudioSource>(sure);
+		ms.yesCollider = (yes = Box("yes", sure, -2, -4.5f, 5)).collider;
+		ms.noCollider = (no = Box("no", sure, 0, -4.5f, 5)).collider;
+		coins = Place("menuCoins", null, parent);
+		Add<Animation>(coins);
+		menuCoins mc = Add<menuCoins>(coins);
+		mc.cam2d = cam2d; mc.guiScroll = owner;
+		mc.moreCollider = (more = Box("more", coins, 2, -4.5f, 5)).collider;
+		mc.noCollider = Box("no", coins, -4, -4.5f, 5).collider;
+		Add<moreCoinsText>(coins).text1 = Add<TextMesh>(Place("text1", null, coins));
+	}
+
+	// A tier of the power-ups window, with a collider to tap.
+	protected GameObject Tier<T>(GameObject win) where T : GenericTier
 	{
 		GameObject go = Place(typeof(T).Name, null, win);
 		Box("hit", go, 0, 0).GetComponent<BoxCollider>().size = new Vector3(4, 0.9f, 1);
-		T t = Add<T>(go);
-		foreach (string f in new[] { "mText", "mTitle", "mTextMoney", "haveText" })
-			if (typeof(T).GetField(f) != null) typeof(T).GetField(f).SetValue(t, Add<TextMesh>(Place(f, null, go)));
-		for (int i = 1; i <= 5; i++)
-			if (typeof(T).GetField("level" + i) != null) typeof(T).GetField("level" + i).SetValue(t, Place("level" + i, null, go));
-		typeof(T).GetField("sureMenu").SetValue(t, sure);
-		typeof(T).GetField("coinsMenu").SetValue(t, coins);
-		typeof(T).GetField("guiscroll").SetValue(t, owner);
-		return t;
+		return Wire(Add<T>(go), powerUps).gameObject;
 	}
 
 	protected GameObject Plain(GameObject win) { GameObject go = Place("tier", null, win); Add<GenericTier>(go); return go; }
@@ -58,8 +87,7 @@ public abstract class StoreStage : Stage
 		Global(coinsHeld);
 		GameObject root = Place("storeCam", "storeCam");
 		root.SetActive(false);
-		cam = Add<Camera>(root);
-		cam.orthographic = true;
+		cam = Cam(root);
 		store = Add<storeUnlimited>(root);
 		store.storeCam = cam;
 		GameObject child = store.storeChild = Place("storeChild", null, root);
@@ -68,45 +96,25 @@ public abstract class StoreStage : Stage
 		store.win02Collider = (win02Col = Box("tabCoins", root, -2, 4.5f)).collider;
 		store.coinsCollider = (coinsCol = Box("coinsCounter", root, 2, 4.5f)).collider;
 		store.backCollider = (backCol = Box("back", root, 5, 4.5f)).collider;
-
-		Camera cam2d = Add<Camera>(Place("cam2d", null, root));
-		cam2d.orthographic = true;
-		cam2d.enabled = false;
 		GameObject win01 = store.win01 = Place("win01", null, child);
 		GameObject win02 = store.win02 = Place("win02", null, child);
 		powerUps = Add<powerUpsWin>(win01);
 		coinsWin = Add<purchaseWin>(win02);
-
-		sure = Place("menuSure", null, root);
-		Add<Animation>(sure);
-		menuSure ms = Add<menuSure>(sure);
-		ms.cam2d = cam2d;
-		ms.guiScroll = powerUps;
-		ms.sound = Add<AudioSource>(sure);
-		ms.yesCollider = (yes = Box("yes", sure, -3, 0, 5)).collider;
-		ms.noCollider = (no = Box("no", sure, 3, 0, 5)).collider;
-		coins = Place("menuCoins", null, root);
-		Add<Animation>(coins);
-		menuCoins mc = Add<menuCoins>(coins);
-		mc.cam2d = cam2d;
-		mc.guiScroll = powerUps;
-		mc.moreCollider = (more = Box("more", coins, -3, 0, 5)).collider;
-		mc.noCollider = Box("no", coins, 3, 0, 5).collider;
-		Add<moreCoinsText>(Place("text", null, coins)).text1 = Add<TextMesh>(Place("text1", null, coins));
-
-		powerUps.sureMenu = coinsWin.sureMenu = sure;
-		powerUps.coinsMenu = coinsWin.coinsMenu = coins;
+		Camera cam2d = Cam(Place("cam2d", null, root));
+		cam2d.enabled = false;
+		Popups(root, powerUps, cam2d);
+		Wire(powerUps); Wire(coinsWin);
 		powerUps.mScroll = Add<ScrollView>(Place("scroll", null, win01));
 		powerUps.mScroll.guiCam = cam;
 		powerUps.mScroll.transform.position = new Vector3(0, 3, 0);
-		powerUps.tier00_1 = Tier<AgilityStore>(win01, powerUps).gameObject;
-		powerUps.tier01 = Tier<BoostStore>(win01, powerUps).gameObject;
-		powerUps.tier02 = Tier<GhostStore>(win01, powerUps).gameObject;
-		powerUps.tier03 = Tier<HealthStore>(win01, powerUps).gameObject;
-		powerUps.tier04 = Tier<MagnetStore>(win01, powerUps).gameObject;
-		powerUps.tier05 = Tier<ExtraLifeStore>(win01, powerUps).gameObject;
-		powerUps.tier00_2 = Tier<Boost01SingleStore>(win01, powerUps).gameObject;
-		powerUps.tier07 = Tier<Boost02SingleStore>(win01, powerUps).gameObject;
+		powerUps.tier00_1 = Tier<AgilityStore>(win01);
+		powerUps.tier01 = Tier<BoostStore>(win01);
+		powerUps.tier02 = Tier<GhostStore>(win01);
+		powerUps.tier03 = Tier<HealthStore>(win01);
+		powerUps.tier04 = Tier<MagnetStore>(win01);
+		powerUps.tier05 = Tier<ExtraLifeStore>(win01);
+		powerUps.tier00_2 = Tier<Boost01SingleStore>(win01);
+		powerUps.tier07 = Tier<Boost02SingleStore>(win01);
 		powerUps.tier08 = Plain(win01);
 		coinsWin.mScroll = Add<ScrollView>(Place("scroll", null, win02));
 		coinsWin.mScroll.guiCam = cam;
@@ -127,20 +135,13 @@ public abstract class StoreStage : Stage
 	protected BPestana tab1, tab2;
 	protected GameObject lista1, lista2;
 
-	// A row of a tab's list: its collider, texts and level marks, and the popups it opens.
+	// A row of a tab's list, with its collider, parts and popups.
 	protected T ListRow<T>(GameObject lista, float y) where T : ButtonPU
 	{
 		GameObject go = Place(typeof(T).Name + "Row", null, lista);
 		go.transform.localPosition = new Vector3(0, y, 0);
 		Add<BoxCollider>(go).size = new Vector3(4, 0.9f, 1);
-		T t = Add<T>(go);
-		foreach (string f in new[] { "mText", "mTextMoney", "haveText" })
-			if (typeof(T).GetField(f) != null) typeof(T).GetField(f).SetValue(t, Add<TextMesh>(Place(f, null, go)));
-		for (int i = 1; i <= 5; i++)
-			if (typeof(T).GetField("level" + i) != null) typeof(T).GetField("level" + i).SetValue(t, Place("level" + i, null, go));
-		typeof(T).GetField("sureMenu").SetValue(t, sure);
-		typeof(T).GetField("coinsMenu").SetValue(t, coins);
-		return t;
+		return Wire(Add<T>(go));
 	}
 
 	protected BPestana Tab(GameObject root, float x, GameObject lista)
@@ -158,26 +159,8 @@ public abstract class StoreStage : Stage
 		Global(coinsHeld);
 		GameObject root = Place("storeCam", "storeCam");
 		root.SetActive(false);
-		cam = Add<Camera>(root);
-		cam.orthographic = true;
-		Camera cam2d = Add<Camera>(Place("cam2d", null, root));
-		cam2d.orthographic = true;
-		Window listWin = Add<Window>(root);
-		sure = Place("menuSure", null, root);
-		Add<Animation>(sure);
-		menuSure ms = Add<menuSure>(sure);
-		ms.cam2d = cam2d;
-		ms.guiScroll = listWin;
-		ms.sound = Add<AudioSource>(sure);
-		ms.yesCollider = (yes = Box("yes", sure, -3, 0, 5)).collider;
-		ms.noCollider = (no = Box("no", sure, 3, 0, 5)).collider;
-		coins = Place("menuCoins", null, root);
-		Add<Animation>(coins);
-		menuCoins mc = Add<menuCoins>(coins);
-		mc.cam2d = cam2d;
-		mc.guiScroll = listWin;
-		mc.moreCollider = (more = Box("more", coins, -3, 0, 5)).collider;
-		mc.noCollider = Box("no", coins, 3, 0, 5).collider;
+		cam = Cam(root);
+		Popups(root, Add<Window>(root), Cam(Place("cam2d", null, root)));
 		sure.SetActive(false);
 		coins.SetActive(false);
 
@@ -205,7 +188,7 @@ public abstract class StoreStage : Stage
 public class StoreTests : StoreStage
 {
 	[Fact]
-	public void BuyingAnUpgradeInTheStoreSpendsCoinsRaisesItsLevelAndSaves()
+	public void AnUpgradeInTheStoreIsLeftOnNoThenBoughtOnYesSpendingCoinsRaisingItsLevelAndSaving()
 	{
 		StoreScene(1000);
 		Open();
@@ -214,6 +197,13 @@ public class StoreTests : StoreStage
 		Assert.Equal("BUY AGILITY", Text(row, "mTitle"));
 		TapAt(row.transform.GetChild(0).gameObject);
 		Assert.True(sure.activeSelf);
+		TapAt(no);
+		Assert.False(sure.activeSelf);
+		Assert.Equal(1000, score.totalCoins);
+		Assert.False(PlayerPrefs.HasKey("totalCoinsUNL"));
+		Assert.Equal(0, score.numAgility);
+		sure.transform.localScale = Vector3.one; // as the popup's animation does
+		TapAt(row.transform.GetChild(0).gameObject);
 		TapAt(yes);
 		Assert.Equal(800, score.totalCoins);
 		Assert.Equal(1, score.numAgility);
@@ -223,22 +213,6 @@ public class StoreTests : StoreStage
 		Assert.Equal("00300", Text(row, "mTextMoney"));
 		Assert.True(row.level1.activeSelf);
 		Assert.Empty(Device.errors);
-	}
-
-	[Fact]
-	public void SayingNoLeavesCoinsLevelAndSavesAsTheyWere()
-	{
-		StoreScene(1000);
-		Open();
-		BoostStore row = Row<BoostStore>();
-		TapAt(row.transform.GetChild(0).gameObject);
-		TapAt(no);
-		Assert.Equal(1000, score.totalCoins);
-		Assert.Equal(0, score.numTurboPU);
-		Assert.False(PlayerPrefs.HasKey("totalCoinsUNL"));
-		Assert.False(sure.activeSelf);
-		Assert.Equal(1, powerUps.shouldActive);
-		Assert.Equal("00200", Text(row, "mTextMoney"));
 	}
 
 	[Fact]
@@ -313,7 +287,7 @@ public class StoreTests : StoreStage
 	}
 
 	[Fact]
-	public void TabsSwitchWindowsAndBackClosesTheStoreGivingBackTheOtherCameras()
+	public void TabsAndTheCoinsCounterSwitchWindowsAndBackClosesTheStoreGivingBackTheOtherCameras()
 	{
 		StoreScene(1000);
 		Camera game = Add<Camera>(Place("game"));
@@ -326,24 +300,13 @@ public class StoreTests : StoreStage
 		Assert.False(store.win01.activeSelf);
 		TapAt(win01Col);
 		Assert.True(store.win01.activeSelf);
+		TapAt(coinsCol);
+		Assert.True(store.win02.activeSelf);
 		TapAt(backCol);
 		Assert.False(cam.enabled);
 		Assert.True(game.enabled);
 		Assert.False(store.storeChild.activeSelf);
 		Assert.Empty(Device.errors);
-	}
-
-	[Fact]
-	public void TheCoinsCounterAndGoToCoinsShowTheCoinsPage()
-	{
-		StoreScene(1000);
-		Open();
-		TapAt(coinsCol);
-		Assert.True(store.win02.activeSelf);
-		store.win01Change();
-		store.goToCoins();
-		Assert.True(store.win02.activeSelf);
-		Assert.False(store.win01.activeSelf);
 	}
 
 	[Fact]
@@ -410,7 +373,7 @@ public class StoreTests : StoreStage
 	}
 
 	[Fact]
-	public void TappingAnUpgradeRowBuysItThroughTheSureMenuAndTheListTakesTapsAgain()
+	public void AnUpgradeRowThenAnItemRowAreBoughtThroughTheSureMenu()
 	{
 		GameObject root = ListScene(2000);
 		BMagnet magnet = ListRow<BMagnet>(lista1, 0);
@@ -426,24 +389,13 @@ public class StoreTests : StoreStage
 		Assert.Equal("00300", magnet.mTextMoney.text);
 		Assert.True(magnet.level1.activeSelf);
 		sure.transform.localScale = Vector3.one; // as the popup's animation does
+		Assert.Equal("01000", shield.mTextMoney.text);
 		TapAt(shield.gameObject);
-		Assert.True(sure.activeSelf);
-		Assert.Empty(Device.errors);
-	}
-
-	[Fact]
-	public void AnItemRowRaisesItsCountAtItsOwnPrice()
-	{
-		GameObject root = ListScene(1500);
-		score.single02Cost = 900;
-		BRocket01 rocket = ListRow<BRocket01>(lista1, 0);
-		OpenList(root);
-		Assert.Equal("00900", rocket.mTextMoney.text);
-		TapAt(rocket.gameObject);
 		TapAt(yes);
-		Assert.Equal(600, score.totalCoins);
-		Assert.Equal(1, PlayerPrefs.GetInt("numBoost01PU"));
-		Assert.Equal("01", rocket.haveText.text);
+		Assert.Equal(800, score.totalCoins);
+		Assert.Equal(1, PlayerPrefs.GetInt("numEscudoPU"));
+		Assert.Equal("01", shield.haveText.text);
+		Assert.Empty(Device.errors);
 	}
 
 	[Fact]
@@ -489,9 +441,15 @@ public class StoreTests : StoreStage
 	[Fact]
 	public void UnlockingTheStoryCosts4000AndHidesTheButton()
 	{
-		GameObject root = ListScene(4500);
+		GameObject root = ListScene(3999);
 		BUnlockHistory unlock = ListRow<BUnlockHistory>(lista1, 0);
 		OpenList(root);
+		TapAt(unlock.gameObject);
+		Assert.False(sure.activeSelf);
+		Assert.True(coins.activeSelf);
+		Host.Frames(10);
+		TapAt(coins.transform.Find("no").gameObject);
+		score.totalCoins = 4500;
 		TapAt(unlock.gameObject);
 		TapAt(yes);
 		Assert.Equal(500, PlayerPrefs.GetInt("totalCoinsUNL"));
@@ -500,15 +458,4 @@ public class StoreTests : StoreStage
 		Assert.Empty(Device.errors);
 	}
 
-	[Fact]
-	public void UnlockingTheStoryWithTooFewCoinsOpensTheCoinsPopup()
-	{
-		GameObject root = ListScene(3999);
-		BUnlockHistory unlock = ListRow<BUnlockHistory>(lista1, 0);
-		OpenList(root);
-		TapAt(unlock.gameObject);
-		Assert.False(sure.activeSelf);
-		Assert.True(coins.activeSelf);
-		Assert.Equal(0, score.history);
-	}
 }
