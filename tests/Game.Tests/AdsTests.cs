@@ -177,6 +177,7 @@ public class AdsTests : Stage
 		go.SetActive(false);
 		list = Add<guiScrollList>(go);
 		list.barra = Place("barra");
+		list.enabled = false;	// only its focus is read: the tabs and lists it sets up are not placed
 		go.SetActive(true);
 		T b = Add<T>(Place(typeof(T).Name));
 		Host.Frame();

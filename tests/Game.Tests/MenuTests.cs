@@ -4,7 +4,7 @@ using Xunit;
 // The main menu, the endless menu, the exit popup, and the music and sounds around them.
 public class MenuTests : Stage
 {
-	const string StoryPack = "http://cdn.melvifen.com/abyescape/HistoriaV03b-android.unity3d";
+	const string StoryPack = "https://cdn.downloads.example/abyescape/HistoriaV03b-android.unity3d";
 
 	// A GUITexture button of 100x50 pixels at a viewport point (scale 0, as menu buttons are).
 	static GUITexture Btn(string name, float x, float y)

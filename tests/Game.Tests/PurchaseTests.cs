@@ -199,6 +199,7 @@ public class PurchaseTests : Stage
 		go.SetActive(false);
 		guiScrollList list = Add<guiScrollList>(go);
 		list.barra = Place("barra");
+		list.enabled = false;	// only its focus is read: the tabs and lists it sets up are not placed
 		go.SetActive(true);
 		return list;
 	}
