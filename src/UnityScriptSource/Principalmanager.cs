@@ -269,6 +269,9 @@ public class Principalmanager : MonoBehaviour {
 					if (faceBook.HitTest(Input.mousePosition)) Debug.Log("Octer 29/08");
 					if (twitter.HitTest(Input.mousePosition)) Application.OpenURL("http://twitter.com/#!/Melvifen");
 					if (gcenterButton.HitTest(Input.mousePosition)) {
+						focus = 10;
+						gameCenterWindowGO.SetActiveRecursively(true);
+						gameCenterWindow.selectCenter();
 					}
 					
 				}
@@ -431,6 +434,9 @@ public class Principalmanager : MonoBehaviour {
 					if (faceBook.HitTest(Input.mousePosition)) Debug.Log("Octer 29/08");
 					if (twitter.HitTest(Input.mousePosition)) Application.OpenURL("http://twitter.com/#!/Melvifen");
 					if (gcenterButton.HitTest(touch.position)) {
+						focus = 10;
+						gameCenterWindowGO.SetActiveRecursively(true);
+						gameCenterWindow.selectCenter();
 					}
 					
 				}
