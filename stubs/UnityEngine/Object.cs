@@ -53,7 +53,10 @@ namespace UnityEngine
 				foreach (Component c in go.components)
 					if (type.IsInstanceOfType(c)) found.Add(c);
 			}
-			return found.ToArray();
+			// As in Unity, the array is of the type asked for, so that `as Camera[]` works.
+			Object[] typed = (Object[])Array.CreateInstance(typeof(Object).IsAssignableFrom(type) ? type : typeof(Object), found.Count);
+			found.CopyTo(typed);
+			return typed;
 		}
 
 		public static Object FindObjectOfType(Type type)

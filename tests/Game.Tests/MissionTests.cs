@@ -25,10 +25,10 @@ public abstract class UnlStage : Stage
 	{
 		foreach (FieldInfo f in typeof(T).GetFields())
 		{
-			if (f.GetValue(script) != null) continue;
+			if (f.GetValue(script) != null || f.FieldType == typeof(scoreGlobalUNL)) continue;
 			if (f.FieldType == typeof(GameObject)) f.SetValue(script, Place(f.Name, null, script.gameObject));
 			else if (f.FieldType == typeof(Material)) f.SetValue(script, new Material());
-			else if (typeof(Component).IsAssignableFrom(f.FieldType) && f.FieldType != typeof(Camera))
+			else if (typeof(Component).IsAssignableFrom(f.FieldType))
 			{
 				GameObject go = Place(f.Name, null, script.gameObject);
 				if (f.FieldType == typeof(TextMesh)) Add<MeshRenderer>(go);
@@ -36,6 +36,22 @@ public abstract class UnlStage : Stage
 			}
 		}
 		return script;
+	}
+
+	// A script whose Awake reads its fields: added to an inactive object, filled, then woken.
+	protected static T Woken<T>(string name, string tag = null) where T : Component
+	{
+		GameObject go = Place(name, tag);
+		go.SetActive(false);
+		T script = Fill(Add<T>(go));
+		go.SetActive(true);
+		return script;
+	}
+
+	protected static Collider At(Collider c, float z)
+	{
+		c.transform.position = new Vector3(0, 0, z);
+		return c;
 	}
 }
 
@@ -176,5 +192,172 @@ public class MissionTests : UnlStage
 		Assert.Equal(4, g.numextraLifePU);
 		Assert.Equal(4, PlayerPrefs.GetInt("numextraLifePU"));
 		Assert.Equal(2, PlayerPrefs.GetInt("M102estado"));
+	}
+
+	// The endless run as MenuGUI starts it (camR._Start()): the rail camera runs along the track's points.
+	CameraRunnerUnl Run(scoreGlobalUNL g, float speed)
+	{
+		Logo();
+		Add<ScoreLocalUnl>(Place("generator", "generator"));
+		Add<coinsCount>(Place("PlusPunt", "PlusPunt")).mText = Add<TextMesh>(Place("coinsText"));
+		Place("extralife", "extralife");
+		Add<Animation>(Place("gameCam", "gameCam"));
+		Place("CrackedScreen", "CrackedScreen");
+		GameObject sounds = Place("Sounds", "Sounds");
+		foreach (string n in new[] { "crashSound", "estrellado", "estrellado2" }) Add<AudioSource>(Place(n, null, sounds));
+		FoxfRunnerUnl fox = Add<FoxfRunnerUnl>(Place("FoxNode"));
+		fox.enabled = false;
+		fox.speed = speed;
+		Add<CharacterController>(Place("FoxCollider", "FoxCollider"));
+		Place("Rail");
+		GameObject points = Place("PointsToGo");
+		Place("point001", null, points);
+		Place("point002", null, points).transform.position = new Vector3(0, 0, 100000);
+		CameraRunnerUnl cam = Add<CameraRunnerUnl>(Place("RailCam", "RailCam"));
+		Place("Collision_Node", null, cam.gameObject);
+		Host.Frame();
+		cam.allocatePoints();
+		cam._Start();
+		return cam;
+	}
+
+	[Fact]
+	public void RidingFiveHundredMetresCompletesMissionZero()
+	{
+		scoreGlobalUNL g = Global();
+		g.activeM1.numCompletado = 300;
+		CameraRunnerUnl cam = Run(g, 100);
+		Host.Run(3);
+		Assert.Equal(0, g.activeM1.num);
+		Assert.InRange(g.activeM1.numCompletado, 100, 499);
+		Host.Run(4);
+		Assert.True(cam.distanceRunned > 500);
+		Assert.Equal(3, g.activeM1.num);
+		Assert.Equal(2, Mission(g, 0).estado);
+		Assert.Empty(Device.errors);
+	}
+
+	[Fact]
+	public void RidingWithoutCoinsCountsOnlyWhileNoCoinIsTaken()
+	{
+		scoreGlobalUNL g = Global();
+		g.activeM3 = Mission(g, 17);
+		g.activeM3.estado = 1;
+		CameraRunnerUnl cam = Run(g, 100);
+		Host.Run(4);
+		Assert.InRange(g.activeM3.numCompletado, 200, 899);
+		GameObject.FindWithTag("PlusPunt").GetComponent<coinsCount>().coins = 1;
+		Host.Run(1.1f);
+		Assert.InRange(g.activeM3.numCompletado, 0, 100);
+		Host.Run(10);
+		Assert.Equal(2, Mission(g, 17).estado);
+		Assert.Empty(Device.errors);
+	}
+
+	[Fact]
+	public void DieWindowShowsTheMonthlyMissionWithItsRewardAndCheck()
+	{
+		scoreGlobalUNL g = Global();
+		Add<MissionsTexts>(Place("generator", "generator"));
+		g.activeMonthly = (genericMision)g.missionsMonthlyArray[0];
+		g.activeMonthly.estado = 2;
+		g.activeMonthly.numCompletado = 5100;
+		Host.Frame();
+		monthlyDieWindow w = Woken<monthlyDieWindow>("monthly");
+		Host.Run(0.2f);
+		Assert.Equal("Run over 5000 meters\nin a single race", w.text04.text);
+		Assert.Equal("you have 5100", w.text04_sub.text);
+		Assert.Equal("reward : 1000 coins", w.text04_sub_regard.text);
+		Assert.True(w.mCheckMonthly.activeSelf);
+		Assert.Empty(Device.errors);
+	}
+
+	[Fact]
+	public void MonthlyWindowWithoutTheSavedStateShowsNothing()
+	{
+		monthlyDieWindow w = Woken<monthlyDieWindow>("monthly");
+		Host.Run(0.2f);
+		Assert.Equal("", w.text04.text);
+		Assert.False(w.mCheckMonthly.activeSelf);
+		Assert.Empty(Device.errors);
+	}
+
+	missionScreen Missions(scoreGlobalUNL g)
+	{
+		Add<MissionsTexts>(Place("generator", "generator"));
+		Add<AudioSource>(Place("backSound", "backSound"));
+		missionScreen m = Woken<missionScreen>("missionScreen");
+		At(m.mContinueCollider, 10);
+		Host.Frames(2);
+		return m;
+	}
+
+	[Fact]
+	public void MenuMissionScreenShowsMissionsRewardsAndClosesOnContinue()
+	{
+		scoreGlobalUNL g = Global();
+		g.activeM1.numCompletado = 120;
+		Camera menuCam = Add<Camera>(Place("menuCam"));
+		missionScreen m = Missions(g);
+		m.storeCam.enabled = true;
+		Host.Frame();
+		Assert.False(menuCam.enabled);
+		Assert.True(m.storeChild.activeSelf);
+		Assert.Equal("Ride 500 meters in a\nsingle race", m.text01.text);
+		Assert.Equal("you have 120", m.text01_sub.text);
+		Assert.Null(m.text02_sub.text);
+		Assert.Equal("reward: 100", m.text03_sub_regard.text);
+		Assert.StartsWith("reward : ", m.text04_sub_regard.text);
+		Host.Tap(ScreenAt(0.5f, 0.5f));
+		Assert.True(m.storeCam.enabled);
+		Host.Run(0.5f);
+		Host.Tap(ScreenAt(0.5f, 0.5f));
+		Host.Frame();
+		Assert.False(m.storeCam.enabled);
+		Assert.True(menuCam.enabled);
+		Assert.False(m.storeChild.activeSelf);
+		Assert.Empty(Device.errors);
+	}
+
+	[Fact]
+	public void EscapeClosesTheMissionScreen()
+	{
+		missionScreen m = Missions(Global());
+		m.storeCam.enabled = true;
+		Host.Frame();
+		Device.KeyUp(KeyCode.Escape);
+		Host.Frames(2);
+		Assert.False(m.storeCam.enabled);
+		Assert.True(GameObject.FindWithTag("backSound").audio.isPlaying);
+	}
+
+	[Fact]
+	public void MissionsPopUpOpensOverTheOtherCamerasAndClosesOnBack()
+	{
+		Global();
+		Camera gameCam = Add<Camera>(Place("gameCamera"));
+		missionsCam m = Woken<missionsCam>("missionsCam");
+		At(m.backCollider, 10);
+		Host.Frame();
+		Assert.False(m.storeCam.enabled);
+		m.storeCam.enabled = true;
+		Host.Frame();
+		Assert.True(m.storeChild.activeSelf);
+		Assert.True(m.initAnim.isPlaying);
+		Assert.False(gameCam.enabled);
+		Host.Tap(ScreenAt(0.5f, 0.5f));
+		Host.Frame();
+		Assert.False(m.storeCam.enabled);
+		Assert.True(gameCam.enabled);
+		Assert.Empty(Device.errors);
+	}
+
+	[Fact]
+	public void MissionsPopUpWithoutTheSavedStateTurnsItselfOff()
+	{
+		missionsCam m = Woken<missionsCam>("missionsCam");
+		Host.Frame();
+		Assert.False(m.gameObject.activeSelf);
+		Assert.Empty(Device.errors);
 	}
 }
