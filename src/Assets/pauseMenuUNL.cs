@@ -163,6 +163,7 @@ public class pauseMenuUNL : MonoBehaviour {
 					barraEnergy.enabled = true;
 					colliderPause.enabled = true;
 					while(clickSound.isPlaying){yield return null;}
+					loop = false;
 					((MenuGUI)GameObject.FindGameObjectWithTag ("GUI_menu").GetComponent(typeof(MenuGUI))).resetScene(true);
 				}
 				else if (menuCollider.Raycast (ray, out hit, 100.0f))
@@ -177,6 +178,7 @@ public class pauseMenuUNL : MonoBehaviour {
 					renderPause.enabled = true;
 					barraEnergy.enabled = true;
 					colliderPause.enabled = true;
+					loop = false;
 					((MenuGUI)GameObject.FindGameObjectWithTag ("GUI_menu").GetComponent(typeof(MenuGUI))).resetScene(false);
 				}
 				else if(storeCollider.Raycast (ray, out hit, 100.0f))
@@ -204,7 +206,6 @@ public class pauseMenuUNL : MonoBehaviour {
 						loading["zapatilla_conductor"].speed = 1000000;
 						loading.Play("zapatilla_conductor");
 						clickSound.Play();
-						storeCam = (Camera)GameObject.FindWithTag("storeCam").GetComponent(typeof(Camera));
 						yield return null;
 						yield return null;
 						yield return null;
@@ -217,8 +218,11 @@ public class pauseMenuUNL : MonoBehaviour {
 						yield return null;
 						yield return null;
 						yield return null;
-						storeCam.enabled = true;
-						cam2d.enabled = false;
+						if(GameObject.FindWithTag("storeCam")){
+							storeCam = (Camera)GameObject.FindWithTag("storeCam").GetComponent(typeof(Camera));
+							storeCam.enabled = true;
+							cam2d.enabled = false;
+						}
 						loading.transform.renderer.enabled = false;
 					}
 				}
@@ -312,6 +316,7 @@ public class pauseMenuUNL : MonoBehaviour {
 							barraEnergy.enabled = true;
 							colliderPause.enabled = true;
 							while(clickSound.isPlaying){yield return null;}
+								loop = false;
 								((MenuGUI)GameObject.FindGameObjectWithTag ("GUI_menu").GetComponent(typeof(MenuGUI))).resetScene(true);
 						}
 						else if (menuCollider.Raycast (ray, out hit, 100.0f))
@@ -330,6 +335,7 @@ public class pauseMenuUNL : MonoBehaviour {
 							barraEnergy.enabled = true;
 							colliderPause.enabled = true;
 
+							loop = false;
 							((MenuGUI)GameObject.FindGameObjectWithTag ("GUI_menu").GetComponent(typeof(MenuGUI))).resetScene(false);
 						}
 						else if(storeCollider.Raycast (ray, out hit, 100.0f))
@@ -357,7 +363,6 @@ public class pauseMenuUNL : MonoBehaviour {
 					loading["zapatilla_conductor"].speed = 1000000;
 					loading.Play("zapatilla_conductor");
 								clickSound.Play();
-								storeCam = (Camera)GameObject.FindWithTag("storeCam").GetComponent(typeof(Camera));
 								yield return null;
 								yield return null;
 								yield return null;
@@ -370,8 +375,11 @@ public class pauseMenuUNL : MonoBehaviour {
 								yield return null;
 								yield return null;
 								yield return null;
-								storeCam.enabled = true;
-								cam2d.enabled = false;
+								if(GameObject.FindWithTag("storeCam")){
+									storeCam = (Camera)GameObject.FindWithTag("storeCam").GetComponent(typeof(Camera));
+									storeCam.enabled = true;
+									cam2d.enabled = false;
+								}
 								loading.transform.renderer.enabled = false;
 							}
 						}

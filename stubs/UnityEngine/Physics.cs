@@ -39,6 +39,7 @@ namespace UnityEngine
 		public bool Raycast(Ray ray, out RaycastHit hitInfo, float distance)
 		{
 			hitInfo = new RaycastHit();
+			if (!Live) return false;
 			Vector3 min, max;
 			Bounds(out min, out max);
 			float tmin = 0f, tmax = distance;

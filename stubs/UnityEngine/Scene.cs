@@ -112,7 +112,7 @@ namespace UnityEngine
 			foreach (MonoBehaviour mb in Running()) Messages.Send(mb, "LateUpdate");
 
 			foreach (Animation a in Live<Animation>()) a.Advance(Time.deltaTime);
-			foreach (AudioSource a in Live<AudioSource>()) a.Advance(Time.deltaTime);
+			foreach (AudioSource a in Live<AudioSource>()) a.Advance(dt);
 			Resume(typeof(WaitForEndOfFrame));
 			EndFrame();
 		}
