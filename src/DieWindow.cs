@@ -526,7 +526,7 @@ public class DieWindow : MonoBehaviour
 				{
 					((MonoBehaviour)this).StartCoroutine(this.showGalery());
 				}
-				if (this.gameCenterCollider.Raycast(ray, out hit, 100))
+				if (this.gameCenterCollider.Raycast(ray2, out hit2, 100))
 				{
 					this.showGameCenter();
 				}
@@ -578,6 +578,9 @@ public class DieWindow : MonoBehaviour
 	
 	public virtual void showGameCenter()
 	{
+		this.focus = 1;
+		this.leaderGO.SetActiveRecursively(true);
+		this.leader.selectCenter();
 	}
 	
 	public virtual void shareFacebook()

@@ -25,6 +25,11 @@ public class gameOverChars : MonoBehaviour
 	{
 	}
 
+	public virtual void OnEnable()
+	{
+		StartCoroutine(disableChars());
+	}
+
 	public virtual IEnumerator disableChars()
 	{
 		int numChar = 0;
