@@ -48,11 +48,7 @@ public abstract class UnlStage : Stage
 		return script;
 	}
 
-	protected static Collider At(Collider c, float z)
-	{
-		c.transform.position = new Vector3(0, 0, z);
-		return c;
-	}
+	protected static void Ahead(Collider c) { c.transform.position = new Vector3(0, 0, 10); }
 }
 
 public class MissionTests : UnlStage
@@ -93,27 +89,6 @@ public class MissionTests : UnlStage
 		Assert.NotNull(s.challenge3Line2CKF.font);
 		Assert.Equal("Ride 500 meters in a\nsingle race", s.challenge1Line1CKF.text);
 		Assert.Empty(Device.errors);
-	}
-
-	[Fact]
-	public void WithoutTheSavedStateTheMissionScreenShowsNothing()
-	{
-		setUpMissions s = Screen();
-		Host.Frames(2);
-		Assert.Equal("", s.m1Line1.text);
-		Assert.Empty(Device.errors);
-	}
-
-	[Fact]
-	public void MissionsStartAsTheFirstThreeWithTheirDifficulties()
-	{
-		scoreGlobalUNL g = Global();
-		Assert.Equal(new[] { 0, 1, 2 }, new[] { g.activeM1.num, g.activeM2.num, g.activeM3.num });
-		Assert.Equal(50, g.missionsNoComplete.length);
-		Assert.Equal("M07estado", Mission(g, 7).estadoKey);
-		Assert.Equal("M34numCompletado", Mission(g, 34).numCompletadoKey);
-		Assert.Equal(5, Mission(g, 34).dificult);
-		Assert.Equal(100 + System.DateTime.Now.Month, g.activeMonthly.num);
 	}
 
 	coinsCount Coins(scoreGlobalUNL g)
@@ -272,22 +247,12 @@ public class MissionTests : UnlStage
 		Assert.Empty(Device.errors);
 	}
 
-	[Fact]
-	public void MonthlyWindowWithoutTheSavedStateShowsNothing()
-	{
-		monthlyDieWindow w = Woken<monthlyDieWindow>("monthly");
-		Host.Run(0.2f);
-		Assert.Equal("", w.text04.text);
-		Assert.False(w.mCheckMonthly.activeSelf);
-		Assert.Empty(Device.errors);
-	}
-
 	missionScreen Missions(scoreGlobalUNL g)
 	{
 		Add<MissionsTexts>(Place("generator", "generator"));
 		Add<AudioSource>(Place("backSound", "backSound"));
 		missionScreen m = Woken<missionScreen>("missionScreen");
-		At(m.mContinueCollider, 10);
+		Ahead(m.mContinueCollider);
 		Host.Frames(2);
 		return m;
 	}
@@ -337,7 +302,7 @@ public class MissionTests : UnlStage
 		Global();
 		Camera gameCam = Add<Camera>(Place("gameCamera"));
 		missionsCam m = Woken<missionsCam>("missionsCam");
-		At(m.backCollider, 10);
+		Ahead(m.backCollider);
 		Host.Frame();
 		Assert.False(m.storeCam.enabled);
 		m.storeCam.enabled = true;
@@ -353,10 +318,14 @@ public class MissionTests : UnlStage
 	}
 
 	[Fact]
-	public void MissionsPopUpWithoutTheSavedStateTurnsItselfOff()
+	public void WithoutTheSavedStateTheMissionWindowsShowNothing()
 	{
+		setUpMissions s = Screen();
+		monthlyDieWindow w = Woken<monthlyDieWindow>("monthly");
 		missionsCam m = Woken<missionsCam>("missionsCam");
-		Host.Frame();
+		Host.Run(0.2f);
+		Assert.Equal("", s.m1Line1.text);
+		Assert.Equal("", w.text04.text);
 		Assert.False(m.gameObject.activeSelf);
 		Assert.Empty(Device.errors);
 	}

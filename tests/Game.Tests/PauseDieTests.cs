@@ -5,8 +5,7 @@ using Xunit;
 
 namespace Probe
 {
-	// The endless menu, as far as these windows use it (pauseUnl finds it by its class name): they hand a retry
-	// (true) or a return to the menu (false) to its resetScene, which rebuilds the run (a job of its own).
+	// The endless menu (found by its class name): the windows hand it a retry (true) or a return to the menu (false).
 	public class MenuGUI : global::MenuGUI
 	{
 		public List<bool> resets = new List<bool>();
@@ -51,7 +50,7 @@ public abstract class RunEndStage : UnlStage
 		w.storeCam = cam = Add<Camera>(go);
 		Fill(w);
 		go.SetActive(true);
-		w.mContinueCollider.transform.position = new Vector3(0, 0, 10);
+		Ahead(w.mContinueCollider);
 		Host.Frame();
 		return w;
 	}
@@ -86,7 +85,6 @@ public abstract class RunEndStage : UnlStage
 
 public class PauseDieTests : RunEndStage
 {
-
 	// ---- story mode: PauseButton ----
 
 	PauseButton Story(bool fromMenu)
@@ -134,6 +132,7 @@ public class PauseDieTests : RunEndStage
 		Tap(p.restart);
 		Assert.Equal(new[] { "2" }, Device.levelsAsked);
 		Assert.Equal(1f, Time.timeScale);
+		Restart();
 		p = Story(true);
 		Host.Tap(ScreenAt(0.9f, 0.9f));
 		Tap(p.selectScene);
@@ -375,6 +374,8 @@ public class PauseDieTests : RunEndStage
 		Assert.Equal("reward: 100", w.text02_sub_regard.text);
 		Assert.Equal(1060, g.totalCoins);
 		Assert.False(w.mContinueCollider.gameObject.activeSelf);
+		Tap(w.mContinueCollider);
+		Assert.True(w.storeCam.enabled);
 		Host.Run(1.6f);
 		Assert.True(w.done02.activeSelf);
 		Assert.True(w.reward1.activeSelf);
