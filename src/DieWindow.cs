@@ -526,7 +526,7 @@ public class DieWindow : MonoBehaviour
 				{
 					((MonoBehaviour)this).StartCoroutine(this.showGalery());
 				}
-				if (this.gameCenterCollider.Raycast(ray, out hit, 100))
+				if (this.gameCenterCollider.Raycast(ray2, out hit2, 100))
 				{
 					this.showGameCenter();
 				}
