@@ -239,7 +239,7 @@ public class AdsTests : Stage
 		TapAt(p.tap1Button);
 		Assert.Single(Device.openedUrls);
 
-		go.SetActive(true);
+		go.SetActiveRecursively(true);
 		TapAt(p.tap1Button);
 		Assert.Equal(2, Device.openedUrls.Count);
 		Assert.Empty(Device.errors);

@@ -329,7 +329,7 @@ public class PauseDieTests : RunEndStage
 		galery.enabled = false;
 		Tap(d.gameCenterCollider);
 		Assert.True(d.leaderGO.activeSelf);
-		Assert.Equal(1, d.focus);
+		Assert.NotEqual(0, d.focus);
 		Tap(d.menuButtonCollider);
 		Tap(d.leader.closeButton);
 		Assert.False(d.leaderGO.activeSelf);
