@@ -107,7 +107,7 @@ namespace UnityEngine
 			{
 				foreach (Collider c in Physics.Colliders())
 				{
-					if (c == this || c.isTrigger || c.gameObject == gameObject) continue;
+					if (c == this || c.isTrigger || c.gameObject == gameObject || Physics.Ignored(gameObject.layer, c.gameObject.layer)) continue;
 					Vector3 cmin, cmax;
 					c.Bounds(out cmin, out cmax);
 					if (min.x + motion.x > cmax.x || max.x + motion.x < cmin.x || min.z + motion.z > cmax.z || max.z + motion.z < cmin.z) continue;
@@ -159,7 +159,12 @@ namespace UnityEngine
 		public static Vector3 gravity = new Vector3(0, -9.81f, 0);
 		static readonly List<KeyValuePair<Collider, Collider>> touching = new List<KeyValuePair<Collider, Collider>>();
 
-		internal static void Clear() { touching.Clear(); }
+		static readonly HashSet<int> ignored = new HashSet<int>();
+
+		internal static void Clear() { touching.Clear(); ignored.Clear(); }
+
+		// The layer pairs that pass through each other (solids and triggers alike).
+		internal static bool Ignored(int a, int b) { return ignored.Contains(Math.Min(a, b) * 32 + Math.Max(a, b)); }
 
 		internal static List<Collider> Colliders()
 		{
@@ -170,8 +175,12 @@ namespace UnityEngine
 			return list;
 		}
 
-		public static void IgnoreLayerCollision(int layer1, int layer2) { }
-		public static void IgnoreLayerCollision(int layer1, int layer2, bool ignore) { }
+		public static void IgnoreLayerCollision(int layer1, int layer2) { IgnoreLayerCollision(layer1, layer2, true); }
+		public static void IgnoreLayerCollision(int layer1, int layer2, bool ignore)
+		{
+			int key = Math.Min(layer1, layer2) * 32 + Math.Max(layer1, layer2);
+			if (ignore) ignored.Add(key); else ignored.Remove(key);
+		}
 
 		public static RaycastHit[] RaycastAll(Ray ray, float distance)
 		{
@@ -191,6 +200,7 @@ namespace UnityEngine
 			foreach (Collider other in Colliders())
 			{
 				if (other == mover || other.gameObject == mover.gameObject || !(mover.isTrigger || other.isTrigger)) continue;
+				if (Ignored(mover.gameObject.layer, other.gameObject.layer) && IndexOf(mover, other) < 0) continue;
 				bool now = mover.Live && mover.Overlaps(other);
 				int i = IndexOf(mover, other);
 				if (now && i < 0)

@@ -1,0 +1,187 @@
+using UnityEngine;
+using Xunit;
+
+// The run's scene as the pickups, power-ups and obstacles look it up: the runner (FoxTag) with its Rail and its
+// Collision_Node (layer 8, the CharacterController, tag FoxCollider), the sounds, the HUD and the score objects.
+// The runner's own Update is stopped: a test moves the Collision_Node into a trigger itself.
+public abstract class RunStage : Stage
+{
+	protected GameObject fox, node;
+	protected CharacterController controller;
+
+	protected static GameObject Box(string name, Vector3 at, GameObject parent = null, string tag = null)
+	{
+		GameObject go = Place(name, tag, parent);
+		go.transform.position = at;
+		Add<BoxCollider>(go).isTrigger = true;
+		return go;
+	}
+
+	protected static AudioSource Sound(string name, GameObject parent = null, string tag = null) { return Add<AudioSource>(Place(name, tag, parent)); }
+
+	// A script placed switched off (Awake only), as one the run does not need running.
+	protected static T Off<T>(GameObject go) where T : Behaviour
+	{
+		go.SetActive(false);
+		T t = go.AddComponent<T>();
+		t.enabled = false;
+		go.SetActive(true);
+		return t;
+	}
+
+	protected static void NoErrors() { Assert.True(Device.errors.Count == 0, string.Join("\n", Device.errors)); }
+
+	protected static TextMesh Text(GameObject go) { return Add<TextMesh>(go); }
+
+	// The global save with its missions (placed after the runner: the story score's level load would take it).
+	protected static scoreGlobalUNL Global(params string[] prefs)
+	{
+		GameGlobal.Instance = null;
+		Add<Translate>(Place("00_GameGlobal", "GameGlobal"));
+		for (int i = 0; i < prefs.Length; i += 2) PlayerPrefs.SetInt(prefs[i], int.Parse(prefs[i + 1]));
+		Add<Animation>(Place("MCompleted", "MCompleted"));
+		return Add<scoreGlobalUNL>(Place("ScoreGlobalUNL", "ScoreGlobalUNL"));
+	}
+
+	// The story stage's score. It asks for level 2 at once, and again on each load: the stage is set after the first.
+	protected static StageScore Score()
+	{
+		GameObject go = Place("ScoreLocal");
+		Sound("Audioclip1", go);
+		StageScore s = Add<StageScore>(go);
+		go.SetActive(false);
+		Host.Frame();
+		go.SetActive(true);
+		return s;
+	}
+
+	void Common()
+	{
+		GameObject sounds = Place("Sounds", "Sounds");
+		foreach (string s in new[] { "sTurboIn", "sTurboOut", "sTurboLoop", "finishSound", "boostSound", "lentaEntSound", "lentSalSound", "crashSound", "estrellado", "estrellado2" })
+			Sound(s, sounds);
+		foreach (string t in new[] { "imanSound", "escudoSound", "fantasmaSound", "shieldHit", "clickSound", "nopeSound", "cepoSound", "ouchCepo" })
+			Sound(t, null, t);
+		foreach (string t in new[] { "turboEff", "simpleBoost", "EscudoFox", "ImanFox", "controlsChange" }) Place(t, t);
+		Add<Camera>(Place("GUICam", "GUICam")).orthographic = true;
+		GameObject points = Place("PointsToGo");
+		for (int i = 1; i <= 4; i++) Place("point00" + i, null, points).transform.position = new Vector3(0, 0, 10 * i);
+		Off<TouchesGestures>(Place("ControlTactil"));
+		fox = Place("FoxNode", "FoxTag");
+		Place("Rail", null, fox);
+		node = Place("Collision_Node", "FoxCollider", fox);
+		node.layer = 8;
+		controller = Add<CharacterController>(node);
+		Sound("jumpVoiceSound", node);
+	}
+
+	// The story runner on its stage, after its Start.
+	protected FoxfRunner StoryFox()
+	{
+		Score();
+		Common();
+		Off<PauseButton>(Place("PAUSE", "PAUSE")).isPaused = true;
+		Off<AnimationFox>(node);
+		FoxfRunner runner = Add<FoxfRunner>(fox);
+		Host.Frame();
+		runner.enabled = false;
+		return runner;
+	}
+
+	// The endless runner after MenuGUI's _Start.
+	protected FoxfRunnerUnl EndlessFox()
+	{
+		Common();
+		GameObject cam = Place("gameCam", "gameCam");
+		Add<Camera>(cam);
+		Add<Animation>(cam);
+		Off<DieWindow>(Place("CrackedScreen", "CrackedScreen"));
+		Off<AnimationFoxUnl>(node);
+		FoxfRunnerUnl runner = Add<FoxfRunnerUnl>(fox);
+		runner.enabled = false;
+		runner._Start();
+		return runner;
+	}
+
+	// The chasing camera's runner as the endless obstacles and rockets read it (its own _Start is the endless run's).
+	protected static CameraRunnerUnl RailCam() { return Off<CameraRunnerUnl>(Place("RailCam", "RailCam")); }
+
+	// The endless generator: the power-up levels and their placement.
+	protected static GameObject Generator()
+	{
+		GameObject gen = Place("generator", "generator");
+		Add<ScoreLocalUnl>(gen);
+		Off<ColocaPowerUP>(gen);
+		return gen;
+	}
+
+	// The runner moves into (or onto) a place, and a frame runs.
+	protected void MoveTo(Vector3 at)
+	{
+		controller.Move(at - node.transform.position);
+		Host.Frame();
+	}
+
+	protected void MoveTo(GameObject target) { MoveTo(target.transform.position); }
+}
+
+public class PickupTests : RunStage
+{
+	// A coin as the track holds it: the coin (trigger) beside its render and its particles, under one parent.
+	Coins Coin(Vector3 at)
+	{
+		GameObject parent = Place("Coin", "coin");
+		parent.transform.position = at;
+		GameObject render = Place("CoinRender", null, parent);
+		Place("coin", null, render);
+		GameObject trigger = Box("trigger", at, parent);
+		Add<AudioSource>(trigger);
+		Coins c = Add<Coins>(trigger);
+		c.zapaP = Place("particles", null, parent);
+		return c;
+	}
+
+	coinsCount Counter()
+	{
+		coinsCount count = Add<coinsCount>(Place("coins", "PlusPunt"));
+		count.mText = Text(Place("text"));
+		return count;
+	}
+
+	[Fact]
+	public void RunningThroughACoinCountsItAndShowsItOnTheCounter()
+	{
+		StoryFox();
+		coinsCount count = Counter();
+		Coins coin = Coin(new Vector3(0, 0, 5));
+		Host.Frame();
+		MoveTo(coin.gameObject);
+		Host.Frames(2);
+		Assert.Equal(1, count.coins);
+		Assert.Equal("1", count.mText.text);
+		Assert.False(coin.transform.parent.Find("CoinRender/coin").gameObject.activeSelf);
+		Assert.True(coin.GetComponent<AudioSource>().isPlaying);
+		Host.Run(1.2f);
+		Assert.True(coin.transform.parent.Find("CoinRender/coin").gameObject.activeSelf);
+		NoErrors();
+	}
+
+	[Fact]
+	public void ACoinCountsTwoWithTheDoubleCoinsPurchaseAndOnlyForTheRunner()
+	{
+		StoryFox();
+		Global("doubleCoin", "2");
+		coinsCount count = Counter();
+		Coins coin = Coin(new Vector3(0, 0, 5));
+		GameObject stone = Box("stone", new Vector3(0, 0, 20));
+		Add<Rigidbody>(stone).useGravity = false;
+		Host.Frame();
+		stone.transform.position = coin.transform.position;
+		Host.Frames(3);
+		Assert.Equal(0, count.coins);
+		MoveTo(coin.gameObject);
+		Host.Frames(2);
+		Assert.Equal(2, count.coins);
+		NoErrors();
+	}
+}
