@@ -65,7 +65,7 @@ public abstract class RunStage : Stage
 		foreach (string t in new[] { "turboEff", "simpleBoost", "EscudoFox", "ImanFox", "controlsChange" }) Place(t, t);
 		Add<Camera>(Place("GUICam", "GUICam")).orthographic = true;
 		GameObject points = Place("PointsToGo");
-		for (int i = 1; i <= 4; i++) Place("point00" + i, null, points).transform.position = new Vector3(0, 0, 10 * i);
+		for (int i = 1; i <= 4; i++) Place("point00" + i, null, points).transform.position = new Vector3(0, 0, 10 * i - 10);
 		Off<TouchesGestures>(Place("ControlTactil"));
 		fox = Place("FoxNode", "FoxTag");
 		Place("Rail", null, fox);
@@ -182,6 +182,84 @@ public class PickupTests : RunStage
 		MoveTo(coin.gameObject);
 		Host.Frames(2);
 		Assert.Equal(2, count.coins);
+		NoErrors();
+	}
+
+	// A HUD number: groups of digit objects named prefix0..prefix9, as the counters look them up.
+	static GameObject Digits(string name, string tag, string prefix, params string[] groups)
+	{
+		GameObject hud = Place(name, tag);
+		foreach (string g in groups)
+		{
+			GameObject group = Place(g, null, hud);
+			for (int i = 0; i < 10; i++) Place(prefix + i, null, group);
+		}
+		return hud;
+	}
+
+	static string Shown(GameObject hud)
+	{
+		string digits = "";
+		foreach (Transform group in hud.transform)
+			foreach (Transform d in group) if (d.gameObject.activeSelf) digits += d.name[d.name.Length - 1];
+		return digits;
+	}
+
+	// A story shoe: its trigger, the PierdeCombo trigger past it and its particles.
+	GameObject Shoe(Vector3 at)
+	{
+		GameObject shoe = Box("Zapatilla", at);
+		Add<AudioSource>(shoe);
+		GameObject pierde = Box("PierdeCombo", at + new Vector3(0, 0, 3), shoe);
+		Add<ZapaResetCombo>(pierde);
+		GameObject particles = Place("ParticulaZ", null, shoe);
+		Add<ParticleEmitter>(particles);
+		Add<disableParticle>(particles);
+		Add<Zapatilla>(shoe);
+		return shoe;
+	}
+
+	[Fact]
+	public void AStoryShoeScoresTenTimesTheComboAndFillsEnergy()
+	{
+		StoryFox();
+		StageScore score = GameObject.FindWithTag("ScoreLocal").GetComponent<StageScore>();
+		score.zapatillas = 0;
+		Energy energy = Off<Energy>(Place("Energy", "Energy"));
+		energy.energy = 50;
+		energy.suma = 20;
+		GameObject hud = Digits("Cont_zap", "Cont_zap", "Num_Punto0", "Millares", "Centenas", "Decenas", "Unidades");
+		Add<puntSprites>(hud);
+		GameObject first = Shoe(new Vector3(0, 0, 5)), second = Shoe(new Vector3(0, 0, 10));
+		Host.Frame();
+		Assert.Equal("0000", Shown(hud));
+		MoveTo(first);
+		Host.Frame();
+		Assert.Equal("0010", Shown(hud));
+		Assert.Equal(70, energy.energy);
+		MoveTo(second);
+		Host.Frame();
+		Assert.Equal("0030", Shown(hud));
+		Assert.Equal(new[] { 2, 30, 3 }, new[] { score.zapatillas, score.puntuacion, (int)score.combo });
+		Assert.Equal(90, energy.energy);
+		Assert.False(first.transform.Find("PierdeCombo").gameObject.activeSelf);
+		Host.Run(1.1f);
+		Assert.False(first.activeSelf);
+		NoErrors();
+	}
+
+	[Fact]
+	public void PassingAShoeByLosesAComboStepAndTheShoe()
+	{
+		StoryFox();
+		StageScore score = GameObject.FindWithTag("ScoreLocal").GetComponent<StageScore>();
+		score.combo = 3;
+		GameObject shoe = Shoe(new Vector3(2, 0, 5));
+		Host.Frame();
+		MoveTo(shoe.transform.Find("PierdeCombo").gameObject);
+		Assert.Equal(2, score.combo);
+		Host.Run(1.1f);
+		Assert.False(shoe.activeSelf);
 		NoErrors();
 	}
 }

@@ -22,6 +22,7 @@ public class ZapaResetCombo : MonoBehaviour
 			if(foxRunner.isIman)
 				return;
 			
+			scoreLocal.ResetCombo();
 			StartCoroutine(ZallaNia.destroyFromChildAfterSeconds(transform,1));
 
 		}
