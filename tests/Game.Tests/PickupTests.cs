@@ -55,7 +55,7 @@ public abstract class RunStage : Stage
 		return s;
 	}
 
-	void Common()
+	protected void Common()
 	{
 		GameObject sounds = Place("Sounds", "Sounds");
 		foreach (string s in new[] { "sTurboIn", "sTurboOut", "sTurboLoop", "finishSound", "boostSound", "lentaEntSound", "lentSalSound", "crashSound", "estrellado", "estrellado2" })
@@ -88,31 +88,34 @@ public abstract class RunStage : Stage
 		return runner;
 	}
 
-	// The endless runner after MenuGUI's _Start.
+	protected CameraRunnerUnl cam;
+	protected GameObject gen;
+	protected coinsCount coins;
+
+	// The endless runner and its chasing camera after MenuGUI's _Start, with the generator (the power-up levels
+	// bought in the store, read from a global save placed before) and the coin counter.
 	protected FoxfRunnerUnl EndlessFox()
 	{
 		Common();
-		GameObject cam = Place("gameCam", "gameCam");
-		Add<Camera>(cam);
-		Add<Animation>(cam);
+		GameObject gameCam = Place("gameCam", "gameCam");
+		Add<Camera>(gameCam);
+		Add<Animation>(gameCam);
 		Off<DieWindow>(Place("CrackedScreen", "CrackedScreen"));
-		Off<AnimationFoxUnl>(node);
-		FoxfRunnerUnl runner = Add<FoxfRunnerUnl>(fox);
-		runner.enabled = false;
-		runner._Start();
-		return runner;
-	}
-
-	// The chasing camera's runner as the endless obstacles and rockets read it (its own _Start is the endless run's).
-	protected static CameraRunnerUnl RailCam() { return Off<CameraRunnerUnl>(Place("RailCam", "RailCam")); }
-
-	// The endless generator: the power-up levels and their placement.
-	protected static GameObject Generator()
-	{
-		GameObject gen = Place("generator", "generator");
+		Place("extralife", "extralife");
+		gen = Place("generator", "generator");
 		Add<ScoreLocalUnl>(gen);
 		Off<ColocaPowerUP>(gen);
-		return gen;
+		coins = Add<coinsCount>(Place("coins", "PlusPunt"));
+		coins.mText = Text(Place("text"));
+		Off<AnimationFoxUnl>(node);
+		Add<FoxChocaCon>(node);
+		FoxfRunnerUnl runner = Add<FoxfRunnerUnl>(fox);
+		runner.enabled = false;
+		cam = Off<CameraRunnerUnl>(Place("RailCam", "RailCam"));
+		Host.Frame();
+		runner._Start();
+		cam._Start();
+		return runner;
 	}
 
 	// The runner moves into (or onto) a place, and a frame runs.
@@ -260,6 +263,94 @@ public class PickupTests : RunStage
 		Assert.Equal(2, score.combo);
 		Host.Run(1.1f);
 		Assert.False(shoe.activeSelf);
+		NoErrors();
+	}
+
+	[Fact]
+	public void AnEndlessShoeCountsForTheRunAndComesBackAfterItsSound()
+	{
+		Global();
+		EndlessFox();
+		EnergyUnl energy = Off<EnergyUnl>(Place("Energy", "Energy"));
+		energy.energy = 95;
+		energy.suma = 10;
+		GameObject shoe = Box("Zapatilla", new Vector3(0, 0, 5), null, "Zapatilla");
+		Add<AudioSource>(shoe);
+		Place("mesh", null, shoe);
+		ZapatillaUnl z = Add<ZapatillaUnl>(shoe);
+		z.zapaP = Place("particles", null, shoe);
+		Host.Frame();
+		MoveTo(shoe);
+		Host.Frame();
+		Assert.Equal(1, gen.GetComponent<ScoreLocalUnl>().shoes);
+		Assert.Equal(100, energy.energy);
+		Assert.True(z.zapaP.activeSelf);
+		Assert.False(shoe.transform.Find("mesh").gameObject.activeSelf);
+		Host.Run(2.2f);
+		Assert.True(shoe.transform.Find("mesh").gameObject.activeSelf);
+		Assert.False(z.zapaP.activeSelf);
+		NoErrors();
+	}
+
+	[Fact]
+	public void TheComboCountersShowTheStageComboAndFadeOut()
+	{
+		StoryFox();
+		GameObject.FindWithTag("ScoreLocal").GetComponent<StageScore>().combo = 12;
+		GameObject combo = Digits("ComboCount", null, "Num_Combo0", "Decenas", "Unidades");
+		Add<Renderer>(Place("Combo", null, combo));
+		comboSprites numbers = Add<comboSprites>(combo);
+		comboAnim anim = Add<comboAnim>(combo);
+		Add<Animation>(combo);
+		GameObject plus = Digits("PlusPunt", null, "Num_ComboS0", "Centenas", "Decenas", "Unidades");
+		Add<Renderer>(Place("Combos+", null, plus));
+		plusSprites plusNumbers = Add<plusSprites>(plus);
+		animPlusPunt plusAnim = Add<animPlusPunt>(plus);
+		Host.Frame();
+		Assert.Equal("", Shown(combo));
+		numbers.updateNumbers();
+		plusNumbers.updateNumbers();
+		Assert.Equal("12", Shown(combo));
+		Assert.Equal("120", Shown(plus));
+		anim.StartCoroutine(anim.PlayCombo());
+		plusAnim.StartCoroutine(plusAnim.PlayPlusPunt());
+		Host.Run(0.3f);
+		Assert.True(combo.GetComponent<Animation>().IsPlaying("comboCount"));
+		Assert.True(combo.transform.Find("Combo").renderer.sharedMaterial.color.a > 0.9f);
+		Assert.True(plus.transform.Find("Combos+").renderer.sharedMaterial.color.a > 0.9f);
+		Host.Run(2f);
+		Assert.False(combo.activeSelf);
+		Assert.False(plus.activeSelf);
+		NoErrors();
+	}
+
+	[Fact]
+	public void APinataInTheRunIsCountedOnceAndHidesTheOthers()
+	{
+		scoreGlobalUNL global = Global();
+		EndlessFox();
+		GameObject p = Box("Pinata", new Vector3(0, 0, 5));
+		Add<AudioSource>(p);
+		pinataInGame pin = Add<pinataInGame>(p);
+		pin.ren = Add<Renderer>(Place("mesh", null, p));
+		pin.particle = Add<ParticleEmitter>(Place("particle", null, p));
+		GameObject other = Box("Pinata2", new Vector3(0, 0, 50));
+		Add<AudioSource>(other);
+		pinataInGame pin2 = Add<pinataInGame>(other);
+		pin2.ren = Add<Renderer>(Place("mesh", null, other));
+		pin2.particle = Add<ParticleEmitter>(Place("particle", null, other));
+		Host.Frame();
+		pin2.OnBecameVisible();
+		Assert.True(other.activeSelf);
+		MoveTo(p);
+		Assert.Equal(1, cam.numPinatas);
+		Assert.Equal(new[] { 1, 4 }, new[] { global.numPinata, global.firstTime });
+		Assert.False(pin.ren.enabled);
+		Host.Run(1.6f);
+		Assert.False(p.activeSelf);
+		Assert.True(pin.ren.enabled);
+		pin2.OnBecameVisible();
+		Assert.False(other.activeSelf);
 		NoErrors();
 	}
 }
