@@ -353,4 +353,59 @@ public class PickupTests : RunStage
 		Assert.False(other.activeSelf);
 		NoErrors();
 	}
+
+	// The piñata screen after the run (started by the die sequence), with its prizes and its two halves to cut.
+	pinata PinataScreen()
+	{
+		pinata p = Add<pinata>(Place("pinata"));
+		p.nullO = Place("null").transform;
+		p.carRojo = Add<ParticleEmitter>(Place("carRojo"));
+		p.carVerde = Add<ParticleEmitter>(Place("carVerde"));
+		p.explosion = Add<ParticleEmitter>(Place("explosion"));
+		p.win = Add<ParticleEmitter>(Place("win"));
+		p.mAnimation = Add<Animation>(Place("anim"));
+		p.rigid = Add<Rigidbody>(Place("body"));
+		p.rigid.useGravity = false;
+		p.cam2d = Add<Camera>(Place("cam2d"));
+		p.cam2d.transform.position = new Vector3(0, 0, -10);
+		p.gui_ingameCamera = Add<Camera>(Place("guiCam"));
+		p.collider1 = Box("half1", new Vector3(-2, 0, 0)).collider;
+		p.collider2 = Box("half2", new Vector3(2, 0, 0)).collider;
+		p.randomSingle01 = Place("r1"); p.randomSingle02 = Place("r2"); p.randomSingle03 = Place("r3"); p.randomSingle04 = Place("r4");
+		p.randomSingle05 = Place("r5"); p.randomSingle06 = Place("r6"); p.randomSingle07 = Place("r7");
+		p.pauseButton = Place("pause");
+		p.mCoins = coins;
+		p.soundCut = Sound("cut");
+		p.soundRoto = Sound("roto");
+		p.extraLifeText = Add<Renderer>(Place("extraText"));
+		p.barraVida = Place("barra"); p.distanceGUI = Place("distance"); p.coinsGUI = Place("coinsGUI"); p.extraLife = Place("extra");
+		Add<Animation>(Place("pinaCam"));
+		return p;
+	}
+
+	[Fact]
+	public void CuttingBothHalvesOfThePinataGivesItsPrizeDoubledWithDoubleCoins()
+	{
+		Global("doubleCoin", "2");
+		EndlessFox();
+		pinata p = PinataScreen();
+		Host.Frame();
+		int seed = 0;
+		for (Random.InitState(seed); ; Random.InitState(++seed)) { float v = Random.value; if (v > 0.34f && v <= 0.51f) break; }
+		Random.InitState(seed);
+		p.StartCoroutine(p.cStart());
+		Host.Frames(2);
+		Assert.False(GameObject.FindWithTag("gameCam").camera.enabled);
+		Assert.Equal(5, p.premio);
+		Host.Tap(Host.ScreenPoint(p.cam2d, new Vector3(-2, 0, 0)));
+		Host.Frames(3);
+		Assert.Equal(0, coins.coins);
+		Host.Tap(Host.ScreenPoint(p.cam2d, new Vector3(2, 0, 0)));
+		Host.Frames(3);
+		Assert.Equal(200, coins.coins);
+		Assert.True(p.randomSingle05.activeSelf);
+		Assert.False(p.randomSingle07.activeSelf);
+		Assert.True(p.soundRoto.isPlaying);
+		NoErrors();
+	}
 }
