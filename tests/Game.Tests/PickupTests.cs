@@ -72,13 +72,15 @@ public abstract class RunStage : Stage
 		node = Place("Collision_Node", "FoxCollider", fox);
 		node.layer = 8;
 		controller = Add<CharacterController>(node);
+		Add<FoxChocaCon>(node);
 		Sound("jumpVoiceSound", node);
 	}
 
-	// The story runner on its stage, after its Start.
-	protected FoxfRunner StoryFox()
+	// The story runner on its stage (with the scenery it looks up at its start), after its Start.
+	protected FoxfRunner StoryFox(System.Action scenery = null)
 	{
 		Score();
+		if (scenery != null) scenery();
 		Common();
 		Off<PauseButton>(Place("PAUSE", "PAUSE")).isPaused = true;
 		Off<AnimationFox>(node);
@@ -108,7 +110,6 @@ public abstract class RunStage : Stage
 		coins = Add<coinsCount>(Place("coins", "PlusPunt"));
 		coins.mText = Text(Place("text"));
 		Off<AnimationFoxUnl>(node);
-		Add<FoxChocaCon>(node);
 		FoxfRunnerUnl runner = Add<FoxfRunnerUnl>(fox);
 		runner.enabled = false;
 		cam = Off<CameraRunnerUnl>(Place("RailCam", "RailCam"));

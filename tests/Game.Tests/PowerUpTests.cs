@@ -14,7 +14,7 @@ public class PowerUpTests : RunStage
 		T t = pu.AddComponent<T>();
 		Renderer r1 = Add<MeshRenderer>(Place("r1", null, pu)), r2 = Add<MeshRenderer>(Place("r2", null, pu));
 		foreach (string f in new[] { "render1", "render2" })
-			typeof(T).GetField(f).SetValue(t, f == "render1" ? r1 : r2);
+			if (typeof(T).GetField(f) != null) typeof(T).GetField(f).SetValue(t, f == "render1" ? r1 : r2);
 		return t;
 	}
 
@@ -97,5 +97,266 @@ public class PowerUpTests : RunStage
 		Assert.False(magnet.transform.parent.gameObject.activeSelf);
 		Assert.False(ghost.transform.parent.gameObject.activeSelf);
 		Assert.False(turbo.transform.parent.gameObject.activeSelf);
+	}
+
+	[Fact]
+	public void TheStoryShieldCoversTheRunnerForFiveSeconds()
+	{
+		FoxfRunner runner = StoryFox();
+		ij shield = PowerUp<ij>(new Vector3(0, 0, 5));
+		EscudoUnl other = PowerUp<EscudoUnl>(new Vector3(0, 0, 5));
+		Host.Frame();
+		MoveTo(shield.gameObject);
+		Assert.True(runner.escudo);
+		Assert.True(GameObject.FindWithTag("EscudoFox").activeSelf);
+		Assert.False(GameObject.FindWithTag("escudoSound").audio.isPlaying);
+		Host.Run(5.1f);
+		Assert.False(runner.escudo);
+		Assert.False(shield.gameObject.activeSelf);
+		other.Escudo();
+		Assert.True(runner.escudo);
+		Assert.True(GameObject.FindWithTag("escudoSound").audio.isPlaying);
+		Host.Run(5.3f);
+		Assert.False(runner.escudo);
+		NoErrors();
+	}
+
+	[Fact]
+	public void TappingTheShieldButtonSpendsOneAndCoversTheRunner()
+	{
+		scoreGlobalUNL global = Global("numEscudoPU", "3");
+		FoxfRunnerUnl runner = EndlessFox();
+		Collider button;
+		Vector2 at = HudButton(out button, -2);
+		escudoSingleUse hud = Add<escudoSingleUse>(Place("escudoButton"));
+		hud.pauseCollider = button;
+		hud.mRender = Add<Renderer>(Place("icon"));
+		hud.renderText = Add<Renderer>(Place("count"));
+		hud.mText = Text(hud.renderText.gameObject);
+		hud.slot01 = GameObject.Find("slot01"); hud.slot02 = GameObject.Find("slot02"); hud.slot03 = GameObject.Find("slot03");
+		Host.Frames(3);
+		Assert.Equal("03", hud.mText.text);
+		Assert.Equal(hud.slot01.transform.position, hud.transform.position);
+		Host.Tap(ScreenAt(0.9f, 0.9f));
+		Assert.False(runner.escudo);
+		Host.Tap(at);
+		Assert.True(runner.escudo);
+		Assert.Equal(2, global.numEscudoPU);
+		Assert.False(hud.mRender.enabled);
+		Host.Tap(at);
+		Assert.Equal(2, global.numEscudoPU);
+		NoErrors();
+	}
+
+	[Fact]
+	public void ASingleUseButtonWithNoneBoughtIsHiddenAndGivesNothing()
+	{
+		Global();
+		EndlessFox();
+		Collider button;
+		Vector2 at = HudButton(out button, 2);
+		extralifeSingleUse hud = Add<extralifeSingleUse>(Place("extraButton"));
+		hud.pauseCollider = button;
+		hud.mRender = Add<Renderer>(Place("icon"));
+		hud.renderText = Add<Renderer>(Place("count"));
+		hud.mText = Text(hud.renderText.gameObject);
+		Host.Frame();
+		Assert.Equal("00", hud.mText.text);
+		Assert.False(hud.mRender.enabled);
+		Assert.Equal(2, cam.extra);
+		Host.Tap(at);
+		Assert.Equal(2, cam.extra);
+		NoErrors();
+	}
+
+	[Fact]
+	public void TappingTheExtraLifeButtonKeepsALifeForTheNextCrash()
+	{
+		scoreGlobalUNL global = Global("numextraLifePU", "1");
+		EndlessFox();
+		Collider button;
+		Vector2 at = HudButton(out button, 2);
+		extralifeSingleUse hud = Add<extralifeSingleUse>(Place("extraButton"));
+		hud.pauseCollider = button;
+		hud.mRender = Add<Renderer>(Place("icon"));
+		hud.renderText = Add<Renderer>(Place("count"));
+		hud.mText = Text(hud.renderText.gameObject);
+		Host.Frame();
+		Assert.Equal("01", hud.mText.text);
+		Host.Tap(at);
+		Assert.Equal(1, cam.extra);
+		Assert.Equal(0, global.numextraLifePU);
+		Assert.False(hud.mRender.enabled);
+		NoErrors();
+	}
+
+	// A floor the ghost passes through (layer 21), under the runner.
+	bool LandsOnFloor()
+	{
+		node.transform.position = new Vector3(0, 1, 0);
+		controller.Move(new Vector3(0, -1, 0));
+		return controller.isGrounded;
+	}
+
+	[Fact]
+	public void TheStoryGhostPassesThroughTheSeeThroughFloorForSixSeconds()
+	{
+		Renderer hueco = null;
+		StoryFox(() => { hueco = Add<Renderer>(Place("hueco", "hueco")); hueco.enabled = false; });
+		GameObject floor = Place("floor");
+		floor.layer = 21;
+		floor.transform.position = new Vector3(0, -0.5f, 0);
+		Add<BoxCollider>(floor);
+		Fantasma ghost = PowerUp<Fantasma>(new Vector3(0, 3, 5));
+		Host.Frame();
+		Assert.True(LandsOnFloor());
+		MoveTo(ghost.gameObject);
+		Assert.False(ghost.gameObject.activeSelf);
+		Assert.True(node.GetComponent<FoxChocaCon>().isFantasma());
+		Assert.True(hueco.enabled);
+		Assert.True(GameObject.FindWithTag("fantasmaSound").audio.isPlaying);
+		Assert.False(LandsOnFloor());
+		Host.Run(6.5f);
+		Assert.False(node.GetComponent<FoxChocaCon>().isFantasma());
+		Assert.False(hueco.enabled);
+		Assert.True(LandsOnFloor());
+		NoErrors();
+	}
+
+	[Fact]
+	public void TheEndlessGhostLastsItsLevelsTimeAndNotDuringABoost()
+	{
+		Global("numFantasma", "1");
+		FoxfRunnerUnl runner = EndlessFox();
+		fantasmaPU ghost = PowerUp<fantasmaPU>(new Vector3(0, 0, 5));
+		fantasmaPU second = PowerUp<fantasmaPU>(new Vector3(0, 0, 15));
+		Host.Frame();
+		MoveTo(ghost.gameObject);
+		Assert.True(runner.isInvisibleBoostUnl);
+		Assert.True(node.GetComponent<FoxChocaCon>().isFantasma());
+		Assert.Null(ghost.transform.parent.parent);
+		Host.Run(4.8f);
+		Assert.True(runner.isInvisibleBoostUnl);
+		Host.Run(2.8f);
+		Assert.False(runner.isInvisibleBoostUnl);
+		runner.setUpBoost();
+		MoveTo(second.gameObject);
+		Assert.True(second.render1.enabled);
+		Assert.NotNull(second.transform.parent.parent);
+		NoErrors();
+	}
+
+	[Fact]
+	public void TheBoostShoesMakeTheRunnerUntouchableForTheDistanceOfTheirLevel()
+	{
+		Global("numTurboPU", "2");
+		FoxfRunnerUnl runner = EndlessFox();
+		turboUnl turbo = PowerUp<turboUnl>(new Vector3(0, 0, 5));
+		Host.Frame();
+		MoveTo(turbo.gameObject);
+		Assert.True(runner.boostStateUNL);
+		Assert.True(runner.isInvisibleBoostUnl);
+		cam.distanceRunned += 150;
+		Host.Frames(2);
+		Assert.True(runner.boostStateUNL);
+		cam.distanceRunned += 60;
+		Host.Frames(2);
+		Assert.False(runner.boostStateUNL);
+		Host.Run(3f);
+		Assert.False(runner.isInvisibleBoostUnl);
+		NoErrors();
+	}
+
+	[Fact]
+	public void ARocketTappedRunsItsDistanceAndSpendsOne()
+	{
+		scoreGlobalUNL global = Global("numBoost01PU", "2");
+		FoxfRunnerUnl runner = EndlessFox();
+		Collider button;
+		Vector2 at = HudButton(out button, 0);
+		boost01SingleUse rocket = Add<boost01SingleUse>(Place("rocket01"));
+		rocket.numBoost = 1;
+		rocket.distanceToRun = 750;
+		rocket.pauseCollider = button;
+		rocket.mRender = Add<Renderer>(Place("icon"));
+		rocket.renderText = Add<Renderer>(Place("count"));
+		rocket.mText = Text(rocket.renderText.gameObject);
+		rocket.otherTurbo = Place("rocket02");
+		rocket.slot01 = GameObject.Find("slot01"); rocket.slot02 = GameObject.Find("slot02"); rocket.slot03 = GameObject.Find("slot03");
+		Host.Frame();
+		rocket.StartCoroutine(rocket._Start());
+		Host.Frames(3);
+		Assert.Equal("02", rocket.mText.text);
+		Assert.True(rocket.slot01.GetComponent<slot>().busy);
+		Host.Tap(at);
+		Assert.True(runner.boostStateUNL);
+		Assert.Equal(1, global.numBoost01PU);
+		Assert.True(global.usedRocket);
+		Assert.False(rocket.otherTurbo.activeSelf);
+		cam.distanceRunned += 700;
+		Host.Frames(2);
+		Assert.True(runner.boostStateUNL);
+		cam.distanceRunned += 60;
+		Host.Frames(2);
+		Assert.False(runner.boostStateUNL);
+		NoErrors();
+	}
+
+	[Fact]
+	public void TheStoryBoostPadLaunchesTheRunnerForAMomentAfterItLands()
+	{
+		FoxfRunner runner = StoryFox();
+		GameObject pad = Box("Boost", new Vector3(0, 0, 5));
+		Add<Boost>(pad);
+		Host.Frame();
+		runner.saltando = true;
+		MoveTo(pad);
+		Assert.Equal(-10, runner.velocityJump);
+		Assert.NotEqual(30, runner.speed);
+		runner.saltando = false;
+		Host.Frames(2);
+		Assert.Equal(30, runner.speed);
+		Assert.True(runner.forceSalto);
+		Assert.True(runner.invalidateSalto);
+		Host.Run(0.7f);
+		Assert.Equal(15, runner.speed);
+		Assert.False(runner.invalidateSalto);
+		NoErrors();
+	}
+
+	[Fact]
+	public void AgilityAndTheDrinkLastTheirLevelsTime()
+	{
+		Global("numAgility", "2", "numBebidaPU", "1");
+		GameObject halo = Place("halo", "AgilityHalo");
+		FoxfRunnerUnl runner = EndlessFox();
+		Assert.False(halo.activeSelf);
+		musicUnl music = Add<musicUnl>(Place("music", "musicUNL"));
+		music.music1 = Sound("m1");
+		music.music2 = Sound("m2");
+		music._Start();
+		foreach (string t in new[] { "lowEnergy1", "energyFox1", "energyFox2" }) Sound(t, null, t);
+		Add<Renderer>(Place("bar", "BarraEnergy"));
+		EnergyUnl energy = Off<EnergyUnl>(Place("Energy", "Energy"));
+		energy.StartCoroutine(energy._Start());
+		energy.energy = 30;
+		agilidadUnl agility = PowerUp<agilidadUnl>(new Vector3(0, 0, 5));
+		bebidaUnl drink = PowerUp<bebidaUnl>(new Vector3(0, 0, 15));
+		Host.Frame();
+		MoveTo(agility.gameObject);
+		Assert.True(runner.agility);
+		Assert.True(halo.activeSelf);
+		Assert.Equal(1.2f, music.music2.pitch);
+		MoveTo(drink.gameObject);
+		Assert.True(energy.getBebidaPU());
+		Assert.Equal(100, energy.energy);
+		Host.Run(5.2f);
+		Assert.False(energy.getBebidaPU());
+		Assert.True(runner.agility);
+		Host.Run(5f);
+		Assert.False(runner.agility);
+		Assert.False(halo.activeSelf);
+		Assert.Equal(1f, music.music2.pitch);
+		NoErrors();
 	}
 }
