@@ -1,0 +1,269 @@
+using UnityEngine;
+using Xunit;
+
+public class ObstacleTests : RunStage
+{
+	// An enemy as the track holds it: its trigger ahead, and the capsule that runs at the runner, with its model.
+	GameObject Enemy(string model, Vector3 trigger, Vector3 capsule)
+	{
+		GameObject root = Place("Enemie");
+		Box("Trigger", trigger, root);
+		GameObject c = Box("Capsule", capsule, root);
+		Add<Animation>(Place(model, null, c));
+		Place("CapsuleSlowMotion", null, c);
+		return root;
+	}
+
+	T On<T>(GameObject root, string child) where T : Component { return root.transform.Find(child).gameObject.AddComponent<T>(); }
+
+	[Fact]
+	public void SpikesTackleTheRunner()
+	{
+		FoxfRunner runner = StoryFox();
+		GameObject spikes = Box("Pinchos", new Vector3(0, 0, 5));
+		Add<AudioSource>(spikes);
+		Add<PinchosTrigger>(spikes);
+		Host.Frame();
+		MoveTo(spikes);
+		Assert.True(runner.placaje);
+		Assert.Equal(0, runner.gravity);
+		Assert.True(spikes.audio.isPlaying);
+		NoErrors();
+	}
+
+	[Fact]
+	public void AWebStopsTheRunnerOnTheGroundAndLetsAJumpThrough()
+	{
+		FoxfRunner runner = StoryFox();
+		GameObject web = Place("Telarana");
+		GameObject tela = Place("TelaArana", null, web);
+		Add<BoxCollider>(tela);
+		GameObject t = Box("trigger", new Vector3(0, 1, 5), web);
+		t.transform.localScale = new Vector3(1, 6, 1);
+		Add<TriggerTelarana>(t);
+		GameObject floor = Place("floor");
+		floor.transform.position = new Vector3(0, -0.5f, 5);
+		floor.transform.localScale = new Vector3(1, 1, 4);
+		Add<BoxCollider>(floor);
+		Host.Frame();
+		MoveTo(new Vector3(0, 3, 5));
+		Assert.True(tela.collider.isTrigger);
+		Assert.False(runner.placaje);
+		tela.collider.isTrigger = false;
+		MoveTo(new Vector3(0, 3, 12));
+		node.transform.position = new Vector3(0, 1.1f, 5);
+		controller.Move(new Vector3(0, -0.2f, 0));
+		Assert.True(runner.placaje);
+		Assert.False(tela.collider.isTrigger);
+		NoErrors();
+	}
+
+	[Fact]
+	public void ATrapPinsTheRunnerUnlessItRunsInvisible()
+	{
+		FoxfRunnerUnl runner = EndlessFox();
+		GameObject trap = Box("Cepo", new Vector3(0, 0, 5));
+		CepoTrigger cepo = Add<CepoTrigger>(trap);
+		cepo.animationTarget = Add<Animation>(trap);
+		cepo.particleRender = Add<Renderer>(Place("particle"));
+		cepo.particleAnim = cepo.particleRender.gameObject.AddComponent<Animation>();
+		GameObject other = Box("Cepo2", new Vector3(0, 0, 15));
+		CepoTrigger cepo2 = Add<CepoTrigger>(other);
+		cepo2.animationTarget = Add<Animation>(other);
+		cepo2.particleRender = Add<Renderer>(Place("particle2"));
+		cepo2.particleAnim = cepo2.particleRender.gameObject.AddComponent<Animation>();
+		Host.Frame();
+		runner.isInvisibleBoostUnl = true;
+		MoveTo(other);
+		Assert.False(runner.placaje);
+		Assert.False(cepo2.particleRender.enabled);
+		runner.isInvisibleBoostUnl = false;
+		MoveTo(trap);
+		Assert.True(runner.placaje);
+		Assert.True(cepo.animationTarget.IsPlaying("clap"));
+		Assert.Equal(1000, runner.gravity);
+		Assert.Equal(4.9f, node.transform.position.z, 3);
+		Assert.True(GameObject.FindWithTag("ouchCepo").audio.isPlaying);
+		NoErrors();
+	}
+
+	[Fact]
+	public void AFallTakesTheControlsAwayThenTackles()
+	{
+		FoxfRunnerUnl runner = EndlessFox();
+		GameObject hole = Box("Caida", new Vector3(0, 0, 5));
+		Add<AudioSource>(hole);
+		Add<CaidaTriggerSound>(hole);
+		Host.Frame();
+		MoveTo(hole);
+		Assert.True(runner.invalidateControlls && runner.invalidateSalto && runner.invalidateAgacho && runner.invalidateBoost);
+		Assert.False(runner.placaje);
+		Host.Run(0.3f);
+		Assert.True(runner.placaje);
+		Assert.True(runner.inHueco);
+		NoErrors();
+	}
+
+	// The story enemy: its trigger sends the capsule running across the runner's path.
+	EnemiePlacaje Tackler()
+	{
+		GameObject root = Enemy("Malo01", new Vector3(0, 0, 5), new Vector3(-6, 0, 5));
+		EnemiePlacaje e = On<EnemiePlacaje>(root, "Trigger");
+		e.avisoChoque = On<AvisoChoqueEnemy>(root, "Capsule");
+		e.avisoChoque.malo = 1;
+		return e;
+	}
+
+	[Fact]
+	public void AnEnemyRunsAtTheRunnerAndTacklesIt()
+	{
+		FoxfRunner runner = StoryFox();
+		EnemiePlacaje e = Tackler();
+		Host.Frame();
+		MoveTo(e.gameObject);
+		Host.Run(0.6f);
+		Assert.True(runner.placaje);
+		Assert.True(runner.isChoqueMalo1);
+		Assert.True(e.transform.parent.Find("Capsule/Malo01").animation.IsPlaying("tirarse"));
+		Host.Run(1.5f);
+		Assert.False(e.transform.parent.gameObject.activeSelf);
+		NoErrors();
+	}
+
+	[Fact]
+	public void TheShieldRepelsTheEnemy()
+	{
+		FoxfRunner runner = StoryFox();
+		EnemiePlacaje e = Tackler();
+		Host.Frame();
+		runner.ActiveGraphicEscudo();
+		MoveTo(e.gameObject);
+		Host.Run(0.6f);
+		Assert.False(runner.placaje);
+		Assert.True(GameObject.FindWithTag("shieldHit").audio.isPlaying);
+		Assert.True(e.avisoChoque.transform.position.x < -5);
+		NoErrors();
+	}
+
+	[Fact]
+	public void ASlideDodgesTheLowEnemyAndAJumpTheTrip()
+	{
+		FoxfRunner runner = StoryFox();
+		GameObject body = Place("body", null, node);
+		body.layer = 10;
+		Add<BoxCollider>(body).isTrigger = true;
+		Add<Rigidbody>(body).isKinematic = true;
+		AvisoChoqueEnemy low = Add<AvisoChoqueEnemy>(Box("low", new Vector3(0, 0, 5)));
+		low.malo = 2;
+		AvisoChoqueEnemy trip = Add<AvisoChoqueEnemy>(Box("trip", new Vector3(0, 0, 15)));
+		trip.malo = 3;
+		Host.Frame();
+		runner.isDown = true;
+		MoveTo(low.gameObject);
+		Host.Run(0.3f);
+		Assert.False(runner.placaje);
+		Assert.Equal(0.1f, Time.timeScale);
+		runner.isDown = false;
+		runner.saltando = true;
+		MoveTo(trip.gameObject);
+		Host.Run(1.5f);
+		Assert.False(runner.placaje);
+		Assert.False(trip.attack);
+		runner.saltando = false;
+		trip.attack = true;
+		MoveTo(low.gameObject);
+		Host.Run(2f);
+		Assert.True(runner.placaje && runner.isChoqueMalo2);
+		NoErrors();
+	}
+
+	// The endless enemy, waiting for the runner at its own speed.
+	EnemieTrigger1UNL EndlessEnemy()
+	{
+		GameObject root = Enemy("Malo01", new Vector3(0, 0, 5), new Vector3(-6, 0, 5));
+		EnemieTrigger1UNL e = On<EnemieTrigger1UNL>(root, "Trigger");
+		e.velocity = 15;
+		e.capsulaChoque = On<CapsuleEnemyUNL1>(root, "Capsule");
+		return e;
+	}
+
+	[Fact]
+	public void AnEndlessEnemyAttacksOnlyAtItsSpeedAndCountsWhenRepelled()
+	{
+		scoreGlobalUNL global = Global();
+		FoxfRunnerUnl runner = EndlessFox();
+		EnemieTrigger1UNL e = EndlessEnemy();
+		Host.Frame();
+		runner.speed = 20;
+		MoveTo(e.gameObject);
+		Host.Run(0.6f);
+		Assert.Equal(-6, e.capsulaChoque.transform.position.x);
+		MoveTo(new Vector3(0, 0, -5));
+		runner.speed = 15;
+		runner.ActiveGraphicEscudo();
+		MoveTo(e.gameObject);
+		Host.Run(3f);
+		Assert.False(runner.placaje);
+		Assert.Equal(1, global.malos);
+		Assert.Equal(-6, e.capsulaChoque.transform.position.x);
+		NoErrors();
+	}
+
+	[Fact]
+	public void AnEndlessEnemyTacklesAtItsSpeedAndHidesFromABoost()
+	{
+		FoxfRunnerUnl runner = EndlessFox();
+		EnemieTrigger1UNL e = EndlessEnemy();
+		Host.Frame();
+		runner.speed = 15;
+		runner.isInvisibleBoostUnl = true;
+		MoveTo(e.gameObject);
+		Assert.False(e.capsulaChoque.gameObject.activeSelf);
+		Host.Run(1.6f);
+		Assert.True(e.capsulaChoque.gameObject.activeSelf);
+		MoveTo(new Vector3(0, 0, -5));
+		runner.isInvisibleBoostUnl = false;
+		MoveTo(e.gameObject);
+		Host.Run(0.6f);
+		Assert.True(runner.placaje && runner.isChoqueMalo1);
+		NoErrors();
+	}
+
+	[Fact]
+	public void TheEndlessLowEnemyMissesASlideAndTheTripMissesAJump()
+	{
+		FoxfRunnerUnl runner = EndlessFox();
+		CapsuleEnemyUNL2 low = Add<CapsuleEnemyUNL2>(Box("low", new Vector3(0, 0, 5)));
+		CapsuleEnemyUNL3 trip = Add<CapsuleEnemyUNL3>(Box("trip", new Vector3(0, 0, 15)));
+		Host.Frame();
+		runner.isDown = true;
+		MoveTo(low.gameObject);
+		runner.isDown = false;
+		runner.saltando = true;
+		MoveTo(trip.gameObject);
+		Assert.False(runner.placaje);
+		runner.saltando = false;
+		MoveTo(low.gameObject);
+		Assert.True(runner.placaje && runner.isChoqueMalo2);
+		NoErrors();
+	}
+
+	[Fact]
+	public void SlowMotionLastsOneSecondOrEndsAtItsExit()
+	{
+		EndlessFox();
+		Add<SlowMotionEnter>(Box("enter", new Vector3(0, 0, 5)));
+		Add<SlowMotionExit>(Box("exit", new Vector3(0, 0, 10)));
+		Host.Frame();
+		MoveTo(new Vector3(0, 0, 5));
+		Assert.Equal(0.1f, Time.timeScale);
+		Host.Run(1.1f);
+		Assert.Equal(1f, Time.timeScale);
+		MoveTo(new Vector3(0, 0, -5));
+		MoveTo(new Vector3(0, 0, 5));
+		Assert.Equal(0.1f, Time.timeScale);
+		MoveTo(new Vector3(0, 0, 10));
+		Assert.Equal(1f, Time.timeScale);
+		NoErrors();
+	}
+}
