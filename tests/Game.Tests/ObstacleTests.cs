@@ -266,4 +266,186 @@ public class ObstacleTests : RunStage
 		Assert.Equal(1f, Time.timeScale);
 		NoErrors();
 	}
+
+	// Screen buttons centred on the screen, placed by their pixel insets.
+	static GUITexture Inset(string name, float x, float y, float w)
+	{
+		GameObject go = Place(name);
+		go.transform.position = new Vector3(0.5f, 0.5f, 0);
+		go.transform.localScale = Vector3.zero;
+		GUITexture t = Add<GUITexture>(go);
+		t.pixelInset = new Rect(x, y, w, w);
+		return t;
+	}
+
+	static Vector2 Centre(GUITexture t)
+	{
+		Rect r = t.pixelInset;
+		return new Vector2(Screen.width / 2 + r.x + r.width / 2, Screen.height / 2 + r.y + r.height / 2);
+	}
+
+	TroncoVaTrigger FallingTree()
+	{
+		GameObject root = Place("Tronco");
+		Sound("TroncoVA", root);
+		GameObject trigger = Box("trigger", new Vector3(0, 0, 5), root);
+		Add<AudioSource>(trigger);
+		TroncoVaTrigger t = Add<TroncoVaTrigger>(trigger);
+		t.animationTarget = Add<Animation>(root);
+		t.button1 = Inset("b1", 0, 0, 0); t.button2 = Inset("b2", 0, 0, 0); t.button3 = Inset("b3", 0, 0, 0);
+		t.button4 = Inset("b4", 0, 0, 0); t.button5 = Inset("b5", 0, 0, 0);
+		return t;
+	}
+
+	[Fact]
+	public void TappingTheFiveButtonsInOrderJumpsTheFallingTree()
+	{
+		FoxfRunner runner = StoryFox();
+		TroncoVaTrigger tree = FallingTree();
+		Host.Frame();
+		MoveTo(tree.gameObject);
+		Assert.Equal(0.1f, Time.timeScale);
+		Assert.True(runner.invalidateControlls);
+		Assert.True(tree.animationTarget.IsPlaying("TroncoCae"));
+		foreach (GUITexture b in new[] { tree.button1, tree.button2, tree.button3, tree.button4, tree.button5 }) Host.Tap(Centre(b));
+		Assert.Equal(1f, Time.timeScale);
+		Assert.Equal(Color.green, tree.button5.color);
+		MoveTo(new Vector3(0, 0, 12));
+		Assert.True(runner.forceSalto);
+		Assert.False(runner.invalidateControlls);
+		Host.Frames(5);
+		Assert.False(tree.button1.enabled);
+		NoErrors();
+	}
+
+	[Fact]
+	public void AButtonOutOfOrderLetsTheTreeFall()
+	{
+		FoxfRunner runner = StoryFox();
+		TroncoVaTrigger tree = FallingTree();
+		Host.Frame();
+		MoveTo(tree.gameObject);
+		Host.Tap(Centre(tree.button1));
+		Host.Tap(Centre(tree.button3));
+		Assert.Equal(Color.red, tree.button1.color);
+		Assert.Equal(1f, Time.timeScale);
+		MoveTo(new Vector3(0, 0, 12));
+		Assert.False(runner.forceSalto);
+		Assert.True(GameObject.FindWithTag("nopeSound").audio.isPlaying);
+		NoErrors();
+	}
+
+	EntraPregunta01 Quiz()
+	{
+		EntraPregunta01 q = Add<EntraPregunta01>(Box("pregunta", new Vector3(0, 0, 5)));
+		q.pregCorrecta = 2;
+		q.preg1 = Inset("p1", -150, 0, 100); q.preg2 = Inset("p2", -50, 0, 100); q.preg3 = Inset("p3", 50, 0, 100);
+		q.saleScript = Add<SalePregunta>(Box("sale", new Vector3(0, 0, 15), Place("Sale")));
+		q.saleScript.preg1 = q.preg1; q.saleScript.preg2 = q.preg2; q.saleScript.preg3 = q.preg3;
+		return q;
+	}
+
+	[Fact]
+	public void TheRightAnswerJumpsAtTheQuizExit()
+	{
+		FoxfRunner runner = StoryFox();
+		EntraPregunta01 q = Quiz();
+		Host.Frame();
+		MoveTo(q.gameObject);
+		Assert.Equal(0.1f, Time.timeScale);
+		Assert.True(q.preg2.enabled);
+		Host.Tap(Centre(q.preg2));
+		Assert.Equal(Color.green, q.preg2.color);
+		Assert.Equal(1f, Time.timeScale);
+		MoveTo(q.saleScript.gameObject);
+		Host.Run(0.3f);
+		Assert.True(runner.forceSalto);
+		MoveTo(new Vector3(0, 0, 25));
+		Assert.False(runner.forceSalto);
+		Assert.False(runner.invalidateControlls);
+		NoErrors();
+	}
+
+	[Fact]
+	public void AWrongAnswerRunsOnWithoutAJump()
+	{
+		FoxfRunner runner = StoryFox();
+		EntraPregunta01 q = Quiz();
+		Host.Frame();
+		MoveTo(q.gameObject);
+		Host.Tap(Centre(q.preg1));
+		Assert.Equal(Color.red, q.preg1.color);
+		MoveTo(q.saleScript.gameObject);
+		Host.Run(0.3f);
+		Assert.False(runner.forceSalto);
+		Assert.False(q.preg1.enabled);
+		NoErrors();
+	}
+
+	// The rope: its trigger slows the run, a tap on the rope cuts it, and the ramp ahead launches the runner.
+	TriggerSalta Rope(out Vector2 rope)
+	{
+		GameObject cam = Place("Main Camera", "MainCamera");
+		Add<Camera>(cam).transform.position = new Vector3(0, 0, -10);
+		GameObject root = Place("Cascada");
+		GameObject cuerda = Box("Cuerda", new Vector3(20, 0, 20), root);
+		Add<AudioSource>(cuerda);
+		GameObject salta = Box("SaltarTrigger", new Vector3(0, 0, 15), root);
+		Add<AudioSource>(salta);
+		TriggerSalta jump = Add<TriggerSalta>(salta);
+		jump.rampa = Add<BoxCollider>(Place("rampa"));
+		RayCastToCuerda cut = Add<RayCastToCuerda>(cuerda);
+		cut.saltaScript = jump;
+		cut.animationTarget = Add<Animation>(Place("palanca"));
+		cut.explosionAnim = Add<Animation>(Place("explosion"));
+		cut.explosionObject = cut.explosionAnim.gameObject;
+		Add<Renderer>(cut.explosionObject);
+		TriggerCortarCuerda t = Add<TriggerCortarCuerda>(Box("cortar", new Vector3(0, 0, 5), root));
+		t.lanzaScript = cut;
+		t.explica = Place("explica");
+		Add<Renderer>(t.explica);
+		rope = Host.ScreenPoint(cam.camera, cuerda.transform.position);
+		return jump;
+	}
+
+	[Fact]
+	public void CuttingTheRopeLaunchesTheRunnerFromTheRamp()
+	{
+		FoxfRunner runner = StoryFox();
+		Vector2 rope;
+		TriggerSalta jump = Rope(out rope);
+		Host.Frame();
+		MoveTo(new Vector3(0, 0, 5));
+		Assert.Equal(0.01f, Time.timeScale);
+		Assert.True(runner.invalidateSalto);
+		Host.Tap(rope);
+		Assert.True(jump.cortado);
+		Assert.Equal(1f, Time.timeScale);
+		MoveTo(jump.gameObject);
+		Assert.Equal(30, runner.speed);
+		Assert.True(runner.forceSalto);
+		Assert.True(jump.rampa.isTrigger);
+		Host.Run(2.3f);
+		Assert.False(runner.invalidateControlls || runner.invalidateSalto);
+		Assert.False(jump.transform.parent.gameObject.activeSelf);
+		NoErrors();
+	}
+
+	[Fact]
+	public void AnUncutRopeLeavesTheRampSolid()
+	{
+		FoxfRunner runner = StoryFox();
+		Vector2 rope;
+		TriggerSalta jump = Rope(out rope);
+		Host.Frame();
+		MoveTo(new Vector3(0, 0, 5));
+		Host.Tap(ScreenAt(0.1f, 0.1f));
+		Assert.False(jump.cortado);
+		MoveTo(new Vector3(0, 0, 10));
+		Assert.Equal(1f, Time.timeScale);
+		MoveTo(jump.gameObject);
+		Assert.False(jump.rampa.isTrigger);
+		Assert.False(runner.forceSalto);
+		NoErrors();
+	}
 }
