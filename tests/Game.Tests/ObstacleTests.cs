@@ -448,4 +448,111 @@ public class ObstacleTests : RunStage
 		Assert.False(runner.forceSalto);
 		NoErrors();
 	}
+
+	static int Live(string name)
+	{
+		int n = 0;
+		foreach (GameObject go in Object.FindObjectsOfType(typeof(GameObject))) if (go.name == name && go.activeInHierarchy) n++;
+		return n;
+	}
+
+	[Fact]
+	public void TheRunnerSetsLogsElephantsAndCarsGoingOneAfterAnother()
+	{
+		StoryFox();
+		GameObject logs = Place("Desparrame");
+		Place("Tronco", null, logs);
+		Add<Desparrame>(logs).maxTroncos = 2;
+		Add<ActivaDesparrame>(Box("activa", new Vector3(0, 0, 5), logs));
+		GameObject herd = Place("Elefantes");
+		for (int i = 1; i <= 2; i++)
+		{
+			MoveElefante e = Add<MoveElefante>(Place("Elefante0" + i, null, herd));
+			Sound("SoundGritando", e.gameObject);
+			e.velocity = 10;
+		}
+		ElefanteCruzando crossing = Add<ElefanteCruzando>(herd);
+		crossing.numObjects = 2;
+		crossing.seconds = 1;
+		Add<ActivaElefante>(Box("activa", new Vector3(0, 0, 5), herd));
+		GameObject cars = Place("Coches");
+		Place("CocheA", null, cars);
+		Place("CocheB", null, cars);
+		Add<AdelantaCoches>(cars).maxCoches = 2;
+		Add<CochesCuestaTrigger>(Box("activa", new Vector3(0, 0, 5), cars));
+		Host.Frame();
+		Assert.Equal(0, Live("Tronco(Clone)") + Live("CocheA(Clone)"));
+		MoveTo(new Vector3(0, 0, 5));
+		Assert.Equal(1, Live("Tronco(Clone)"));
+		Assert.Equal(1, Live("CocheB(Clone)"));
+		Host.Run(0.5f);
+		Assert.True(herd.transform.Find("Elefante01").position.z > 4);
+		Assert.Equal(0, herd.transform.Find("Elefante02").position.z);
+		Host.Run(3f);
+		Assert.True(herd.transform.Find("Elefante02").position.z > 4);
+		Assert.Equal(2, Live("Tronco(Clone)"));
+		Assert.Equal(2, Live("CocheA(Clone)"));
+		Host.Run(3f);
+		Assert.Equal(2, Live("CocheA(Clone)"));
+		NoErrors();
+	}
+
+	[Fact]
+	public void TheRunnerDropsTheBallsAndReleasesThePendulum()
+	{
+		StoryFox();
+		GameObject balls = Place("Bolas");
+		for (int i = 1; i <= 4; i++) Add<Rigidbody>(Place("Sphere0" + i, null, balls));
+		Bolas b = Add<Bolas>(balls);
+		GameObject catcher = Box("activa", new Vector3(0, 0, 5), balls);
+		Add<ActivaBolas>(catcher);
+		GameObject pendulum = Place("Pendulo");
+		Rigidbody bola = Add<Rigidbody>(Place("Bola", null, pendulum));
+		Add<PenduloChoque>(pendulum);
+		Add<AvisaPendulo>(Box("avisa", new Vector3(0, 0, 5), pendulum));
+		Host.Frame();
+		Assert.False(balls.transform.Find("Sphere01").gameObject.activeSelf);
+		Assert.True(bola.isKinematic);
+		MoveTo(new Vector3(0, 0, 5));
+		Assert.True(b.startBolas);
+		Assert.True(balls.transform.Find("Sphere04").gameObject.activeSelf);
+		Assert.False(bola.isKinematic);
+		Host.Run(0.5f);
+		Assert.True(bola.transform.position.y < -0.5f);
+		GameObject ball = Place("ball");
+		GameObject piece = Box("piece", catcher.transform.position, ball);
+		piece.layer = 9;
+		Add<Rigidbody>(piece).useGravity = false;
+		Host.Frames(3);
+		Assert.False(b.startBolas);
+		Assert.False(ball.activeSelf);
+		NoErrors();
+	}
+
+	[Fact]
+	public void TheRunnerSetsTheCarsAndTheVanDriving()
+	{
+		StoryFox();
+		GameObject crossing = Place("cruce");
+		moveCar car = Add<moveCar>(Place("car", null, crossing));
+		Add<triggerCar>(Box("trigger", new Vector3(0, 0, 5), crossing)).car = car;
+		PersecucionTrigger chase = Add<PersecucionTrigger>(Box("persecucion", new Vector3(0, 0, 5)));
+		Place("Coche3", null, chase.gameObject);
+		GameObject van = Box("furgoneta", new Vector3(0, 0, 5));
+		GameObject coche = Place("Coche3", null, van);
+		Add<AudioSource>(coche);
+		Add<Animation>(Place("Malo01", null, coche));
+		Add<FurgonetaTrigger>(van);
+		Host.Frame();
+		Assert.Equal(15, car.transform.localPosition.x);
+		MoveTo(new Vector3(0, 0, 5));
+		Assert.True(coche.audio.isPlaying);
+		Assert.True(coche.transform.Find("Malo01").animation.IsPlaying("Malo1_Barril"));
+		Host.Run(1f);
+		Assert.Equal(1, Mathf.Abs(crossing.transform.localScale.x));
+		Assert.True(car.transform.localPosition.x < 10);
+		Assert.True(chase.transform.Find("Coche3").position.z < 0);
+		Assert.True(coche.transform.position.z < 0);
+		NoErrors();
+	}
 }
