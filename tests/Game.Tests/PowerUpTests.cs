@@ -359,4 +359,18 @@ public class PowerUpTests : RunStage
 		Assert.Equal(1f, music.music2.pitch);
 		NoErrors();
 	}
+
+	[Fact]
+	public void NoPowerUpIsPlacedWhileTheRunnerIsDown()
+	{
+		FoxfRunnerUnl runner = EndlessFox();
+		ColocaPowerUP place = gen.GetComponent<ColocaPowerUP>();
+		place.secondsToNext = 1;
+		place.imanPU = place.bebidaPU = place.turboPU = place.fantasmaPU = place.agilityPU = Place("pu");
+		place.Start();
+		runner.placaje = true;
+		Host.Run(1.2f);
+		Assert.Null(place.newPowerUP);
+		NoErrors();
+	}
 }
