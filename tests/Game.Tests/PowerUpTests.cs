@@ -12,18 +12,34 @@ public class PowerUpTests : RunStage
 		Add<AudioSource>(pu);
 		Box("PierdeCombo", at + new Vector3(0, 0, 3), pu);
 		T t = pu.AddComponent<T>();
-		Renderer r1 = Add<MeshRenderer>(Place("r1", null, pu)), r2 = Add<MeshRenderer>(Place("r2", null, pu));
-		foreach (string f in new[] { "render1", "render2" })
-			if (typeof(T).GetField(f) != null) typeof(T).GetField(f).SetValue(t, f == "render1" ? r1 : r2);
+		Set(t, "render1", Add<MeshRenderer>(Place("r1", null, pu)));
+		Set(t, "render2", Add<MeshRenderer>(Place("r2", null, pu)));
 		return t;
 	}
 
-	// A HUD button of a single-use power-up, in front of the GUI camera, and the slots it may take.
-	Vector2 HudButton(out Collider button, float x)
+	static void Set(object o, string field, object value)
 	{
-		button = Box("button", new Vector3(x, 0, 5)).collider;
-		for (int i = 1; i <= 3; i++) { GameObject s = Place("slot0" + i); Add<slot>(s); s.transform.position = new Vector3(i, -3, 5); }
-		return Host.ScreenPoint(GameObject.FindWithTag("GUICam").camera, new Vector3(x, 0, 5));
+		System.Reflection.FieldInfo f = o.GetType().GetField(field);
+		if (f != null) f.SetValue(o, value);
+	}
+
+	// A HUD button of a single-use power-up (its icon, count and collider in front of the GUI camera) and its slots.
+	T Hud<T>(float x, out Vector2 at) where T : MonoBehaviour
+	{
+		T t = Add<T>(Place(typeof(T).Name));
+		Renderer count = Add<Renderer>(Place("count"));
+		Set(t, "pauseCollider", Box("button", new Vector3(x, 0, 5)).collider);
+		Set(t, "mRender", Add<Renderer>(Place("icon")));
+		Set(t, "renderText", count);
+		Set(t, "mText", Text(count.gameObject));
+		for (int i = 1; i <= 3; i++)
+		{
+			GameObject slot = Place("slot0" + i);
+			Add<slot>(slot).transform.position = new Vector3(i, -3, 5);
+			Set(t, slot.name, slot);
+		}
+		at = Host.ScreenPoint(GameObject.FindWithTag("GUICam").camera, new Vector3(x, 0, 5));
+		return t;
 	}
 
 	[Fact]
@@ -126,14 +142,8 @@ public class PowerUpTests : RunStage
 	{
 		scoreGlobalUNL global = Global("numEscudoPU", "3");
 		FoxfRunnerUnl runner = EndlessFox();
-		Collider button;
-		Vector2 at = HudButton(out button, -2);
-		escudoSingleUse hud = Add<escudoSingleUse>(Place("escudoButton"));
-		hud.pauseCollider = button;
-		hud.mRender = Add<Renderer>(Place("icon"));
-		hud.renderText = Add<Renderer>(Place("count"));
-		hud.mText = Text(hud.renderText.gameObject);
-		hud.slot01 = GameObject.Find("slot01"); hud.slot02 = GameObject.Find("slot02"); hud.slot03 = GameObject.Find("slot03");
+		Vector2 at;
+		escudoSingleUse hud = Hud<escudoSingleUse>(-2, out at);
 		Host.Frames(3);
 		Assert.Equal("03", hud.mText.text);
 		Assert.Equal(hud.slot01.transform.position, hud.transform.position);
@@ -153,13 +163,8 @@ public class PowerUpTests : RunStage
 	{
 		Global();
 		EndlessFox();
-		Collider button;
-		Vector2 at = HudButton(out button, 2);
-		extralifeSingleUse hud = Add<extralifeSingleUse>(Place("extraButton"));
-		hud.pauseCollider = button;
-		hud.mRender = Add<Renderer>(Place("icon"));
-		hud.renderText = Add<Renderer>(Place("count"));
-		hud.mText = Text(hud.renderText.gameObject);
+		Vector2 at;
+		extralifeSingleUse hud = Hud<extralifeSingleUse>(2, out at);
 		Host.Frame();
 		Assert.Equal("00", hud.mText.text);
 		Assert.False(hud.mRender.enabled);
@@ -174,13 +179,8 @@ public class PowerUpTests : RunStage
 	{
 		scoreGlobalUNL global = Global("numextraLifePU", "1");
 		EndlessFox();
-		Collider button;
-		Vector2 at = HudButton(out button, 2);
-		extralifeSingleUse hud = Add<extralifeSingleUse>(Place("extraButton"));
-		hud.pauseCollider = button;
-		hud.mRender = Add<Renderer>(Place("icon"));
-		hud.renderText = Add<Renderer>(Place("count"));
-		hud.mText = Text(hud.renderText.gameObject);
+		Vector2 at;
+		extralifeSingleUse hud = Hud<extralifeSingleUse>(2, out at);
 		Host.Frame();
 		Assert.Equal("01", hud.mText.text);
 		Host.Tap(at);
@@ -272,17 +272,11 @@ public class PowerUpTests : RunStage
 	{
 		scoreGlobalUNL global = Global("numBoost01PU", "2");
 		FoxfRunnerUnl runner = EndlessFox();
-		Collider button;
-		Vector2 at = HudButton(out button, 0);
-		boost01SingleUse rocket = Add<boost01SingleUse>(Place("rocket01"));
+		Vector2 at;
+		boost01SingleUse rocket = Hud<boost01SingleUse>(0, out at);
 		rocket.numBoost = 1;
 		rocket.distanceToRun = 750;
-		rocket.pauseCollider = button;
-		rocket.mRender = Add<Renderer>(Place("icon"));
-		rocket.renderText = Add<Renderer>(Place("count"));
-		rocket.mText = Text(rocket.renderText.gameObject);
 		rocket.otherTurbo = Place("rocket02");
-		rocket.slot01 = GameObject.Find("slot01"); rocket.slot02 = GameObject.Find("slot02"); rocket.slot03 = GameObject.Find("slot03");
 		Host.Frame();
 		rocket.StartCoroutine(rocket._Start());
 		Host.Frames(3);
