@@ -69,7 +69,7 @@ public class PowerUpTests : RunStage
 	}
 
 	[Fact]
-	public void TheEndlessMagnetPullsVisibleCoinsForTheTimeOfItsStoreLevel()
+	public void TheEndlessMagnetPullsVisibleCoinsAndShoesForTheTimeOfItsStoreLevel()
 	{
 		Global("numImanPU", "3");
 		FoxfRunnerUnl runner = EndlessFox();
@@ -83,6 +83,9 @@ public class PowerUpTests : RunStage
 		GameObject trigger = Box("trigger", coin.transform.position, coin);
 		Add<AudioSource>(trigger);
 		Add<Coins>(trigger).zapaP = Place("particles", null, coin);
+		GameObject shoe = Box("Zapatilla", new Vector3(-4, 0, 12), null, "ZapaVis");
+		Add<AudioSource>(shoe);
+		Add<ZapatillaUnl>(shoe).zapaP = Place("particles");
 		Host.Frame();
 		Assert.Equal("coin", coin.tag);
 		Quaternion turned = shown.transform.rotation;
@@ -93,6 +96,7 @@ public class PowerUpTests : RunStage
 		Assert.True(gen.GetComponent<ColocaPowerUP>().getLastPowerUp);
 		Host.Run(1f);
 		Assert.Equal(1, coins.coins);
+		Assert.Equal(1, gen.GetComponent<ScoreLocalUnl>().shoes);
 		Assert.NotEqual(turned, shown.transform.rotation);
 		Host.Run(18.5f);
 		Assert.True(runner.isIman);
