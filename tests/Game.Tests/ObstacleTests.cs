@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-public class ObstacleTests : RunStage
+public class ObstacleTests : RunnerStage
 {
 	// An enemy as the track holds it: its trigger ahead, and the capsule that runs at the runner, with its model.
 	GameObject Enemy(string model, Vector3 trigger, Vector3 capsule)

@@ -4,7 +4,7 @@ using Xunit;
 // The run's scene as the pickups, power-ups and obstacles look it up: the runner (FoxTag) with its Rail and its
 // Collision_Node (layer 8, the CharacterController, tag FoxCollider), the sounds, the HUD and the score objects.
 // The runner's own Update is stopped: a test moves the Collision_Node into a trigger itself.
-public abstract class RunStage : Stage
+public abstract class RunnerStage : Stage
 {
 	protected GameObject fox, node;
 	protected CharacterController controller;
@@ -129,7 +129,7 @@ public abstract class RunStage : Stage
 	protected void MoveTo(GameObject target) { MoveTo(target.transform.position); }
 }
 
-public class PickupTests : RunStage
+public class PickupTests : RunnerStage
 {
 	// A coin as the track holds it: the coin (trigger) beside its render and its particles, under one parent.
 	Coins Coin(Vector3 at)

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-public class PowerUpTests : RunStage
+public class PowerUpTests : RunnerStage
 {
 	// A power-up on the track: its trigger with two renderers, under the track piece that holds it.
 	T PowerUp<T>(Vector3 at) where T : MonoBehaviour
