@@ -196,23 +196,28 @@ namespace UnityEngine
 		public static RaycastHit[] RaycastAll(Ray ray, float distance, int layerMask) { return RaycastAll(ray, distance); }
 
 		// Sends OnTriggerEnter/OnTriggerExit to both sides as the moving collider meets or leaves a trigger.
+		// Sends OnTriggerEnter/OnTriggerExit to both sides as the moving collider meets or leaves a trigger, and
+		// OnCollisionEnter as a body meets a solid collider.
 		internal static void CheckTriggers(Collider mover)
 		{
 			foreach (Collider other in Colliders())
 			{
-				if (other == mover || other.gameObject == mover.gameObject || !(mover.isTrigger || other.isTrigger)) continue;
+				if (other == mover || other.gameObject == mover.gameObject) continue;
+				bool trigger = mover.isTrigger || other.isTrigger;
+				if (!trigger && mover.rigidbody == null && other.rigidbody == null) continue;
 				if (Ignored(mover.gameObject.layer, other.gameObject.layer) && IndexOf(mover, other) < 0) continue;
 				bool now = mover.Live && mover.Overlaps(other);
 				int i = IndexOf(mover, other);
 				if (now && i < 0)
 				{
 					touching.Add(new KeyValuePair<Collider, Collider>(mover, other));
-					Tell(mover, other, "OnTriggerEnter");
+					if (trigger) Tell(mover, other, "OnTriggerEnter");
+					else Tell(mover, other, "OnCollisionEnter");
 				}
 				else if (!now && i >= 0)
 				{
 					touching.RemoveAt(i);
-					Tell(mover, other, "OnTriggerExit");
+					if (trigger) Tell(mover, other, "OnTriggerExit");
 				}
 			}
 		}
@@ -224,10 +229,13 @@ namespace UnityEngine
 			return -1;
 		}
 
+		// A trigger message carries the other collider; a collision message a Collision with it.
 		static void Tell(Collider a, Collider b, string message)
 		{
-			if (a.Live) foreach (Component c in a.gameObject.components.ToArray()) if (c is MonoBehaviour && ((MonoBehaviour)c).enabled) Messages.Send(c, message, b);
-			if (b.Live) foreach (Component c in b.gameObject.components.ToArray()) if (c is MonoBehaviour && ((MonoBehaviour)c).enabled) Messages.Send(c, message, a);
+			bool collision = message == "OnCollisionEnter";
+			object toA = collision ? (object)new Collision { collider = b } : b, toB = collision ? (object)new Collision { collider = a } : a;
+			if (a.Live) foreach (Component c in a.gameObject.components.ToArray()) if (c is MonoBehaviour && ((MonoBehaviour)c).enabled) Messages.Send(c, message, toA);
+			if (b.Live) foreach (Component c in b.gameObject.components.ToArray()) if (c is MonoBehaviour && ((MonoBehaviour)c).enabled) Messages.Send(c, message, toB);
 		}
 
 		// One physics step: bodies move, and whatever moves (a body or a character) meets triggers; touching pairs stay.
@@ -244,7 +252,7 @@ namespace UnityEngine
 					if (c is Collider && ((Collider)c).Live) CheckTriggers((Collider)c);
 			}
 			foreach (KeyValuePair<Collider, Collider> p in touching.ToArray())
-				if (p.Key.Live && p.Value.Live) Tell(p.Key, p.Value, "OnTriggerStay");
+				if (p.Key.Live && p.Value.Live && (p.Key.isTrigger || p.Value.isTrigger)) Tell(p.Key, p.Value, "OnTriggerStay");
 		}
 	}
 

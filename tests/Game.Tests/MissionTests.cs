@@ -8,11 +8,12 @@ using Xunit;
 // "mission completed" logo.
 public abstract class UnlStage : Stage
 {
-	protected UnlStage()
-	{
-		GameGlobal.Instance = null;
-		Add<Translate>(Place("00_GameGlobal", "GameGlobal"));
-	}
+	protected UnlStage() { Translator(); }
+
+	static void Translator() { Add<Translate>(Place("00_GameGlobal", "GameGlobal")); }
+
+	// The game started again: its saved prefs kept, its first scene with the translator.
+	protected static void NewRun() { Restart(); Translator(); }
 
 	protected static scoreGlobalUNL Global() { return Add<scoreGlobalUNL>(Place("ScoreGlobalUNL", "ScoreGlobalUNL")); }
 

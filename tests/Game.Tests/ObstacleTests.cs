@@ -32,6 +32,24 @@ public class ObstacleTests : RunnerStage
 	}
 
 	[Fact]
+	public void ARollingBarrelThatHitsTheRunnerTacklesIt()
+	{
+		FoxfRunner runner = StoryFox();
+		GameObject barrel = Box("Barril", new Vector3(0, 0, 3));
+		barrel.collider.isTrigger = false;
+		Rigidbody body = Add<Rigidbody>(barrel);
+		body.useGravity = false;
+		Add<BarrilChoque>(barrel);
+		Host.Frame();
+		Host.Run(0.5f);
+		Assert.False(runner.placaje);
+		body.velocity = new Vector3(0, 0, -4);
+		Host.Run(1f);
+		Assert.True(runner.placaje);
+		NoErrors();
+	}
+
+	[Fact]
 	public void AWebStopsTheRunnerOnTheGroundAndLetsAJumpThrough()
 	{
 		FoxfRunner runner = StoryFox();

@@ -18,7 +18,7 @@ public class SaveTests : RunEndStage
 		Tap(w.mContinueCollider);
 		Die(700).customStart();
 
-		Restart();
+		NewRun();
 		g = Global();
 		UILabel store = Add<UILabel>(Place("coinsStore"));
 		Add<totalCoinsStore>(store.gameObject);
@@ -47,7 +47,7 @@ public class SaveTests : RunEndStage
 		g.maxDistance03 = 4321;
 		g.writeToDisk();
 
-		Restart();
+		NewRun();
 		g = Global();
 		Assert.Equal(new[] { 1, 1, 1, 1, 1, 1, 1, 1 }, new[] { g.character03, g.bike02, g.custom07, g.city, g.route, g.history, g.packPower, g.shouldTuto });
 		Assert.Equal(new[] { 3, 2, 1 }, new[] { g.selectedCharacter, g.selectedBike, g.selectedCustom });
@@ -72,7 +72,7 @@ public class SaveTests : RunEndStage
 		Assert.Equal(coins, g.totalCoins);
 		g.writeToDisk();
 
-		Restart();
+		NewRun();
 		g = Global();
 		Assert.Equal(new[] { 1, 2, 3 }, new[] { g.activeM1.num, g.activeM2.num, g.activeM3.num });
 		Assert.Equal(7, g.activeM2.numCompletado);

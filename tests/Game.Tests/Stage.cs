@@ -16,6 +16,7 @@ public abstract class Stage : IDisposable
 		Host.Start();
 		Device.prefsFile = prefs;
 		BillingService.Reset();
+		GameGlobal.Instance = null;	// the game's own singleton, made anew at each start of the game
 	}
 
 	public void Dispose()
@@ -29,6 +30,7 @@ public abstract class Stage : IDisposable
 		string file = Device.prefsFile;
 		Host.Start();
 		Device.prefsFile = file;
+		GameGlobal.Instance = null;
 	}
 
 	protected static GameObject Place(string name, string tag = null, GameObject parent = null)
