@@ -27,13 +27,14 @@ public abstract class RunStage : Stage
 		return go;
 	}
 
-	// A straight piece of track: start ref1, centre refcentro, end ref2, and a floor to ride on.
+	// A straight piece of track: start ref1, centre refcentro, end ref2, the power-up spot DUMMYPU, and a floor to ride on.
 	protected static GameObject Piece(string tag, GameObject parent)
 	{
 		GameObject p = Place(tag, tag, parent);
 		Place("ref1", null, p);
 		Place("refcentro", null, p).transform.localPosition = new Vector3(0, 0, L / 2);
 		Place("ref2", null, p).transform.localPosition = new Vector3(0, 0, L);
+		Place("DUMMYPU", null, p).transform.localPosition = new Vector3(0, 1, L / 2);
 		BoxCollider floor = Add<BoxCollider>(p);
 		floor.center = new Vector3(0, -0.5f, L / 2);
 		floor.size = new Vector3(30, 1, L);

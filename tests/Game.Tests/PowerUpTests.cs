@@ -372,3 +372,24 @@ public class PowerUpTests : RunnerStage
 		NoErrors();
 	}
 }
+
+// The power-ups laid on the endless track (ColocaPowerUP on the generator, from its Start), as the run goes on.
+public class PowerUpPlacementTests : RunStage
+{
+	[Fact]
+	public void EveryTwentySecondsAPowerUpIsLaidOnTheTrackAhead()
+	{
+		Scene();
+		ColocaPowerUP place = Add<ColocaPowerUP>(GameObject.Find("generator"));
+		place.imanPU = Place("iman"); place.bebidaPU = Place("bebida"); place.turboPU = Place("turbo");
+		place.fantasmaPU = Place("fantasma"); place.agilityPU = Place("agility");
+		Go();
+		Host.Run(19.5f);
+		Assert.Null(place.newPowerUP);
+		Host.Run(1f);
+		Transform pu = place.newPowerUP.transform;
+		Assert.True(pu.position.z > body.position.z + L, "power-up at " + pu.position + ", runner at " + body.position);
+		Assert.Contains(Object.FindObjectsOfType(typeof(Transform)), t => t.name == "DUMMYPU" && ((Transform)t).position == pu.position);
+		Assert.Empty(Device.errors);
+	}
+}
