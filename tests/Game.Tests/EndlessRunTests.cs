@@ -19,6 +19,7 @@ public abstract class RunStage : Stage
 	protected DieWindow die;
 	protected extralifeSingleUse extraLife;
 	protected TextMesh distanceText;
+	protected GameObject baseTracks;
 
 	protected static GameObject Sound(string name, string tag = null, GameObject parent = null)
 	{
@@ -41,16 +42,17 @@ public abstract class RunStage : Stage
 	}
 
 	// The stock of pieces the builders take from, under "baseTracks".
-	protected static void Pieces(params string[] tags)
+	protected static GameObject Pieces(params string[] tags)
 	{
 		GameObject baseTracks = Place("baseTracks", "baseTracks");
 		foreach (string t in tags) Piece(t, baseTracks);
 		for (int i = 0; i < 10; i++) { Piece("bs01", baseTracks); Piece("bs02", baseTracks); Piece("bs03", baseTracks); }
+		return baseTracks;
 	}
 
 	protected static CameraRunnerUnl RailCam()
 	{
-		CameraRunnerUnl cam = Add<CameraRunnerUnl>(Place("RailCam", "RailCam"));
+		CameraRunnerUnl cam = Add<CameraRunnerUnl>(Place("RailCamera", "RailCam"));
 		GameObject over = Place("gameOver");
 		Add<Camera>(over).enabled = false;
 		cam.gameOver = over;
@@ -119,7 +121,7 @@ public abstract class RunStage : Stage
 		DistanceRunned distance = Add<DistanceRunned>(Place("distance"));
 		distance.mText = distanceText = Add<TextMesh>(distance.gameObject);
 
-		Pieces("emptyTrack", "emptyTUTO", "emptyCasas", "emptyCasas2", "emptyCiudad", "emptyParque", "ST01", "ST02", "ST03");
+		baseTracks = Pieces("emptyTrack", "emptyTUTO", "emptyCasas", "emptyCasas2", "emptyCiudad", "emptyParque", "ST01", "ST02", "ST03");
 		GameObject generator = Place("generator", "generator");
 		Add<ScoreLocalUnl>(generator);
 		Add<RandomLevel02>(generator);
