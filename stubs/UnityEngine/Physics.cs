@@ -94,7 +94,8 @@ namespace UnityEngine
 		public bool isGrounded { get { return grounded; } }
 		public Vector3 velocity { get { return velocityValue; } }
 
-		// Moves by the motion; stops on top of a solid collider below, and meets triggers on the way.
+		// Moves by the motion; stops on top of a solid collider below and at one met beside or ahead, and meets triggers
+		// on the way.
 		public CollisionFlags Move(Vector3 motion)
 		{
 			Vector3 start = transform.position;
@@ -121,16 +122,52 @@ namespace UnityEngine
 				}
 			}
 			grounded = ground != null;
+			// A solid collider beside or ahead, met on the way across, stops the move where it is met.
+			Collider side = null;
+			float first = 1f, lift = target.y - start.y;
+			foreach (Collider c in Physics.Colliders())
+			{
+				if (c == this || c.isTrigger || c.gameObject == gameObject || Physics.Ignored(gameObject.layer, c.gameObject.layer)) continue;
+				Vector3 cmin, cmax;
+				c.Bounds(out cmin, out cmax);
+				if (min.y + lift >= cmax.y - 0.01f || max.y + lift <= cmin.y) continue;
+				float enterX, exitX, enterZ, exitZ;
+				Span(min.x, max.x, motion.x, cmin.x, cmax.x, out enterX, out exitX);
+				Span(min.z, max.z, motion.z, cmin.z, cmax.z, out enterZ, out exitZ);
+				float enter = Math.Max(enterX, enterZ);
+				if (enter >= 0 && enter < first && enter < Math.Min(exitX, exitZ)) { first = enter; side = c; }
+			}
+			if (side != null)
+			{
+				target.x = start.x + motion.x * first;
+				target.z = start.z + motion.z * first;
+				flags |= CollisionFlags.Sides;
+			}
 			transform.position = target;
 			velocityValue = Time.deltaTime > 0 ? (target - start) / Time.deltaTime : Vector3.zero;
-			if (ground != null)
+			foreach (Collider met in new[] { ground, side })
 			{
-				ControllerColliderHit hit = new ControllerColliderHit { collider = ground, controller = this };
+				if (met == null) continue;
+				ControllerColliderHit hit = new ControllerColliderHit { collider = met, controller = this };
 				foreach (Component c in gameObject.components.ToArray())
 					if (c is MonoBehaviour) Messages.Send(c, "OnControllerColliderHit", hit);
 			}
 			Physics.CheckTriggers(this);
 			return flags;
+		}
+
+		// The parts of a move along one axis at which the span [lo, hi] starts and stops overlapping [clo, chi]
+		// (a collider already met before the move is no hit: the mover is inside it, and goes on).
+		static void Span(float lo, float hi, float d, float clo, float chi, out float enter, out float exit)
+		{
+			exit = float.PositiveInfinity;
+			if (d == 0) enter = lo < chi && hi > clo ? float.NegativeInfinity : float.PositiveInfinity;
+			else
+			{
+				float t1 = (clo - hi) / d, t2 = (chi - lo) / d;
+				enter = Math.Min(t1, t2);
+				exit = Math.Max(t1, t2);
+			}
 		}
 	}
 
@@ -289,6 +326,13 @@ namespace UnityEngine
 			float tan = (float)Math.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad);
 			Vector3 dir = transform.TransformDirection(new Vector3(nx * tan * aspect, ny * tan, 1f));
 			return new Ray(transform.position, dir);
+		}
+
+		// Whether a world position falls inside the viewport and between the clip planes.
+		internal bool Sees(Vector3 world)
+		{
+			Vector3 p = WorldToScreenPoint(world);
+			return p.z >= nearClipPlane && p.z <= farClipPlane && p.x >= 0 && p.x <= Screen.width && p.y >= 0 && p.y <= Screen.height;
 		}
 
 		public Vector3 WorldToScreenPoint(Vector3 world)

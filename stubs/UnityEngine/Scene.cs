@@ -11,8 +11,10 @@ namespace UnityEngine
 		static readonly List<GameObject> objects = new List<GameObject>();
 		static readonly List<Coroutine> coroutines = new List<Coroutine>();
 		static readonly List<KeyValuePair<Object, float>> toDestroy = new List<KeyValuePair<Object, float>>();
+		static readonly List<Renderer> seen = new List<Renderer>();
 		internal static object levelToLoad;
 		internal static AsyncOperation levelOperation;
+		static bool levelLoaded;
 		static int frame;
 		static float fixedTime;
 
@@ -23,8 +25,10 @@ namespace UnityEngine
 			objects.Clear();
 			coroutines.Clear();
 			toDestroy.Clear();
+			seen.Clear();
 			levelToLoad = null;
 			levelOperation = null;
+			levelLoaded = false;
 			frame = 0;
 			fixedTime = 0;
 			Physics.Clear();
@@ -96,6 +100,12 @@ namespace UnityEngine
 		{
 			frame++;
 			Time.Advance(dt);
+			// The level asked for is in now, its objects placed and awake: they hear of it before their Start.
+			if (levelLoaded)
+			{
+				levelLoaded = false;
+				foreach (MonoBehaviour mb in Live<MonoBehaviour>()) Messages.Send(mb, "OnLevelWasLoaded", Application.loadedLevel);
+			}
 			RunStarts();
 
 			fixedTime += Time.deltaTime;
@@ -110,6 +120,7 @@ namespace UnityEngine
 			foreach (MonoBehaviour mb in Running()) Messages.Send(mb, "Update");
 			Resume(null);
 			foreach (MonoBehaviour mb in Running()) Messages.Send(mb, "LateUpdate");
+			See();
 
 			foreach (Animation a in Live<Animation>()) a.Advance(Time.deltaTime);
 			foreach (AudioSource a in Live<AudioSource>()) a.Advance(dt);
@@ -131,6 +142,32 @@ namespace UnityEngine
 					Messages.Send(mb, "Start");
 				}
 			}
+		}
+
+		// What the cameras see, in place of rendering: a renderer's scripts hear when it comes into the view of a camera
+		// (its position inside the viewport and clip range of an enabled camera whose mask holds its layer) or leaves it.
+		static void See()
+		{
+			List<Camera> cameras = Live<Camera>();
+			List<Renderer> now = Live<Renderer>();
+			now.RemoveAll(r => !r.enabled || !cameras.Exists(c => c.enabled && (c.cullingMask & (1 << r.gameObject.layer)) != 0 && c.Sees(r.transform.position)));
+			foreach (Renderer r in seen.ToArray())
+				if (!now.Contains(r))
+				{
+					seen.Remove(r);
+					if (Object.Alive(r) && r.gameObject.activeInHierarchy) Tell(r.gameObject, "OnBecameInvisible");
+				}
+			foreach (Renderer r in now)
+				if (!seen.Contains(r))
+				{
+					seen.Add(r);
+					Tell(r.gameObject, "OnBecameVisible");
+				}
+		}
+
+		static void Tell(GameObject go, string message)
+		{
+			foreach (Component c in go.components.ToArray()) if (c is MonoBehaviour) Messages.Send(c, message);
 		}
 
 		static List<MonoBehaviour> Running()
@@ -158,7 +195,7 @@ namespace UnityEngine
 				Time.LevelLoaded();
 				if (levelOperation != null) levelOperation.done = true;
 				levelOperation = null;
-				foreach (MonoBehaviour mb in Live<MonoBehaviour>()) Messages.Send(mb, "OnLevelWasLoaded", Application.loadedLevel);
+				levelLoaded = true;
 			}
 			Input.EndFrame();
 		}

@@ -335,11 +335,20 @@ public class GalleryTests : StoreStage
 		Assert.Same(b[3].transform.Find("BICI").renderer, fox.malla01);
 		Assert.Empty(Device.errors);
 
+		Camera view = Add<Camera>(Place("gameCam"));
+		view.transform.position = new Vector3(0, 0, -10);
 		menu.inPlayMode = true;
 		score.selectedCharacter = 1;
-		selChar.OnBecameVisible();
+		Host.Frame();
 		Assert.True(c[1].activeSelf);
 		Assert.False(c[0].activeSelf);
+		view.enabled = false;
+		Host.Frame();
+		menu.inPlayMode = false;
+		view.enabled = true;
+		Host.Frame();
+		Assert.True(c[0].activeSelf);
+		Assert.False(c[1].activeSelf);
 	}
 
 	[Fact]

@@ -228,7 +228,7 @@ public class PickupTests : RunnerStage
 	{
 		StoryFox();
 		StageScore score = GameObject.FindWithTag("ScoreLocal").GetComponent<StageScore>();
-		score.zapatillas = 0;
+		int before = score.zapatillas;
 		Energy energy = Off<Energy>(Place("Energy", "Energy"));
 		energy.energy = 50;
 		energy.suma = 20;
@@ -244,7 +244,7 @@ public class PickupTests : RunnerStage
 		MoveTo(second);
 		Host.Frame();
 		Assert.Equal("0030", Shown(hud));
-		Assert.Equal(new[] { 2, 30, 3 }, new[] { score.zapatillas, score.puntuacion, (int)score.combo });
+		Assert.Equal(new[] { before + 2, 30, 3 }, new[] { score.zapatillas, score.puntuacion, (int)score.combo });
 		Assert.Equal(90, energy.energy);
 		Assert.False(first.transform.Find("PierdeCombo").gameObject.activeSelf);
 		Host.Run(1.1f);
@@ -330,18 +330,9 @@ public class PickupTests : RunnerStage
 	{
 		scoreGlobalUNL global = Global();
 		EndlessFox();
-		GameObject p = Box("Pinata", new Vector3(0, 0, 5));
-		Add<AudioSource>(p);
-		pinataInGame pin = Add<pinataInGame>(p);
-		pin.ren = Add<Renderer>(Place("mesh", null, p));
-		pin.particle = Add<ParticleEmitter>(Place("particle", null, p));
-		GameObject other = Box("Pinata2", new Vector3(0, 0, 50));
-		Add<AudioSource>(other);
-		pinataInGame pin2 = Add<pinataInGame>(other);
-		pin2.ren = Add<Renderer>(Place("mesh", null, other));
-		pin2.particle = Add<ParticleEmitter>(Place("particle", null, other));
+		pinataInGame pin = Pinata(new Vector3(0, 0, 5));
+		GameObject p = pin.gameObject, other = Pinata(new Vector3(0, 0, 50)).gameObject;
 		Host.Frame();
-		pin2.OnBecameVisible();
 		Assert.True(other.activeSelf);
 		MoveTo(p);
 		Assert.Equal(1, cam.numPinatas);
@@ -350,9 +341,23 @@ public class PickupTests : RunnerStage
 		Host.Run(1.6f);
 		Assert.False(p.activeSelf);
 		Assert.True(pin.ren.enabled);
-		pin2.OnBecameVisible();
-		Assert.False(other.activeSelf);
+		Assert.True(other.activeSelf);
+		GameObject next = Pinata(new Vector3(0, 0, 60)).gameObject;
+		Host.Frames(2);
+		Assert.False(next.activeSelf);
 		NoErrors();
+	}
+
+	// A piñata on the track, seen by the cameras: its trigger, its render, its sound and its particles.
+	static pinataInGame Pinata(Vector3 at)
+	{
+		GameObject p = Box("Pinata", at);
+		Add<AudioSource>(p);
+		Add<MeshRenderer>(p);
+		pinataInGame pin = Add<pinataInGame>(p);
+		pin.ren = Add<Renderer>(Place("mesh", null, p));
+		pin.particle = Add<ParticleEmitter>(Place("particle", null, p));
+		return pin;
 	}
 
 	// The piñata screen after the run (started by the die sequence), with its prizes and its two halves to cut.

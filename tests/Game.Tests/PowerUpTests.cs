@@ -68,6 +68,21 @@ public class PowerUpTests : RunnerStage
 		NoErrors();
 	}
 
+	// A coin as the track holds it: its render (seen by the cameras) and its trigger, under one parent.
+	static coinsRender Coin(Vector3 at)
+	{
+		GameObject coin = Place("Coin", "coin");
+		coin.transform.position = at;
+		GameObject shown = Place("coin", null, Place("CoinRender", null, coin));
+		shown.transform.position = at;
+		Add<MeshRenderer>(shown);
+		Add<rotateCoin>(shown);
+		GameObject trigger = Box("trigger", at, coin);
+		Add<AudioSource>(trigger);
+		Add<Coins>(trigger).zapaP = Place("particles", null, coin);
+		return Add<coinsRender>(shown);
+	}
+
 	[Fact]
 	public void TheEndlessMagnetPullsVisibleCoinsAndShoesForTheTimeOfItsStoreLevel()
 	{
@@ -75,27 +90,21 @@ public class PowerUpTests : RunnerStage
 		FoxfRunnerUnl runner = EndlessFox();
 		runner.speed = 15;
 		ImanUNL magnet = PowerUp<ImanUNL>(new Vector3(0, 0, 5));
-		GameObject coin = Place("Coin", "coin");
-		coin.transform.position = new Vector3(4, 0, 12);
-		GameObject render = Place("CoinRender", null, coin);
-		coinsRender shown = Add<coinsRender>(Place("coin", null, render));
-		Add<rotateCoin>(shown.gameObject);
-		GameObject trigger = Box("trigger", coin.transform.position, coin);
-		Add<AudioSource>(trigger);
-		Add<Coins>(trigger).zapaP = Place("particles", null, coin);
+		coinsRender shown = Coin(new Vector3(4, 0, 12)), behind = Coin(new Vector3(0, 0, -5));
+		GameObject coin = shown.transform.parent.parent.gameObject;
 		GameObject shoe = Box("Zapatilla", new Vector3(-4, 0, 12), null, "ZapaVis");
 		Add<AudioSource>(shoe);
 		Add<ZapatillaUnl>(shoe).zapaP = Place("particles");
-		Host.Frame();
-		Assert.Equal("coin", coin.tag);
 		Quaternion turned = shown.transform.rotation;
-		shown.OnBecameVisible();
+		Host.Frame();
 		Assert.Equal("coinsVis", coin.tag);
+		Assert.Equal("coin", behind.transform.parent.parent.tag);
 		MoveTo(magnet.gameObject);
 		Assert.True(runner.isIman);
 		Assert.True(gen.GetComponent<ColocaPowerUP>().getLastPowerUp);
 		Host.Run(1f);
 		Assert.Equal(1, coins.coins);
+		Assert.Equal(-5, behind.transform.position.z);
 		Assert.Equal(1, gen.GetComponent<ScoreLocalUnl>().shoes);
 		Assert.NotEqual(turned, shown.transform.rotation);
 		Host.Run(18.5f);

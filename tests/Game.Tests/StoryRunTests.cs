@@ -32,11 +32,27 @@ public class StoryRunTests : Stage
 		global.sceneToLoad = 2;
 	}
 
-	// The stage's scene; its score object becomes the stage's score on the first load only.
-	StageScore Scene(int shoes = 2)
+	// A shoe to pick up: its trigger with its sound, the PierdeCombo past it and its particles.
+	static void Shoe(GameObject zapas, int i, Vector3 at)
+	{
+		GameObject shoe = Place("Zapa" + i, null, zapas);
+		shoe.transform.position = at;
+		Add<BoxCollider>(shoe).isTrigger = true;
+		Add<AudioSource>(shoe);
+		Place("PierdeCombo", null, shoe);
+		GameObject particles = Place("ParticulaZ", null, shoe);
+		Add<ParticleEmitter>(particles);
+		Add<disableParticle>(particles);
+		Add<Zapatilla>(shoe);
+	}
+
+	// The stage's scene, with twelve shoes on the runner's way and three beside it; its score object becomes the
+	// stage's score on the first load only.
+	StageScore Scene()
 	{
 		GameObject zapas = Place("Zapatillas");
-		for (int i = 0; i < shoes; i++) Place("PierdeCombo", null, Place("Zapa" + i, null, zapas));
+		for (int i = 0; i < 12; i++) Shoe(zapas, i, new Vector3(0, 1, 8 + 4 * i));
+		for (int i = 12; i < 15; i++) Shoe(zapas, i, new Vector3(4, 1, 20 + 10 * (i - 12)));
 		GameObject score = Place("StageScore", "falseScore");
 		Sound("Audioclip1", score);
 		StageScore local = Add<StageScore>(score);
@@ -62,6 +78,8 @@ public class StoryRunTests : Stage
 		GameObject col = Place("Collision_Node", "FoxCollider", foxNode);
 		col.layer = 8;
 		Add<CharacterController>(col);
+		Add<AudioSource>(Place("fantasmaSound", "fantasmaSound"));
+		Add<FoxChocaCon>(col);
 		foreach (string s in new[] { "pisadaHierva", "pisadaTierra", "pisadaAsfalto", "pisadaAgua", "pisadaMadera", "jumpSound", "jumpVoiceSound", "deslizSound" }) Sound(s, col);
 		Add<AnimationFox>(col);
 		Add<Animation>(Place("FoxMalla", "FoxMalla"));
@@ -87,38 +105,64 @@ public class StoryRunTests : Stage
 
 	static StageScore Local() { return (StageScore)GameObject.FindWithTag("ScoreLocal").GetComponent(typeof(StageScore)); }
 
+	// The loading screen, as the stage select or a crash asks for it: it asks for the stage, whose scene comes in then.
+	void Load()
+	{
+		Add<Camera>(Place("Main Camera", "MainCamera"));
+		LoadingPrueba lp = Add<LoadingPrueba>(Place("Loading"));
+		lp.bosqueAudio = Sound("bosque", lp.gameObject);
+		lp.ciudadAudio = Sound("ciudad", lp.gameObject);
+		lp.rutaAudio = Sound("ruta", lp.gameObject);
+		Device.levelsAsked.Clear();
+		for (int i = 0; i < 200 && Device.levelsAsked.Count == 0; i++) Host.Frame();
+		Assert.Equal(new[] { global.getStringScene() }, Device.levelsAsked);
+		Device.levelsAsked.Clear();
+		Scene();
+	}
+
 	// Runs until the fox has passed z, or the stage asked for a level.
 	void RunTo(float z)
 	{
 		for (int i = 0; i < 3000 && node.position.z < z && Device.levelsAsked.Count == 0; i++) Host.Frame();
 	}
 
-	// The fox stopped by an obstacle: the camera runs into it.
+	// The fox rides into a wall (of layer 9) a little ahead: it stops there, and the camera runs into it.
 	void Crash()
 	{
-		fox.placaje = true;
+		GameObject wall = Place("Wall");
+		wall.layer = 9;
+		wall.transform.position = new Vector3(0, 1, node.position.z + 3);
+		wall.transform.localScale = new Vector3(10, 4, 1);
+		Add<BoxCollider>(wall);
+		for (int i = 0; i < 120 && !fox.placaje; i++) Host.Frame();
+		Assert.InRange(node.position.z, wall.transform.position.z - 1.01f, wall.transform.position.z - 1f);
 		for (int i = 0; i < 1200 && Device.levelsAsked.Count == 0; i++) Host.Frame();
-		Host.Frame();
+	}
+
+	// The results after the stage: the shoes taken of those in the stage, and the stars saved.
+	static muestraScores Results()
+	{
+		Assert.Equal(new[] { "4" }, Device.levelsAsked);
+		muestraScores m = StoryTests.ResultsScene();
+		Host.Run(10f);
+		return m;
 	}
 
 	[Fact]
-	public void AStageRunToItsEndHandsItsScoreToTheResults()
+	public void AStageRunToItsEndHandsTheShoesTakenAndItsScoreToTheResults()
 	{
 		Game();
-		Scene(3);
-		Host.Frames(2);
-		Local().ZapatillaConseguida();
-		Local().zapatillas = 1;
+		Load();
 		RunTo(1000);
 		Host.Run(2.5f);
-		Assert.Equal(new[] { "4" }, Device.levelsAsked);
 		Assert.True(fox.success);
-		Assert.Equal(3, global.sceneMAX);
-		Assert.Equal(10, global.scenePuntuacion);
-		Assert.Equal(1, global.sceneZapasScore);
-		Assert.True(global.newRecord);
-		Assert.Equal(3, global.sceneToLoad);
 		Assert.Null(GameObject.FindWithTag("ScoreLocal"));
+		Assert.Equal(3, global.sceneToLoad);
+		muestraScores m = Results();
+		Assert.Equal("x 12/15", m.numZapText.text);
+		Assert.Equal("0780", m.puntacionText.text);
+		Assert.Equal(780, global.getScore(2));
+		Assert.Equal(4, global.getEstrellas(2));
 		Assert.Empty(Device.errors);
 	}
 
@@ -128,55 +172,40 @@ public class StoryRunTests : Stage
 		GameObject g = Place("ScoreManagerGlobal", "ScoreManager");
 		global = Add<ScoreManagerGlobal>(g);
 		Host.Frame();
-		global.scenePuntuacion = 500;
+		global.scenePuntuacion = 800;
 		global.writeEstrellas(2, 4);
 		global.sceneToLoad = 2;
-		StageScore local = Scene();
-		Host.Frames(2);
-		local.puntuacion = 499;
-		local.FinishStage();
+		Load();
+		RunTo(1000);
+		Host.Run(2.5f);
 		Assert.False(global.newRecord);
 		Assert.Equal(3, global.sceneToLoad);
 	}
 
 	[Fact]
-	public void ShoesInARowGrowTheComboAndAMissShrinksIt()
+	public void ACrashRestartsTheStageAtTheLastCheckpointWithItsScoreAndShoes()
 	{
 		Game();
-		StageScore local = Scene();
-		Host.Frames(2);
-		local.ZapatillaConseguida();
-		local.ZapatillaConseguida();
-		local.ZapatillaConseguida();
-		Assert.Equal(60, local.puntuacion);
-		local.ResetCombo();
-		local.ZapatillaConseguida();
-		Assert.Equal(90, local.puntuacion);
-		local.ResetCombo(); local.ResetCombo(); local.ResetCombo();
-		Assert.Equal(1, local.combo);
-	}
-
-	[Fact]
-	public void ACrashRestartsTheStageAtTheLastCheckpointWithItsScore()
-	{
-		Game();
-		Scene();
-		Host.Frames(2);
+		Load();
 		StageScore local = Local();
-		local.puntuacion = 70;
 		RunTo(32);
-		Assert.Equal(70, local.check1Puntuacion);
-		local.puntuacion = 120;
+		Assert.Equal(210, local.check1Puntuacion);
 		Crash();
 		Assert.Equal(new[] { "2" }, Device.levelsAsked);
 		Assert.Equal(1, Device.vibrations);
 		Assert.Equal(4, local.score);
-		Scene();
-		Host.Frames(2);
+		Load();
+		Host.Frame();
 		Assert.Same(local, Local());
-		Assert.Equal(70, local.puntuacion);
+		Assert.Equal(210, local.puntuacion);
 		Assert.Equal(6, local.getFirstPoint());
 		Assert.InRange(fox.transform.position.z, 29, 31);
+		RunTo(1000);
+		Host.Run(2.5f);
+		muestraScores m = Results();
+		Assert.Equal("x 12/15", m.numZapText.text);
+		Assert.Equal("0420", m.puntacionText.text);
+		Assert.Equal(3, global.getEstrellas(2));
 		Assert.Empty(Device.errors);
 	}
 
@@ -184,18 +213,16 @@ public class StoryRunTests : Stage
 	public void ACrashBeforeAnyCheckpointRestartsFromTheStartAndLivesRunOut()
 	{
 		Game();
-		Scene();
-		Host.Frames(2);
+		Load();
 		StageScore local = Local();
 		for (int life = 4; life >= 0; life--)
 		{
-			local.puntuacion = 40;
 			RunTo(15);
+			Assert.Equal(30, local.puntuacion);
 			Crash();
 			Assert.Equal(life, local.score);
-			Device.levelsAsked.Clear();
-			Scene();
-			Host.Frames(2);
+			Load();
+			Host.Frame();
 			Assert.Equal(0, local.puntuacion);
 			Assert.Equal(1, local.getFirstPoint());
 		}

@@ -373,6 +373,12 @@ public class StoryTests : Stage
 		g.sceneZapasScore = shoes;
 		g.sceneMAX = inStage;
 		g.newRecord = record;
+		return ResultsScene();
+	}
+
+	// The results scene, level 4, as it reads the stage's score from the global score manager.
+	internal static muestraScores ResultsScene()
+	{
 		muestraScores m = Add<muestraScores>(Place("Scores"));
 		m.estrella1 = Add<Animation>(Place("E1"));
 		m.estrella2 = Add<Animation>(Place("E2"));
@@ -395,7 +401,7 @@ public class StoryTests : Stage
 	}
 
 	// A button of its pixel size only (a GUITexture of scale 1 covers the screen).
-	static GUITexture Btn(string name, float x, float y)
+	internal static GUITexture Btn(string name, float x, float y)
 	{
 		GUITexture t = Button(Place(name), x, y);
 		t.transform.localScale = Vector3.zero;
