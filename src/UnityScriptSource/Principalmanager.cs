@@ -228,7 +228,6 @@ public class Principalmanager : MonoBehaviour {
 							yield return null;
 							yield return null;
 							storeCam.enabled = true;
-							cam2d.enabled=false;
 							clickSound.Play();
 						}
 						if (GameObject.FindWithTag("storeCam")) {
@@ -238,7 +237,6 @@ public class Principalmanager : MonoBehaviour {
 							yield return null;
 							yield return null;
 							storeCam.enabled = true;
-							cam2d.enabled = false;
 							clickSound.Play();
 						}
 						else {
@@ -393,7 +391,6 @@ public class Principalmanager : MonoBehaviour {
 							yield return null;
 							yield return null;
 							storeCam.enabled = true;
-							cam2d.enabled=false;
 							clickSound.Play();
 						}
 						if (GameObject.FindWithTag("storeCam")) {
@@ -403,7 +400,6 @@ public class Principalmanager : MonoBehaviour {
 							yield return null;
 							yield return null;
 							storeCam.enabled = true;
-							cam2d.enabled = false;
 							clickSound.Play();
 						}
 						else {

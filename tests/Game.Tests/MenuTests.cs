@@ -158,7 +158,7 @@ public class MenuTests : Stage
 	}
 
 	[Fact]
-	public void StoreButtonOpensTheStoreOverTheMenuAgainAfterClosing()
+	public void StoreButtonOpensTheStoreOverTheMenuAgainAfterClosingByItsBackButtonOrTheBackKey()
 	{
 		MainMenu();
 		Camera storeCam = GameObject.FindWithTag("storeCam").camera;
@@ -166,16 +166,22 @@ public class MenuTests : Stage
 		GameObject backGO = Place("BBack", null, storeCam.gameObject);
 		Add<AudioSource>(backGO);
 		BBack back = Add<BBack>(backGO);
-		for (int time = 0; time < 2; time++)
+		for (int time = 0; time < 4; time++)
 		{
 			Host.Tap(ScreenAt(0.8f, 0.2f));
 			Host.Frames(8);
 			Assert.True(storeCam.enabled);
 			Assert.False(cam2d.enabled);
-			back.clickMeEnd();
+			if (time < 2) back.clickMeEnd();
+			else { Device.KeyDown(KeyCode.Escape); Host.Frame(); Device.KeyUp(KeyCode.Escape); }
 			Host.Frames(3);
+			Assert.False(storeCam.enabled);
 			Assert.True(cam2d.enabled);
 		}
+		Host.Tap(ScreenAt(0.5f, 0.4f));
+		Host.Run(1.1f);
+		Assert.Equal(new[] { "selectMundoUNL" }, Device.levelsAsked);
+		Assert.False(Device.quitAsked);
 		Assert.Empty(Device.errors);
 	}
 
