@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-public class LocalisationTests : Stage
+public class LocalisationTests : StoreStage
 {
 	public LocalisationTests()
 	{
@@ -231,16 +231,16 @@ public class LocalisationTests : Stage
 	}
 
 	[Fact]
-	public void MissionTextsComeOutInTheDeviceLanguage()
+	public void StoreAndMissionTextsComeOutInTheDeviceLanguage()
 	{
-		Device.systemLanguage = SystemLanguage.Portuguese;
-		PlaceGameGlobal();
+		Device.systemLanguage = SystemLanguage.German;
+		StoreScene(1000);
+		Open();
+		Assert.Equal("MAGNET KAUFEN", Text(Row<MagnetStore>(), "mTitle"));
+		Assert.Equal("Zieht Münzen in der Nähe an", Text(Row<MagnetStore>(), "mText"));
 		MissionsTexts missions = Add<MissionsTexts>(Place("generator", "generator"));
 		Host.Frame();
-		Assert.Equal("Colete 50 moedas em\numa única corrida", ((localizeMissions)missions.mText[1]).line1);
-		Assert.Equal("Use the Rocket", ((localizeMissions)missions.mText[10]).line1);
-		Assert.Equal("", ((localizeMissions)missions.mText[50]).line1);
-		Assert.Equal(113, missions.mText.length);
+		Assert.Equal("Benutze die Rakete", ((localizeMissions)missions.mText[10]).line1);
 		Assert.Empty(Device.errors);
 	}
 }

@@ -88,7 +88,7 @@ public class MissionTests : UnlStage
 		Assert.False(s.m1Line1.enabled);
 		Assert.Equal(0.7f, s.challenge1Line1CKF.characterSize);
 		Assert.NotNull(s.challenge3Line2CKF.font);
-		Assert.Equal("Ride 500 meters in a\nsingle race", s.challenge1Line1CKF.text);
+		Assert.Equal("シングルレースで\n500メートル走る", s.challenge1Line1CKF.text);
 		Assert.Empty(Device.errors);
 	}
 
