@@ -250,7 +250,6 @@ public class Principalmanager : MonoBehaviour {
 							yield return null;
 							yield return null;
 							storeCam.enabled = true;
-							cam2d.enabled = false;
 							clickSound.Play();
 							storeCam = null;
 							zapa.SetActiveRecursively(false);
@@ -413,7 +412,6 @@ public class Principalmanager : MonoBehaviour {
 							yield return null;
 							yield return null;
 							storeCam.enabled = true;
-							cam2d.enabled = false;
 							clickSound.Play();
 							storeCam = null;
 							zapa.SetActiveRecursively(false);
