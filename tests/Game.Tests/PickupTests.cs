@@ -190,7 +190,7 @@ public class PickupTests : RunnerStage
 	}
 
 	// A HUD number: groups of digit objects named prefix0..prefix9, as the counters look them up.
-	static GameObject Digits(string name, string tag, string prefix, params string[] groups)
+	internal static GameObject Digits(string name, string tag, string prefix, params string[] groups)
 	{
 		GameObject hud = Place(name, tag);
 		foreach (string g in groups)
@@ -201,7 +201,7 @@ public class PickupTests : RunnerStage
 		return hud;
 	}
 
-	static string Shown(GameObject hud)
+	internal static string Shown(GameObject hud)
 	{
 		string digits = "";
 		foreach (Transform group in hud.transform)
@@ -290,38 +290,6 @@ public class PickupTests : RunnerStage
 		Host.Run(2.2f);
 		Assert.True(shoe.transform.Find("mesh").gameObject.activeSelf);
 		Assert.False(z.zapaP.activeSelf);
-		NoErrors();
-	}
-
-	[Fact]
-	public void TheComboCountersShowTheStageComboAndFadeOut()
-	{
-		StoryFox();
-		GameObject.FindWithTag("ScoreLocal").GetComponent<StageScore>().combo = 12;
-		GameObject combo = Digits("ComboCount", null, "Num_Combo0", "Decenas", "Unidades");
-		Add<Renderer>(Place("Combo", null, combo));
-		comboSprites numbers = Add<comboSprites>(combo);
-		comboAnim anim = Add<comboAnim>(combo);
-		Add<Animation>(combo);
-		GameObject plus = Digits("PlusPunt", null, "Num_ComboS0", "Centenas", "Decenas", "Unidades");
-		Add<Renderer>(Place("Combos+", null, plus));
-		plusSprites plusNumbers = Add<plusSprites>(plus);
-		animPlusPunt plusAnim = Add<animPlusPunt>(plus);
-		Host.Frame();
-		Assert.Equal("", Shown(combo));
-		numbers.updateNumbers();
-		plusNumbers.updateNumbers();
-		Assert.Equal("12", Shown(combo));
-		Assert.Equal("120", Shown(plus));
-		anim.StartCoroutine(anim.PlayCombo());
-		plusAnim.StartCoroutine(plusAnim.PlayPlusPunt());
-		Host.Run(0.3f);
-		Assert.True(combo.GetComponent<Animation>().IsPlaying("comboCount"));
-		Assert.True(combo.transform.Find("Combo").renderer.sharedMaterial.color.a > 0.9f);
-		Assert.True(plus.transform.Find("Combos+").renderer.sharedMaterial.color.a > 0.9f);
-		Host.Run(2f);
-		Assert.False(combo.activeSelf);
-		Assert.False(plus.activeSelf);
 		NoErrors();
 	}
 

@@ -176,6 +176,16 @@ public class StageScore : MonoBehaviour {
 				fantasmaCheck0 = numFantasma;
 				imanCheck0 = numIman;
 				escudoCheck0 = numEscudo;
+				comboCountGO = GameObject.Find("ComboCount");
+				if(comboCountGO){
+					comboText = (comboSprites)comboCountGO.GetComponent(typeof(comboSprites));
+					comboAnimScript = (comboAnim)comboCountGO.GetComponent(typeof(comboAnim));
+				}
+				plusPuntGO = GameObject.Find("PlusPunt");
+				if(plusPuntGO){
+					plusPuntText = (plusSprites)plusPuntGO.GetComponent(typeof(plusSprites));
+					plusPuntAnim = (animPlusPunt)plusPuntGO.GetComponent(typeof(animPlusPunt));
+				}
 	}
 
 
@@ -213,6 +223,11 @@ public class StageScore : MonoBehaviour {
 				scoreGlobal.sceneZapasScore = zapatillas;
 				scoreGlobal.newRecord = puntuacion >= scoreGlobal.getScore(scoreGlobal.sceneToLoad);
 				scoreGlobal.sceneToLoad++;
+				if(scoreGlobal.sceneToLoad == 6 && !scoreGlobal.turbo)
+					Application.LoadLevel("Nuevo_PWU_Turbo");
+				else if(scoreGlobal.sceneToLoad == 16 && !scoreGlobal.numEscudo)
+					Application.LoadLevel("Nuevo_PWU_Escudo");
+				else
 				Application.LoadLevel(4);
 		}
 		else
@@ -227,6 +242,16 @@ public class StageScore : MonoBehaviour {
 	public void ZapatillaConseguida(){
 			int puntoZapa =(int)(10*combo);
 			puntuacion+=puntoZapa;
+			if(comboCountGO){
+				comboCountGO.SetActiveRecursively(true);
+				comboText.updateNumbers();
+				StartCoroutine(comboAnimScript.PlayCombo());
+			}
+			if(plusPuntGO){
+				plusPuntGO.SetActiveRecursively(true);
+				plusPuntText.updateNumbers();
+				StartCoroutine(plusPuntAnim.PlayPlusPunt());
+			}
 			combo++;
 		}
 
