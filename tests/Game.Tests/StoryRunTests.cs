@@ -23,13 +23,13 @@ public class StoryRunTests : Stage
 		return go;
 	}
 
-	// The game as the stage select leaves it: the global score manager, stage 2 to play.
-	void Game()
+	// The game as the stage select leaves it: the global score manager, the stage to play.
+	void Game(int stage = 2)
 	{
 		GameObject g = Place("ScoreManagerGlobal", "ScoreManager");
 		Add<AudioSource>(g);
 		global = Add<ScoreManagerGlobal>(g);
-		global.sceneToLoad = 2;
+		global.sceneToLoad = stage;
 	}
 
 	// A shoe to pick up: its trigger with its sound, the PierdeCombo past it and its particles.
@@ -228,6 +228,62 @@ public class StoryRunTests : Stage
 		}
 		local.ResetScene();
 		Assert.Equal(0, local.score);
+	}
+
+	[Fact]
+	public void StageFiveUnlocksTheTurboOnItsScreenBeforeItsResultsAndOnlyOnce()
+	{
+		Game(5);
+		Load();
+		RunTo(1000);
+		Host.Run(2.5f);
+		Assert.Equal(new[] { "Nuevo_PWU_Turbo" }, Device.levelsAsked);
+		Add<NewPowerUpmanager>(Place("NewPowerUp"));		// the turbo screen's scene, loaded
+		Host.Run(5.1f);
+		Assert.Equal(new[] { "Nuevo_PWU_Turbo", "ScoresFinalStage" }, Device.levelsAsked);
+		Assert.True(global.turbo);
+		Assert.Equal(6, global.sceneToLoad);
+		Load();												// stage 6: a finger held still boosts once the start is over
+		Host.Run(2.2f);
+		Device.Touch(TouchPhase.Began, ScreenAt(0.5f, 0.5f));
+		Host.Frame();
+		for (int i = 0; i < 20; i++) { Device.Touch(TouchPhase.Stationary, ScreenAt(0.5f, 0.5f)); Host.Frame(); }
+		Assert.Equal(20, fox.speed);
+		Restart();											// stage 5 played again in a later run
+		Game(5);
+		Load();
+		RunTo(1000);
+		Host.Run(2.5f);
+		Assert.Equal(new[] { "4" }, Device.levelsAsked);
+		Assert.Empty(Device.errors);
+	}
+
+	[Fact]
+	public void ShoesTakenInARowShowTheComboAndTheShoesPoints()
+	{
+		Game();
+		GameObject combo = PickupTests.Digits("ComboCount", null, "Num_Combo0", "Decenas", "Unidades");
+		Add<Renderer>(Place("Combo", null, combo));
+		Add<Animation>(combo);
+		Add<comboSprites>(combo);
+		Add<comboAnim>(combo);
+		GameObject plus = PickupTests.Digits("PlusPunt", null, "Num_ComboS0", "Centenas", "Decenas", "Unidades");
+		Add<Renderer>(Place("Combos+", null, plus));
+		Add<plusSprites>(plus);
+		Add<animPlusPunt>(plus);
+		Scene();
+		Host.Frames(2);
+		Assert.Equal("", PickupTests.Shown(combo) + PickupTests.Shown(plus));
+		for (int i = 1; i <= 3; i++)
+		{
+			RunTo(6 + 4 * i);
+			Assert.Equal(i.ToString(), PickupTests.Shown(combo));
+			Assert.Equal("0" + i + "0", PickupTests.Shown(plus));
+			Assert.True(combo.GetComponent<Animation>().IsPlaying("comboCount"));
+			Assert.True(combo.transform.Find("Combo").renderer.sharedMaterial.color.a > 0.5f);
+			Assert.True(plus.transform.Find("Combos+").renderer.sharedMaterial.color.a > 0.9f);
+		}
+		Assert.Empty(Device.errors);
 	}
 
 	[Fact]
