@@ -422,6 +422,12 @@ public class CameraRunnerUnl : MonoBehaviour
 				yield break;
 			}
 			((MenuGUI)GameObject.FindGameObjectWithTag("GUI_menu").GetComponent(typeof(MenuGUI))).inPlayMode = false;
+			if (numPinatas >= 1)
+			{
+				mPinataScript = (pinata)GameObject.Find("pinata").GetComponent(typeof(pinata));
+				StartCoroutine(mPinataScript.cStart());
+			}
+			while (numPinatas >= 1) yield return null;
 			((Camera)gameOver.GetComponent(typeof(Camera))).enabled = true;
 			yield return null;
 			while (((Camera)gameOver.GetComponent(typeof(Camera))).enabled)
@@ -450,9 +456,7 @@ public class CameraRunnerUnl : MonoBehaviour
 	}
 	public virtual void dieWin()
 	{
-		crackedScreen.SetActiveRecursively(true);
-		((DieWindow)crackedScreen.GetComponent(typeof(DieWindow))).customStart();
-		dontUpdate = true;
+		numPinatas = 0;
 	}
 
 	public virtual IEnumerator alejaMalos()

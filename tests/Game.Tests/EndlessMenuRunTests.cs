@@ -71,6 +71,7 @@ public class EndlessMenuRunTests : RunStage
 		GameObject over = Place("gameOverWin");
 		over.SetActive(false);
 		menu.mGameOverWin = Filled(Add<gameOverWin>(over));
+		Add<AudioSource>(over);
 		over.SetActive(true);
 		menu.coinsGO = GameObject.FindWithTag("PlusPunt");
 		menu.coinsR = (coinsCount)menu.coinsGO.GetComponent(typeof(coinsCount));
@@ -140,6 +141,76 @@ public class EndlessMenuRunTests : RunStage
 		Assert.True(menu.missionsButton.activeSelf && music.music1.isPlaying && !music.music2.isPlaying);
 		TapToPlay();
 		Assert.InRange(railCam.distanceRunned, 30, 120);
+		Assert.Empty(Device.errors);
+	}
+
+	// The piñata screen beside the run: its camera (pinaCam) facing the piñata's two ropes, its prizes and the HUD it hides.
+	pinata PinataScreen()
+	{
+		GameObject pinaCam = Place("pinaCam");
+		pinaCam.transform.position = new Vector3(0, 50, 0);
+		Add<Animation>(pinaCam);
+		pinata p = Add<pinata>(Place("pinata"));
+		p.cam2d = Add<Camera>(pinaCam);
+		p.gui_ingameCamera = menu.gui_ingameCamera;
+		p.pauseButton = menu.pauseR.gameObject;
+		p.mCoins = menu.coinsR;
+		Filled(p);
+		p.collider1.transform.position = new Vector3(-2, 50, 10);
+		p.collider2.transform.position = new Vector3(2, 50, 10);
+		return p;
+	}
+
+	// A finger swiped across a rope of the piñata.
+	static void Cut(pinata p, Collider rope)
+	{
+		Vector3 at = rope.transform.position;
+		Host.Swipe(Host.ScreenPoint(p.cam2d, at - new Vector3(1, 0, 0)), Host.ScreenPoint(p.cam2d, at + new Vector3(1, 0, 0)));
+	}
+
+	[Fact]
+	public void APinataTakenOpensItsScreenAtTheCrashAndItsPrizeIsSavedBeforeTheDieWindow()
+	{
+		PlayerPrefs.SetInt("doubleCoin", 2);
+		Menu();
+		Add<MissionsTexts>(GameObject.FindWithTag("generator"));
+		railCam.gameOver = menu.mGameOverWin.storeCam.gameObject;	// the game-over window that banks the run's coins
+		menu.mGameOverWin.mContinueCollider.transform.position = new Vector3(0, 1000, 10);
+		GameObject taken = Place("Pinata");
+		taken.transform.position = new Vector3(0, 1, L + 20);
+		Add<BoxCollider>(taken).isTrigger = true;
+		Add<AudioSource>(taken);
+		pinataInGame pin = Add<pinataInGame>(taken);
+		pin.ren = Add<MeshRenderer>(Place("mesh", null, taken));
+		pin.particle = Add<ParticleEmitter>(Place("particle", null, taken));
+		pinata p = PinataScreen();
+		TapToPlay();
+		Assert.Equal(1, railCam.numPinatas);
+		int saved = global.totalCoins;
+		int seed = 0;
+		for (Random.InitState(seed); ; Random.InitState(++seed)) { float v = Random.value; if (v > 0.34f && v <= 0.51f) break; }
+		Random.InitState(seed);
+		Crash();
+		RunUntil(() => !menu.gameCamera.enabled);
+		Assert.Equal(5, p.premio);
+		Assert.False(gameOver.enabled || die.isDie);
+		Cut(p, p.collider1);
+		Host.Run(1f);
+		Assert.Equal(0, menu.coinsR.coins);
+		Assert.False(p.randomSingle05.activeSelf || gameOver.enabled);
+		Cut(p, p.collider2);
+		Assert.Equal(200, menu.coinsR.coins);
+		Assert.True(p.randomSingle05.activeSelf);
+		Assert.False(gameOver.enabled || die.isDie);
+		RunUntil(() => gameOver.enabled);
+		Assert.False(die.isDie);
+		Collider next = menu.mGameOverWin.mContinueCollider;
+		Host.Frame();
+		RunUntil(() => next.gameObject.activeSelf);	// shown once the window has counted
+		Host.Tap(Host.ScreenPoint(menu.mGameOverWin.storeCam, next.transform.position));
+		RunUntil(() => die.isDie);
+		Assert.Equal("0200", die.coinsText.text);
+		Assert.Equal(saved + 200 + 100, PlayerPrefs.GetInt("totalCoinsUNL"));	// with the coin mission the prize completed
 		Assert.Empty(Device.errors);
 	}
 }
