@@ -109,7 +109,7 @@ namespace UnityEngine
 			{
 				foreach (Collider c in Physics.Colliders())
 				{
-					if (c == this || c.isTrigger || c.gameObject == gameObject || Physics.Ignored(gameObject.layer, c.gameObject.layer)) continue;
+					if (!Solid(c)) continue;
 					Vector3 cmin, cmax;
 					c.Bounds(out cmin, out cmax);
 					if (min.x + motion.x > cmax.x || max.x + motion.x < cmin.x || min.z + motion.z > cmax.z || max.z + motion.z < cmin.z) continue;
@@ -127,7 +127,7 @@ namespace UnityEngine
 			float first = 1f, lift = target.y - start.y;
 			foreach (Collider c in Physics.Colliders())
 			{
-				if (c == this || c.isTrigger || c.gameObject == gameObject || Physics.Ignored(gameObject.layer, c.gameObject.layer)) continue;
+				if (!Solid(c)) continue;
 				Vector3 cmin, cmax;
 				c.Bounds(out cmin, out cmax);
 				if (min.y + lift >= cmax.y - 0.01f || max.y + lift <= cmin.y) continue;
@@ -154,6 +154,12 @@ namespace UnityEngine
 			}
 			Physics.CheckTriggers(this);
 			return flags;
+		}
+
+		// A collider that stops this controller: another object's, not a trigger, of a layer that meets this one's.
+		bool Solid(Collider c)
+		{
+			return c != this && !c.isTrigger && c.gameObject != gameObject && !Physics.Ignored(gameObject.layer, c.gameObject.layer);
 		}
 
 		// The parts of a move along one axis at which the span [lo, hi] starts and stops overlapping [clo, chi]
