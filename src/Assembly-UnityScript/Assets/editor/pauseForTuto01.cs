@@ -26,7 +26,7 @@ public class pauseForTuto01 : MonoBehaviour
         {
             scoreLocal = ((StageScore)((Component)go.transform).GetComponent(typeof(StageScore)));
         }
-        if (scoreLocal.check1Puntuacion != 0 || scoreLocal.check2Puntuacion != 0)
+        if (scoreLocal && (scoreLocal.check1Puntuacion != 0 || scoreLocal.check2Puntuacion != 0))
         {
             return;
         }
