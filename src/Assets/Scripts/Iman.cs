@@ -98,6 +98,7 @@ public class Iman: MonoBehaviour {
           while( loop){
                Vector3 foxPosition = foxNode.position;
                
+               if( zapatillas.childCount==0) yield return null;
                foreach (Transform powerUps in zapatillas)
                {
                     if( zapatillas.childCount<=1){
