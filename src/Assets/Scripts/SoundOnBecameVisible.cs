@@ -17,7 +17,7 @@ public class SoundOnBecameVisible : MonoBehaviour {
 			sound.volume=0;
 			sound.Play ();
 			yield return new WaitForSeconds(2);
-			while(sound.volume<1){
+			while(isSound && sound.volume<1){
 				sound.volume = sound.volume+0.2f*Time.deltaTime;
 				yield return null;
 				}
@@ -26,13 +26,16 @@ public class SoundOnBecameVisible : MonoBehaviour {
 	
 	public IEnumerator OnBecameInvisible(){
 		if(isSound){
+			isSound = false;
 			yield return new WaitForSeconds(1);
-			while(sound.volume>0){
+			while(!isSound && sound.volume>0){
 				sound.volume = sound.volume-0.2f*Time.deltaTime;
 				yield return null;
 			}
-			sound.Stop ();
-			transform.gameObject.SetActiveRecursively(false);
+			if(!isSound){
+				sound.Stop ();
+				transform.gameObject.SetActiveRecursively(false);
+			}
 		}
 	}
 }
