@@ -83,6 +83,7 @@ public class BBebida : ButtonPU {
 
 		
 		mText.text = 				"PURCHASE THE HEALTH\nForget collect shoes for 5s";
+		if (globalScoreUNL == null) return;
 		string cost = globalScoreUNL.power1Cost.ToString();
 		if(cost.Length == 1) cost = "0000" + cost;
 		if(cost.Length == 2) cost = "000" + cost;
@@ -196,6 +197,7 @@ public class BBebida : ButtonPU {
 		level5.SetActiveRecursively( false );
 		
 		mText.text = 				"T'évite de devoir attraper des \nbottes pendant 5s";
+		if (globalScoreUNL == null) yield break;
 		string tempCost = globalScoreUNL.power1Cost.ToString();
 		if(tempCost.Length == 1) tempCost = "0000" + tempCost;
 		if(tempCost.Length == 2) tempCost = "000" + tempCost;
