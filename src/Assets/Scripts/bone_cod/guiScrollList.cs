@@ -37,6 +37,10 @@ public class guiScrollList : MonoBehaviour
 
     bool isLista = false;
 
+    float savedFixedDelta;
+    float savedMaxDelta;
+    bool timeChanged = false;
+
     public void OnEnable()
     {
         isListaSetUp = false;
@@ -68,6 +72,16 @@ public class guiScrollList : MonoBehaviour
 
         StartCoroutine(setUpLista());
         StartCoroutine(mUpdate());
+    }
+
+    public void OnDisable()
+    {
+        if(timeChanged)
+        {
+            Time.fixedDeltaTime = savedFixedDelta;
+            Time.maximumDeltaTime = savedMaxDelta;
+            timeChanged = false;
+        }
     }
 
     public IEnumerator disableBarra()
@@ -132,6 +146,9 @@ public class guiScrollList : MonoBehaviour
 
         float oldMaxDelta = Time.maximumDeltaTime;
         float oldFixed = Time.fixedDeltaTime;
+        savedMaxDelta = oldMaxDelta;
+        savedFixedDelta = oldFixed;
+        timeChanged = true;
         
         Time.fixedDeltaTime /= 1000000;
         Time.maximumDeltaTime /= 1000000;
@@ -140,6 +157,7 @@ public class guiScrollList : MonoBehaviour
 
         Time.fixedDeltaTime = oldFixed;
         Time.maximumDeltaTime = oldMaxDelta;
+        timeChanged = false;
 
         yield return null;
         yield return null;
