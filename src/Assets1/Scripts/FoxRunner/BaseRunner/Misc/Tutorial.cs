@@ -54,6 +54,7 @@ public class Tutorial : MonoBehaviour
 		deslizTransform.gameObject.SetActiveRecursively(true);
 		desactiveDesliz = true;
 		yield return new WaitForSeconds(2 + 3);
+		foxRunner.invalidateBoost = false;
 		deslizTransform.gameObject.SetActiveRecursively(false);
 		transform.gameObject.SetActiveRecursively(false);
 		
