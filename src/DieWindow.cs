@@ -308,18 +308,21 @@ public class DieWindow : MonoBehaviour
 		UnityEngine.Debug.Log("custom start a false");
 		this.highScore.SetActiveRecursively(false);
 		((UnityEngine.Component)this.loading.transform).renderer.enabled = false;
-		this.globalScoreUNL.numRaces = this.globalScoreUNL.numRaces + 1;
-		UnityEngine.Debug.Log(Boo.Lang.Runtime.RuntimeServices.op_Addition("custom start a false chartboost ", this.globalScoreUNL.numRaces));
-		if (this.globalScoreUNL.numRaces == 1)
+		if (this.isGlobalMode)
 		{
-			androidCBBinding.cacheInterstitial();
-			UnityEngine.Debug.Log("Cache unity chart");
-		}
-		if (this.globalScoreUNL.numRaces >= 2)
-		{
-			androidCBBinding.showInterstitial();
-			this.globalScoreUNL.numRaces = 0;
-			UnityEngine.Debug.Log("Show unity chartBoost");
+			this.globalScoreUNL.numRaces = this.globalScoreUNL.numRaces + 1;
+			UnityEngine.Debug.Log(Boo.Lang.Runtime.RuntimeServices.op_Addition("custom start a false chartboost ", this.globalScoreUNL.numRaces));
+			if (this.globalScoreUNL.numRaces == 1)
+			{
+				androidCBBinding.cacheInterstitial();
+				UnityEngine.Debug.Log("Cache unity chart");
+			}
+			if (this.globalScoreUNL.numRaces >= 2)
+			{
+				androidCBBinding.showInterstitial();
+				this.globalScoreUNL.numRaces = 0;
+				UnityEngine.Debug.Log("Show unity chartBoost");
+			}
 		}
 		this.leaderGO.SetActiveRecursively(false);
 		this.isDie = false;
@@ -388,7 +391,10 @@ public class DieWindow : MonoBehaviour
 			this.globalScoreUNL.writeToDisk();
 			this.globalScoreUNL.dieWin = true;
 		}
-		((UnityEngine.Behaviour)this.galeryCam).enabled = false;
+		if ((bool)(UnityEngine.Object)this.galeryCam)
+		{
+			((UnityEngine.Behaviour)this.galeryCam).enabled = false;
+		}
 		((UnityEngine.Behaviour)this.cam2d).enabled = true;
 		((MonoBehaviour)this).StartCoroutine(this.mUpdateMouse());
 		this.isDie = true;
