@@ -292,6 +292,7 @@ public class TrackBuilder : MonoBehaviour
 				num = Mathf.FloorToInt(UnityEngine.Random.value * (float)this.tracksCLenght);
 			}
 			result = this.tracksC[num];
+			this.tracksC[num] = null;
 		}
 		else if (trackType == 6)
 		{
@@ -301,6 +302,7 @@ public class TrackBuilder : MonoBehaviour
 				num = Mathf.FloorToInt(UnityEngine.Random.value * (float)this.tracksCLenght);
 			}
 			result = this.tracksC[num];
+			this.tracksC[num] = null;
 		}
 		else
 		{
