@@ -86,6 +86,9 @@ public class Coins : MonoBehaviour
 
 		if(firstEnable) return;
 
+		once = false;
+		coinMesh.gameObject.active = true;
+
 		zapaP.active = false;
 		zapaP.transform.parent = transform.parent;
 		zapaP.transform.position = originalPosPart;
