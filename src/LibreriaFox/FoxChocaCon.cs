@@ -101,7 +101,8 @@ public class FoxChocaCon : MonoBehaviour {
 		// hacemos un for para recorrer todos los huecos
 		for (int i = 0; i < huecos.Length; i++) {
 			// le damos enable a todos los renderer de los huecos
-			((Renderer)huecos[i].GetComponent(typeof(Renderer))).enabled = true;
+			if(huecos[i] != null)
+				((Renderer)huecos[i].GetComponent(typeof(Renderer))).enabled = true;
 		}
 
 	} 
