@@ -335,7 +335,8 @@ public class gameOverWin : MonoBehaviour {
 			coinsC = (coinsCount)contador.transform.GetComponent(typeof(coinsCount));
 		}
 		
-		globalScoreUNL.totalCoins = globalScoreUNL.totalCoins + coinsC.coins;
+		if (coinsC != null)
+			globalScoreUNL.totalCoins = globalScoreUNL.totalCoins + coinsC.coins;
 
 			if (oldMision1.num != globalScoreUNL.activeM1.num){
 				yield return new WaitForSeconds(1.5f);
