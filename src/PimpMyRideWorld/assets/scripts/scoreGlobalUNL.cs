@@ -597,6 +597,10 @@ public class scoreGlobalUNL : MonoBehaviour {
 				monthly.estado = PlayerPrefs.GetInt(monthly.estadoKey) ;
 				if (((i - 100) == imonth))
 				{
+					if (monthly.estado == 0)
+					{
+						monthly.estado = 1 ;
+					}
 					activeMonthly = monthly ;
 				}
 			}
@@ -617,7 +621,7 @@ public class scoreGlobalUNL : MonoBehaviour {
 				monthly.numCompletado = 0 ;
 			}
 			missionsMonthlyArray.Add(monthly) ;
-			if (monthly.estado == 1)
+			if ((monthly.estado == 1) && ((i - 100) == imonth))
 			{
 				activeMonthly = monthly ;
 			}
@@ -746,7 +750,7 @@ public class scoreGlobalUNL : MonoBehaviour {
 			return ;
 		}
 		print("mision superada") ;
-		if ((activeM1.num == mission.num))
+		if ((activeM1 != null) && (activeM1.num == mission.num))
 		{
 			mission.estado = 2 ;
 			missionsComplete.Add(mission) ;
@@ -756,7 +760,7 @@ public class scoreGlobalUNL : MonoBehaviour {
 				activeM1.estado = 1 ;
 			}
 		}
-		if ((activeM2.num == mission.num))
+		if ((activeM2 != null) && (activeM2.num == mission.num))
 		{
 			mission.estado = 2 ;
 			missionsComplete.Add(mission) ;
@@ -766,7 +770,7 @@ public class scoreGlobalUNL : MonoBehaviour {
 				activeM2.estado = 1 ;
 			}
 		}
-		if ((activeM3.num == mission.num))
+		if ((activeM3 != null) && (activeM3.num == mission.num))
 		{
 			mission.estado = 2 ;
 			missionsComplete.Add(mission) ;
