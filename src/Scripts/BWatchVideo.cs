@@ -30,7 +30,7 @@ public class BWatchVideo : ButtonPU
 		guiscroll.focus = 10;
 		
 		
-		if(!globalScoreUNL.watchedTrailer)	iPhoneUtils.PlayMovie("abyStoryAndroidmp4.mp4", Color.black, iPhoneMovieControlMode.Hidden,iPhoneMovieScalingMode.AspectFill);
+		if(!isGlobalMode || !globalScoreUNL.watchedTrailer)	iPhoneUtils.PlayMovie("abyStoryAndroidmp4.mp4", Color.black, iPhoneMovieControlMode.Hidden,iPhoneMovieScalingMode.AspectFill);
 		else						iPhoneUtils.PlayMovie("abyStoryAndroidmp4.mp4", Color.black, iPhoneMovieControlMode.CancelOnInput,iPhoneMovieScalingMode.AspectFill);
 		if(isGlobalMode)
 		{
