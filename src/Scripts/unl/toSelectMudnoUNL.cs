@@ -8,7 +8,8 @@ public class toSelectMudnoUNL : MonoBehaviour
 	void  Start () {
 		scoreGlobalUNL globalScoreUNL = null;
 		GameObject globalScore = GameObject.FindGameObjectWithTag("ScoreGlobalUNL");
-		globalScoreUNL = (scoreGlobalUNL)globalScore.GetComponent(typeof(scoreGlobalUNL));
+		if(globalScore)
+			globalScoreUNL = (scoreGlobalUNL)globalScore.GetComponent(typeof(scoreGlobalUNL));
 
 		scoreGO = GameObject.FindWithTag("ScoreManager");
 		if(scoreGO){
