@@ -84,6 +84,10 @@ public class Shop05GoldenBike : GenericTier
 
     public override void Update()
     {
+        if (globalScoreUNL == null)
+        {
+            return;
+        }
         if (globalScoreUNL.doubleCoin == 2)
         {
             buyObject.SetActiveRecursively(false);
