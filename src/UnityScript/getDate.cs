@@ -12,7 +12,7 @@ public class getDate : MonoBehaviour
 	public virtual void Start()
 	{
 		DateTime now = DateTime.Now;
-		string[] date = now.ToString().Split(new char[]{'/'});
+		string[] date = now.ToString("dd'/'MM'/'yyyy").Split(new char[]{'/'});
 		string day = date[0];
 		int dayInt = System.Convert.ToInt32(day);
 		Debug.Log(day);
