@@ -219,7 +219,7 @@ public class selectMundoUNL : MonoBehaviour
 			}
 			int num = 0;
 			string text = null;
-			num = globalScoreUNL.maxDistance01;
+			num = isGlobalMode ? globalScoreUNL.maxDistance01 : 0;
 			text = num.ToString();
 			if (text.Length == 1)
 			{
@@ -238,7 +238,7 @@ public class selectMundoUNL : MonoBehaviour
 				text = "0" + text;
 			}
 			texto01.text = text;
-			num = globalScoreUNL.maxDistance02;
+			num = isGlobalMode ? globalScoreUNL.maxDistance02 : 0;
 			text = num.ToString();
 			if (text.Length == 1)
 			{
@@ -257,7 +257,7 @@ public class selectMundoUNL : MonoBehaviour
 				text = "0" + text;
 			}
 			texto02.text = text;
-			num = globalScoreUNL.maxDistance03;
+			num = isGlobalMode ? globalScoreUNL.maxDistance03 : 0;
 			text = num.ToString();
 			if (text.Length == 1)
 			{
@@ -308,11 +308,11 @@ public class selectMundoUNL : MonoBehaviour
 					clickSound.Play();
 				}
 			}
-			if (globalScoreUNL.city != 0)
+			if (isGlobalMode && globalScoreUNL.city != 0)
 			{
 				mLock01.enabled = false;
 			}
-			if (globalScoreUNL.route != 0)
+			if (isGlobalMode && globalScoreUNL.route != 0)
 			{
 				mLock02.enabled = false;
 			}
@@ -410,7 +410,7 @@ public class selectMundoUNL : MonoBehaviour
 					{
 						yield break;
 					}
-					if (isStoreAvalible)
+					if (isStoreAvalible && storeCam != null)
 					{
 						yield return null;
 						yield return null;
@@ -711,7 +711,7 @@ public class selectMundoUNL : MonoBehaviour
 				{
 					yield break;
 				}
-				if (isStoreAvalible)
+				if (isStoreAvalible && storeCam != null)
 				{
 					yield return null;
 					yield return null;
