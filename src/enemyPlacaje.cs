@@ -94,10 +94,16 @@ public class EnemiePlacaje : MonoBehaviour {
     public void playHit() {
         if (escudoHitSound.isPlaying == true){
             escudoHitSound.Stop();
-            escudoHitSound.volume = 1;
         }
+        StopCoroutine("FadeHit");
+        escudoHitSound.volume = 1;
         escudoHitSound.Play();
+        StartCoroutine("FadeHit");
+    }
+
+    private IEnumerator FadeHit() {
         while (escudoHitSound.isPlaying){
+            yield return null;
             escudoHitSound.volume = escudoHitSound.volume - 0.3f * Time.deltaTime;
             if (escudoHitSound.volume <= 0){
                 escudoHitSound.Stop();
