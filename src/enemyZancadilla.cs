@@ -101,16 +101,21 @@ public class EnemieZancadilla : MonoBehaviour {
     public void playHit() {
         if (escudoHitSound.isPlaying == true){
             escudoHitSound.Stop();
-            escudoHitSound.volume = 1;
         }
+        escudoHitSound.volume = 1;
         escudoHitSound.Play();
+        StopCoroutine("FadeHit");
+        StartCoroutine("FadeHit");
+    }
+
+    private IEnumerator FadeHit() {
         while (escudoHitSound.isPlaying){
             escudoHitSound.volume = escudoHitSound.volume - 0.3f * Time.deltaTime;
             if (escudoHitSound.volume <= 0){
                 escudoHitSound.Stop();
             
             }
-          
+            yield return null;
         } 
     }
 
