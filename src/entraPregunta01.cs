@@ -53,24 +53,24 @@ public class EntraPregunta01 : MonoBehaviour {
             preg3.transform.position = pos3;
             
             Rect inset1 = preg1.pixelInset;
-            inset1.width = inset1.width *  (Screen.width/320);
-		    inset1.height = inset1.height *  (Screen.width/320);
-		    inset1.x =  inset1.x *  (Screen.width/320);
-		    inset1.y =  inset1.y *  (Screen.width/320);
+            inset1.width = inset1.width *  (Screen.width/320f);
+		    inset1.height = inset1.height *  (Screen.width/320f);
+		    inset1.x =  inset1.x *  (Screen.width/320f);
+		    inset1.y =  inset1.y *  (Screen.width/320f);
 		    preg1.pixelInset = inset1;
 		    
 		    Rect inset2 = preg2.pixelInset;
-		    inset2.width = inset2.width *  (Screen.width/320);
-		    inset2.height = inset2.height *  (Screen.width/320);
-		    inset2.x =  inset2.x *  (Screen.width/320);
-		    inset2.y =  inset2.y *  (Screen.width/320);
+		    inset2.width = inset2.width *  (Screen.width/320f);
+		    inset2.height = inset2.height *  (Screen.width/320f);
+		    inset2.x =  inset2.x *  (Screen.width/320f);
+		    inset2.y =  inset2.y *  (Screen.width/320f);
 		    preg2.pixelInset = inset2;
 		    
 		    Rect inset3 = preg3.pixelInset;
-		    inset3.width = inset3.width *  (Screen.width/320);
-		    inset3.height = inset3.height *  (Screen.width/320);
-		    inset3.x =  inset3.x *  (Screen.width/320);
-		    inset3.y =  inset3.y *  (Screen.width/320);
+		    inset3.width = inset3.width *  (Screen.width/320f);
+		    inset3.height = inset3.height *  (Screen.width/320f);
+		    inset3.x =  inset3.x *  (Screen.width/320f);
+		    inset3.y =  inset3.y *  (Screen.width/320f);
 		    preg3.pixelInset = inset3;
             
             preg1.enabled = true;
