@@ -212,12 +212,17 @@ public class EnemieTrigger1UNL : MonoBehaviour {
 		if (escudoHitSound.isPlaying)
 		{
 			escudoHitSound.Stop();
-			escudoHitSound.volume = 1;
 		}
-		
+		StopCoroutine("FadeHit");
+		escudoHitSound.volume = 1;
 		escudoHitSound.Play();	
+		StartCoroutine("FadeHit");
+	}
+	
+	private IEnumerator FadeHit (){
 		while (escudoHitSound.isPlaying)
 		{
+			yield return null;
 			escudoHitSound.volume -= 0.3f*Time.deltaTime;
 			
 			if (escudoHitSound.volume <= 0) escudoHitSound.Stop();
