@@ -73,6 +73,7 @@ public class TutorialUnl : MonoBehaviour
 		deslizTransform.gameObject.SetActiveRecursively(true);
 		desactiveDesliz = true;
 		yield return new WaitForSeconds(2.0f + 3);
+		foxRunner.invalidateBoost = false;
 		deslizTransform.gameObject.SetActiveRecursively(false);
 		transform.gameObject.SetActiveRecursively(false);
 		
