@@ -61,6 +61,7 @@ public class ZapatillaUnl : MonoBehaviour
     {
         StartCoroutine_Auto(waitAndDisable());
         if (firstEnable) return;
+        once = false;
         zapaP.active = false;
         zapaP.transform.parent = transform.parent;
     }
