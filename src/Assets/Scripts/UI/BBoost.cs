@@ -80,6 +80,7 @@ public class BBoost : ButtonPU {
 		level5.SetActiveRecursively( false );
 		
 		mText.text = 				"PURCHASE THE BOOST\n350m speed Up without crashing";
+		if (globalScoreUNL == null) return;
 		string cost = globalScoreUNL.power1Cost.ToString();
 		if(cost.Length == 1) cost = "0000" + cost;
 		if(cost.Length == 2) cost = "000" + cost;
@@ -192,6 +193,7 @@ public class BBoost : ButtonPU {
 		level5.SetActiveRecursively( false );
 		
 		mText.text = 				"Te fais accélérer sur 350 mètres";
+		if (globalScoreUNL == null) yield break;
 		string cost = globalScoreUNL.power1Cost.ToString();
 		if(cost.Length == 1) cost = "0000" + cost;
 		if(cost.Length == 2) cost = "000" + cost;
