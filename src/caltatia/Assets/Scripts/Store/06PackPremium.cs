@@ -84,6 +84,10 @@ public class Shop06PackPremium : GenericTier
 
 	public override void Update()
 	{
+		if (globalScoreUNL == null)
+		{
+			return;
+		}
 		if (globalScoreUNL.packPremium == 2)
 		{
 			buyObject.SetActiveRecursively(false);

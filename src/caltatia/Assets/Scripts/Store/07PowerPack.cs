@@ -85,6 +85,10 @@ public class Shop07PowerPack : GenericTier
 
 	public override void Update()
 	{
+		if (globalScoreUNL == null)
+		{
+			return;
+		}
 		if (globalScoreUNL.packPower == 2)
 		{
 			buyObject.SetActiveRecursively(false);

@@ -85,6 +85,10 @@ public class Shop08StarterPack : GenericTier
 
 	public override void Update()
 	{
+		if (globalScoreUNL == null)
+		{
+			return;
+		}
 		if (globalScoreUNL.packStarter == 2)
 		{
 			buyObject.SetActiveRecursively(false);
