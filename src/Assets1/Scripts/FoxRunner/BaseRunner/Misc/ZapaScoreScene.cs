@@ -16,10 +16,10 @@ public class ZapaScoreScene : MonoBehaviour
 		if(text)
 		{
 			Vector2 offset = text.pixelOffset;
-			offset.x = text.pixelOffset.x*(Screen.width/320);
+			offset.x = text.pixelOffset.x*(Screen.width/320f);
 			text.pixelOffset = offset;
 			offset = text.pixelOffset;
-			offset.y = text.pixelOffset.y*(Screen.width/320);
+			offset.y = text.pixelOffset.y*(Screen.width/320f);
 			text.pixelOffset = offset;
 			
 			if(Screen.width/320 > 1)
