@@ -415,7 +415,6 @@ public class selectMundoUNL : MonoBehaviour
 						yield return null;
 						yield return null;
 						storeCam.enabled = true;
-						cam2d.enabled = false;
 						clickSound.Play();
 					}
 					if ((bool)GameObject.FindWithTag("storeCam"))
@@ -426,7 +425,6 @@ public class selectMundoUNL : MonoBehaviour
 						yield return null;
 						yield return null;
 						storeCam.enabled = true;
-						cam2d.enabled = false;
 						clickSound.Play();
 						storeCam = null;
 					}
@@ -440,7 +438,6 @@ public class selectMundoUNL : MonoBehaviour
 						yield return null;
 						yield return null;
 						storeCam.enabled = true;
-						cam2d.enabled = false;
 						clickSound.Play();
 						storeCam = null;
 						zapa.SetActiveRecursively(false);
@@ -716,7 +713,6 @@ public class selectMundoUNL : MonoBehaviour
 					yield return null;
 					yield return null;
 					storeCam.enabled = true;
-					cam2d.enabled = false;
 					clickSound.Play();
 				}
 				if ((bool)GameObject.FindWithTag("storeCam"))
@@ -727,7 +723,6 @@ public class selectMundoUNL : MonoBehaviour
 					yield return null;
 					yield return null;
 					storeCam.enabled = true;
-					cam2d.enabled = false;
 					clickSound.Play();
 					storeCam = null;
 				}
@@ -741,7 +736,6 @@ public class selectMundoUNL : MonoBehaviour
 					yield return null;
 					yield return null;
 					storeCam.enabled = true;
-					cam2d.enabled = false;
 					clickSound.Play();
 					storeCam = null;
 					zapa.SetActiveRecursively(false);
