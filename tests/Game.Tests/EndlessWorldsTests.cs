@@ -47,11 +47,12 @@ public class EndlessWorldsTests : Stage
 	Vector2 At(Collider c) { return Host.ScreenPoint(cam, c.transform.position); }
 
 	// The world-select scene, with the endless mode's saved score object carried over from the menu.
-	selectMundoUNL Scene(int coins, int city = 0)
+	selectMundoUNL Scene(int coins, int city = 0, bool store = false)
 	{
 		PlayerPrefs.SetInt("totalCoinsUNL", coins);
 		PlayerPrefs.SetInt("city", city);
 		global = Global();
+		if (store) MenuTests.Store();
 		cam = Add<Camera>(Place("cam2d", "GUICam"));
 		cam.orthographic = true;
 		GameObject go = Place("selectMundo");
@@ -76,6 +77,7 @@ public class EndlessWorldsTests : Stage
 		m.cam2d = cam;
 		m.mFocus = menu;
 		menu.moreMenu = more;
+		if (store) menu.storeButton = Box("store", -3, 3);
 		Fill(menu);
 		Host.Frames(2);
 		return menu;
@@ -89,6 +91,25 @@ public class EndlessWorldsTests : Stage
 		Host.Run(1.2f);
 		Assert.Equal(new[] { "resetUnlMode" }, Device.levelsAsked);
 		Assert.Equal(1, global.mundoToLoad);
+		Assert.Empty(Device.errors);
+	}
+
+	[Fact]
+	public void TheStoreButtonOpensTheStoreAgainAfterItWasClosed()
+	{
+		selectMundoUNL menu = Scene(0, store: true);
+		Camera storeCam = GameObject.FindWithTag("storeCam").camera;
+		for (int time = 0; time < 2; time++)
+		{
+			Host.Tap(At(menu.storeButton));
+			Host.Frames(8);
+			Assert.True(storeCam.enabled);
+			Assert.False(cam.enabled);
+			Device.KeyDown(KeyCode.Escape); Host.Frame(); Device.KeyUp(KeyCode.Escape);
+			Host.Frames(3);
+			Assert.False(storeCam.enabled);
+			Assert.True(cam.enabled);
+		}
 		Assert.Empty(Device.errors);
 	}
 

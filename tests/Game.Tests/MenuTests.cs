@@ -38,7 +38,7 @@ public class MenuTests : Stage
 	}
 
 	// The store overlay as its prefab holds it: a camera tagged storeCam with the store, its pages and buttons.
-	static storeUnlimited Store()
+	internal static storeUnlimited Store()
 	{
 		Sound("backSound", "backSound");
 		GameObject go = Place("storeCamera", "storeCam");
