@@ -170,6 +170,17 @@ public class MissionTests : UnlStage
 		Assert.Equal(2, PlayerPrefs.GetInt("M102estado"));
 	}
 
+	[Fact]
+	public void InANewMonthItsOwnMissionIsTheActiveMonthlyOne()
+	{
+		// Saved by last month's runs: every month's state, an older month still open.
+		int month = System.DateTime.Now.Month, stale = month < 12 ? 12 : 11;
+		for (int m = 1; m <= 12; m++) PlayerPrefs.SetInt("M" + (100 + m) + "estado", m == stale ? 1 : 0);
+		scoreGlobalUNL g = Global();
+		Assert.Equal(100 + month, g.activeMonthly.num);
+		Assert.Equal(1, g.activeMonthly.estado);
+	}
+
 	// The endless run as MenuGUI starts it (camR._Start()): the rail camera runs along the track's points.
 	CameraRunnerUnl Run(scoreGlobalUNL g, float speed)
 	{
