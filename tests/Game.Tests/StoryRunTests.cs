@@ -380,6 +380,21 @@ public class StoryRunTests : Stage
 	}
 
 	[Fact]
+	public void TheTutorialGivesTheBoostBackWhenItsLastStepTimesOut()
+	{
+		points = 80;
+		Game();
+		Scene();
+		GameObject move, salto, desliz;
+		Tutorial t = Tuto(out move, out salto, out desliz);
+		Host.Run(20f);
+		Assert.True(fox.invalidateBoost);
+		Host.Run(6f);
+		Assert.False(t.gameObject.activeSelf);
+		Assert.False(fox.invalidateBoost);
+	}
+
+	[Fact]
 	public void NoTutorialAfterACheckpoint()
 	{
 		Game();
