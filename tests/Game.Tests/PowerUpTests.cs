@@ -68,6 +68,24 @@ public class PowerUpTests : RunnerStage
 		NoErrors();
 	}
 
+	[Fact]
+	public void AStoryMagnetTakenWhenNoShoeIsLeftLetsTheRunGoOn()
+	{
+		FoxfRunner runner = StoryFox();
+		Iman magnet = PowerUp<Iman>(new Vector3(0, 0, 5));
+		Place("Zapatillas");
+		Host.Frame();
+		// Ridden on another thread, so that a frozen game fails the test instead of hanging it.
+		System.Threading.Thread ride = new System.Threading.Thread(() => { MoveTo(magnet.gameObject); Host.Run(0.5f); });
+		ride.IsBackground = true;
+		ride.Start();
+		Assert.True(ride.Join(10000), "the game froze");
+		Assert.True(runner.isIman);
+		Host.Run(10f);
+		Assert.False(runner.isIman);
+		NoErrors();
+	}
+
 	// A coin as the track holds it: its render (seen by the cameras) and its trigger, under one parent.
 	static coinsRender Coin(Vector3 at)
 	{
