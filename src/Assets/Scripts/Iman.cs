@@ -31,8 +31,7 @@ public class Iman: MonoBehaviour {
      }
 	
      public virtual  void  imanButton (){
-          var _bool =  true ;
-          if( foxRunner.isIman==_bool )return;
+          if( foxRunner.isIman )return;
           imanSound.volume=1;
           imanSound.pitch=1;
           imanSound.Play();
@@ -47,9 +46,8 @@ public class Iman: MonoBehaviour {
      }
      
      public virtual  void  OnTriggerEnter ( Collider  other  ){
-          var _bool =  true ;
           if( other.gameObject.layer == 8 ){
-               if( foxRunner.isIman==_bool )return;
+               if( foxRunner.isIman )return;
                disablePerdCombo.collider.enabled=false;
                scoreLocal.PoweUpConseguido();
                if(contadorAvalible)contadorZ.updateNumbers();
