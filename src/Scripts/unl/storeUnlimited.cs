@@ -40,9 +40,7 @@ public class storeUnlimited : MonoBehaviour
 
 
 	public void  Update (){
-		bool mradsBool = true;
-		
-        if (storeCam.enabled == mradsBool && object.Equals(once, -1)){
+        if (storeCam.enabled && object.Equals(once, -1)){
             storeChild.SetActiveRecursively(true);
             win02.SetActiveRecursively(false);
             initAnim.gameObject.SetActiveRecursively(true);
@@ -53,9 +51,9 @@ public class storeUnlimited : MonoBehaviour
                 return;
             }
             storeCam.enabled = true;
-            Camera[] cams = (Camera[])FindObjectsOfType(typeof(Camera)) as Camera[];
+            Camera[] cams = (Camera[])FindObjectsOfType(typeof(Camera));
 			
-            for(int i = 0; i <(cams).Length; i++) {if (((Camera)cams[i]) != storeCam) { if(((Camera)cams[i]).enabled == mradsBool) activeCams.Add(cams[i]); ((Camera)cams[i]).enabled = false;}}
+            for(int i = 0; i <cams.Length; i++) {if (cams[i] != storeCam) { if(cams[i].enabled) activeCams.Add(cams[i]); cams[i].enabled = false;}}
             storeCam.enabled = true;
 			
             once = 1;
@@ -67,7 +65,7 @@ public class storeUnlimited : MonoBehaviour
                                                   foreach(Camera cam in activeCams){cam.enabled = true;} activeCams.Clear(); storeCam.enabled = false; once = -1;}
 
 
-        if (Input.GetMouseButtonDown(0) && storeCam.enabled == mradsBool) {
+        if (Input.GetMouseButtonDown(0) && storeCam.enabled) {
             Ray ray = storeCam.ScreenPointToRay(Input.mousePosition);
             RaycastHit hit = new RaycastHit();
             if (win01Collider.Raycast(ray, out hit, 1000.0f)) win01click = true;
@@ -81,7 +79,7 @@ public class storeUnlimited : MonoBehaviour
 			
         }
 		
-        if(Input.GetMouseButtonUp(0) && storeCam.enabled == mradsBool) {
+        if(Input.GetMouseButtonUp(0) && storeCam.enabled) {
 
 			
             Ray ray = storeCam.ScreenPointToRay(Input.mousePosition);
