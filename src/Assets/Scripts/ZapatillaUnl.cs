@@ -53,7 +53,7 @@ public class ZapatillaUnl : MonoBehaviour
             isMoving = false;
             transform.position = originalPos;
             transform.rotation = originalQuat;
-            ((Component)((Component)transform)).tag = "Zapatilla";
+            transform.tag = "Zapatilla";
         }
     }
 
@@ -136,7 +136,7 @@ public class ZapatillaUnl : MonoBehaviour
                 isMoving = false;
                 transform.position = originalPos;
                 transform.rotation = originalQuat;
-                ((Component)((Component)transform)).tag = "Zapatilla";
+                transform.tag = "Zapatilla";
             }
             yield return new WaitForSeconds(1f);
             IEnumerator enumerator2 = UnityRuntimeServices.GetEnumerator(transform);
