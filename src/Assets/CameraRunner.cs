@@ -150,7 +150,7 @@ public class CameraRunner : MonoBehaviour {
 	public IEnumerator ChoqueAndReset() {
 		choque_and_reset = choque_and_reset + 1;
 		if (choque_and_reset > 1) yield break;
-		if (mainCamAnim.isPlaying) yield break;
+		if (mainCamAnim.isPlaying) { choque_and_reset = 0; yield break; }
 		foxRunner.placaje = true;
 		iPhoneUtils.Vibrate();
 		if (!dontMove) {

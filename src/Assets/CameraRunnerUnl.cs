@@ -344,7 +344,7 @@ public class CameraRunnerUnl : MonoBehaviour
 	{
 		choque_and_reset++;
 		if (choque_and_reset > 1) { yield break; }
-		if (mainCamAnim.isPlaying) { yield break; }
+		if (mainCamAnim.isPlaying) { choque_and_reset = 0; yield break; }
 		foxRunner.placaje = true;
 		GameObject exclamationGO = GameObject.FindWithTag("excl01");
 
