@@ -388,6 +388,7 @@ public class StoreTests : StoreStage
 		Assert.Equal(0, list.focus);
 		Assert.Equal("00300", magnet.mTextMoney.text);
 		Assert.True(magnet.level1.activeSelf);
+		Assert.Equal("UPGRADE THE MAGNET\nAttracts shoes&coins near you", magnet.mText.text);
 		sure.transform.localScale = Vector3.one; // as the popup's animation does
 		Assert.Equal("01000", shield.mTextMoney.text);
 		TapAt(shield.gameObject);
@@ -407,6 +408,7 @@ public class StoreTests : StoreStage
 		BAgility agility = ListRow<BAgility>(lista1, -1.5f);
 		OpenList(root);
 		Assert.Equal("00000", boost.mTextMoney.text);
+		Assert.Equal("PURCHASE THE AGILITY\nMove faster from side to side", agility.mText.text);
 		TapAt(boost.gameObject);
 		Assert.False(sure.activeSelf);
 		Assert.Equal(0, list.focus);
@@ -427,6 +429,7 @@ public class StoreTests : StoreStage
 		GameObject root = ListScene(1000);
 		BBebida drink = ListRow<BBebida>(lista1, 0);
 		OpenList(root);
+		Assert.Equal("PURCHASE THE HEALTH\nForget collect shoes for 5s", drink.mText.text);
 		Vector2 at = Host.ScreenPoint(cam, drink.transform.position);
 		Device.MouseDown(0, at);
 		Host.Frame();

@@ -196,7 +196,7 @@ public class BBebida : ButtonPU {
 		level4.SetActiveRecursively( false );
 		level5.SetActiveRecursively( false );
 		
-		mText.text = 				"T'évite de devoir attraper des \nbottes pendant 5s";
+		mText.text = 				"PURCHASE THE HEALTH\nForget collect shoes for 5s";
 		if (globalScoreUNL == null) yield break;
 		string tempCost = globalScoreUNL.power1Cost.ToString();
 		if(tempCost.Length == 1) tempCost = "0000" + tempCost;
@@ -208,7 +208,7 @@ public class BBebida : ButtonPU {
 		
 		if(globalScoreUNL.numBebidaPU > 0) {
 			level1.SetActiveRecursively(true);
-			mText.text = 				"T'évite de devoir attraper des \nbottes pendant 10s";
+			mText.text = 				"UPGRADE THE HEALTH\nForget collect shoes for 10s";
 			
 			tempCost = globalScoreUNL.power2Cost.ToString();
 			if(tempCost.Length == 1) tempCost = "0000" + tempCost;
@@ -220,7 +220,7 @@ public class BBebida : ButtonPU {
 		
 		if(globalScoreUNL.numBebidaPU > 1) {
 			level2.SetActiveRecursively(true);
-			mText.text = 				"T'évite de devoir attraper des \nbottes pendant 15s";
+			mText.text = 				"UPGRADE THE HEALTH\nForget collect shoes for 15s";
 			tempCost = globalScoreUNL.power3Cost.ToString();
 			if(tempCost.Length == 1) tempCost = "0000" + tempCost;
 			if(tempCost.Length == 2) tempCost = "000" + tempCost;
@@ -231,7 +231,7 @@ public class BBebida : ButtonPU {
 		
 		if(globalScoreUNL.numBebidaPU > 2) {
 			level3.SetActiveRecursively(true);
-			mText.text = 				"T'évite de devoir attraper des \nbottes pendant 20s";
+			mText.text = 				"UPGRADE THE HEALTH\nForget collect shoes for 20s";
 			tempCost = globalScoreUNL.power4Cost.ToString();
 			if(tempCost.Length == 1) tempCost = "0000" + tempCost;
 			if(tempCost.Length == 2) tempCost = "000" + tempCost;
@@ -242,7 +242,7 @@ public class BBebida : ButtonPU {
 		
 		if(globalScoreUNL.numBebidaPU > 3) {
 			level4.SetActiveRecursively(true);
-			mText.text = 				"T'évite de devoir attraper des \nbottes pendant 25s";
+			mText.text = 				"UPGRADE THE HEALTH\nForget collect shoes for 25s";
 			tempCost = globalScoreUNL.power5Cost.ToString();
 			if(tempCost.Length == 1) tempCost = "0000" + tempCost;
 			if(tempCost.Length == 2) tempCost = "000" + tempCost;

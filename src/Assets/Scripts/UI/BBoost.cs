@@ -192,7 +192,7 @@ public class BBoost : ButtonPU {
 		level4.SetActiveRecursively( false );
 		level5.SetActiveRecursively( false );
 		
-		mText.text = 				"Te fais accélérer sur 350 mètres";
+		mText.text = 				"PURCHASE THE BOOST\n350m speed Up without crashing";
 		if (globalScoreUNL == null) yield break;
 		string cost = globalScoreUNL.power1Cost.ToString();
 		if(cost.Length == 1) cost = "0000" + cost;
@@ -203,7 +203,7 @@ public class BBoost : ButtonPU {
 		
 		if(globalScoreUNL.numTurboPU > 0) {
 			level1.SetActiveRecursively(true);
-			mText.text = 				"Te fais accélérer sur 530 mètres";
+			mText.text = 				"UPGRADE THE BOOST\n530m Speed up";
 			
 			cost = globalScoreUNL.power2Cost.ToString();
 			if(cost.Length == 1) cost = "0000" + cost;
@@ -215,7 +215,7 @@ public class BBoost : ButtonPU {
 		
 		if(globalScoreUNL.numTurboPU > 1) {
 			level2.SetActiveRecursively(true);
-			mText.text = 				"Te fais accélérer sur 700 mètres";
+			mText.text = 				"UPGRADE THE BOOST\n700m Speed up";
 			cost = globalScoreUNL.power3Cost.ToString();
 			if(cost.Length == 1) cost = "0000" + cost;
 			if(cost.Length == 2) cost = "000" + cost;
@@ -226,7 +226,7 @@ public class BBoost : ButtonPU {
 		
 		if(globalScoreUNL.numTurboPU > 2) {
 			level3.SetActiveRecursively(true);
-			mText.text = 				"Te fais accélérer sur 1050 mètres";
+			mText.text = 				"UPGRADE THE BOOST\n1050m Speed up";
 			cost = globalScoreUNL.power4Cost.ToString();
 			if(cost.Length == 1) cost = "0000" + cost;
 			if(cost.Length == 2) cost = "000" + cost;
@@ -237,7 +237,7 @@ public class BBoost : ButtonPU {
 		
 		if(globalScoreUNL.numTurboPU > 3) {
 			level4.SetActiveRecursively(true);
-			mText.text = 				"Te fais accélérer sur 1500 mètres";
+			mText.text = 				"UPGRADE THE BOOST\n1500m Speed up";
 			cost = globalScoreUNL.power5Cost.ToString();
 			if(cost.Length == 1) cost = "0000" + cost;
 			if(cost.Length == 2) cost = "000" + cost;

@@ -272,7 +272,7 @@ public class BAgility : ButtonPU
 		level4.SetActiveRecursively(false);
 		level5.SetActiveRecursively(false);
 		mText.text = "Te rend plus agile";
-		mText.text = "Te rend plus agile pendant 5s";
+		mText.text = "PURCHASE THE AGILITY\nMove faster from side to side";
 		string tempString = globalScoreUNL.power1Cost.ToString();
 		if (tempString.Length == 1)
 		{
@@ -294,7 +294,7 @@ public class BAgility : ButtonPU
 		if (globalScoreUNL.numAgility > 0)
 		{
 			level1.SetActiveRecursively(true);
-			mText.text = "Te rend plus agile pendant 10s";
+			mText.text = "UPGRADE THE AGILITY\nMove faster for 9s";
 			tempString = globalScoreUNL.power2Cost.ToString();
 			if (tempString.Length == 1)
 			{
@@ -317,7 +317,7 @@ public class BAgility : ButtonPU
 		if (globalScoreUNL.numAgility > 1)
 		{
 			level2.SetActiveRecursively(true);
-			mText.text = "Te rend plus agile pendant 15s";
+			mText.text = "UPGRADE THE AGILITY\nMove faster for 12s";
 			tempString = globalScoreUNL.power3Cost.ToString();
 			if (tempString.Length == 1)
 			{
@@ -340,7 +340,7 @@ public class BAgility : ButtonPU
 		if (globalScoreUNL.numAgility > 2)
 		{
 			level3.SetActiveRecursively(true);
-			mText.text = "Te rend plus agile pendant 20s";
+			mText.text = "UPGRADE THE AGILITY\nMove faster for 19s";
 			tempString = globalScoreUNL.power4Cost.ToString();
 			if (tempString.Length == 1)
 			{
@@ -363,7 +363,7 @@ public class BAgility : ButtonPU
 		if (globalScoreUNL.numAgility > 3)
 		{
 			level4.SetActiveRecursively(true);
-			mText.text = "Te rend plus agile pendant 30s";
+			mText.text = "UPGRADE THE AGILITY\nMove faster for 24s";
 			tempString = globalScoreUNL.power5Cost.ToString();
 			if (tempString.Length == 1)
 			{

@@ -215,7 +215,7 @@ public class BMagnet : ButtonPU {
 		level3.SetActiveRecursively(false);
 		level4.SetActiveRecursively(false);
 		level5.SetActiveRecursively(false);
-		mText.text = "Attire automatiquement les \nboules de Noël pendant 10s" ;
+		mText.text = "PURCHASE THE MAGNET\nAttracts coins near you" ;
 		var mText2 = globalScoreUNL.power1Cost.ToString();
 		if(mText2.Length == 1) mText2 = "0000" + mText2;
 		if(mText2.Length == 2) mText2 = "000" + mText2;
@@ -226,7 +226,7 @@ public class BMagnet : ButtonPU {
 		if ( globalScoreUNL.numImanPU > 0 )
 		{
 			level1.SetActiveRecursively(true);
-			mText.text = "Attire automatiquement les boules \nde Noël et les chaussures pendant 10s" ;
+			mText.text = "UPGRADE THE MAGNET\nAttracts shoes&coins near you" ;
 			var mText3 = globalScoreUNL.power2Cost.ToString();
 			if(mText3.Length == 1) mText3 = "0000" + mText3;
 			if(mText3.Length == 2) mText3 = "000" + mText3;
@@ -237,7 +237,7 @@ public class BMagnet : ButtonPU {
 		if ( globalScoreUNL.numImanPU > 1 )
 		{
 			level2.SetActiveRecursively(true);
-			mText.text = "Attire automatiquement les boules \nde Noël et les chaussures pendant 15s" ;
+			mText.text = "UPGRADE THE MAGNET\nIncrease the active time to 15s" ;
 			var mText4 = globalScoreUNL.power3Cost.ToString();
 			if(mText4.Length == 1) mText4 = "0000" + mText4;
 			if(mText4.Length == 2) mText4 = "000" + mText4;
@@ -248,7 +248,7 @@ public class BMagnet : ButtonPU {
 		if ( globalScoreUNL.numImanPU > 2 )
 		{
 			level3.SetActiveRecursively(true);
-			mText.text = "Attire automatiquement les boules \nde Noël et les chaussures pendant 20s" ;
+			mText.text = "UPGRADE THE MAGNET\nIncrease the active time to 20s" ;
 			var mText5 = globalScoreUNL.power4Cost.ToString();
 			if(mText5.Length == 1) mText5 = "0000" + mText5;
 			if(mText5.Length == 2) mText5 = "000" + mText5;
@@ -259,7 +259,7 @@ public class BMagnet : ButtonPU {
 		if ( globalScoreUNL.numImanPU > 3 )
 		{
 			level4.SetActiveRecursively(true);
-			mText.text = "Attire automatiquement les boules \nde Noël et les chaussures pendant 30s" ;
+			mText.text = "UPGRADE THE MAGNET\nIncrease the active time to 30s" ;
 			var mText6 = globalScoreUNL.power5Cost.ToString();
 			if(mText6.Length == 1) mText6 = "0000" + mText6;
 			if(mText6.Length == 2) mText6 = "000" + mText6;

@@ -213,7 +213,7 @@ public class BFantasma : ButtonPU
       level4.SetActiveRecursively(false);
       level5.SetActiveRecursively(false); 
                                           
-      mText.text = "Te rend invincible pendant 6s";
+      mText.text = "PURCHASE THE GHOST\nMake you invisible for 6s";
       var        mText2 = globalScoreUNL.power1Cost.ToString();
       if( mText2.Length == 1 ) mText2 = "0000" + mText2;
       if( mText2.Length == 2 ) mText2 = "000" + mText2;
@@ -224,7 +224,7 @@ public class BFantasma : ButtonPU
       if( globalScoreUNL.numFantasma > 0 )
       {
          level1.SetActiveRecursively(true);
-         mText.text = "Te rend invincible pendant 9s";
+         mText.text = "UPGRADE THE GHOST\nMake you invisible for 9s";
          mText2 = globalScoreUNL.power2Cost.ToString();
          if( mText2.Length == 1 ) mText2 = "0000" + mText2;
          if( mText2.Length == 2 ) mText2 = "000" + mText2;
@@ -236,7 +236,7 @@ public class BFantasma : ButtonPU
       if( globalScoreUNL.numFantasma > 1 )
       {
          level2.SetActiveRecursively(true);
-         mText.text = "Te rend invincible pendant 12s";
+         mText.text = "UPGRADE THE GHOST\nMake you invisible for 12s";
          mText2 = globalScoreUNL.power3Cost.ToString();
          if( mText2.Length == 1 ) mText2 = "0000" + mText2;
          if( mText2.Length == 2 ) mText2 = "000" + mText2;
@@ -248,7 +248,7 @@ public class BFantasma : ButtonPU
       if( globalScoreUNL.numFantasma > 2 )
       {
          level3.SetActiveRecursively(true);
-         mText.text = "Te rend invincible pendant 19s";
+         mText.text = "UPGRADE THE GHOST\nMake you invisible for 19s";
          mText2 = globalScoreUNL.power4Cost.ToString();
          if( mText2.Length == 1 ) mText2 = "0000" + mText2;
          if( mText2.Length == 2 ) mText2 = "000" + mText2;
@@ -260,7 +260,7 @@ public class BFantasma : ButtonPU
       if( globalScoreUNL.numFantasma > 3 )
       {
         level4.SetActiveRecursively(true);
-        mText.text = "Te rend invincible pendant 24s";
+        mText.text = "UPGRADE THE GHOST\nMake you invisible for 24s";
         mText2 = globalScoreUNL.power5Cost.ToString();
         if( mText2.Length == 1 ) mText2 = "0000" + mText2;
         if( mText2.Length == 2 ) mText2 = "000" + mText2;
