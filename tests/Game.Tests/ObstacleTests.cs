@@ -228,6 +228,23 @@ public class ObstacleTests : RunnerStage
 	}
 
 	[Fact]
+	public void AnEndlessEnemyThatMissesTheRunnerStopsAtItsMarkCountsAndGoesBack()
+	{
+		scoreGlobalUNL global = Global();
+		FoxfRunnerUnl runner = EndlessFox();
+		EnemieTrigger1UNL e = EndlessEnemy();
+		Host.Frame();
+		runner.speed = 15;
+		MoveTo(new Vector3(0.1f, 0, 5));
+		MoveTo(new Vector3(0, 0, -5));
+		Host.Run(2f);
+		Assert.False(runner.placaje);
+		Assert.Equal(1, global.malos);
+		Assert.Equal(-6, e.capsulaChoque.transform.position.x);
+		NoErrors();
+	}
+
+	[Fact]
 	public void AnEndlessEnemyTacklesAtItsSpeedAndHidesFromABoost()
 	{
 		FoxfRunnerUnl runner = EndlessFox();

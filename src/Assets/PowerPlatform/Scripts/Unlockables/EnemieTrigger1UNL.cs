@@ -153,14 +153,14 @@ public class EnemieTrigger1UNL : MonoBehaviour {
 			
 			direction_ = tempDirection_ - Enemy.position;
 			
-			direction_.Normalize();
 			
 			
 			direction_.y = 0;
 			
-			if (direction_.sqrMagnitude < 0.0025f)
+			if (direction_.magnitude < Time.deltaTime * velocity_malo)
 				exit = true;
 			
+			direction_.Normalize();
 			
 			Enemy.position = Enemy.position + direction_ * Time.deltaTime * velocity_malo;
 			
