@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections;
 
 [System.Serializable]
-public class Enemie01 : MonoBehaviour {
+public class EnemieUno : MonoBehaviour {
 	
 	private FoxfRunner foxRunner;
 	
